@@ -1,0 +1,10 @@
+namespace WatchSector.ViewModels
+{
+    public class AboutViewModel : BaseViewModel
+    {
+        public AboutViewModel()
+        {
+            Title = "About";
+        }
+    }
+}
