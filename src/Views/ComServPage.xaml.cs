@@ -246,7 +246,7 @@ namespace WatchSector.Views
                 MyChartPage.nameCompany = "News Corporation";
                 MyChartPage.saveImageCo = "https://assets.example/images/News.png";
             }
-            if (n == "Omnicom Group, Inc")
+            if (n == "Omnicom Group, Inc.")
             {
                 stockSymbol = "OMC";
                 MyChartPage.nameCompany = "Omnicom Group, Inc";

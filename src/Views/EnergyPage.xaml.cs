@@ -462,8 +462,8 @@ namespace WatchSector.Views
             var valuesTodayFive = pricesTodayFive.Properties().Select(p => p.Value).ToList();
 
             //Stock Search Four
-            MyChartPage.stockPriceFiveDay = valuesTodayFive[3].ToString();
-            MyChartPage.stockPriceFiveDayDate = todaysDateFive;
+            MyChartPage.stockPriceFiveDay = valuesTodayFour[3].ToString();
+            MyChartPage.stockPriceFiveDayDate = todaysDateFour;
             //Stock Search Four
 
             //Chart Page End

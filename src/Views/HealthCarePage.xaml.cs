@@ -128,7 +128,7 @@ namespace WatchSector.Views
             if (titleCompany == "CVS Health Corp.") { stockSymbol = "CVS"; MyChartPage.nameCompany = "CVS Health Corp."; MyChartPage.saveImageCo = "https://assets.example/images/CVS.png"; };
             if (titleCompany == "Quest Diagnostics") { stockSymbol = "DGX"; MyChartPage.nameCompany = "Quest Diagnostics"; MyChartPage.saveImageCo = "https://assets.example/images/Quest.png"; };
             if (titleCompany == "Danaher Corporation") { stockSymbol = "DHR"; MyChartPage.nameCompany = "Danaher Corporation"; MyChartPage.saveImageCo = "https://assets.example/images/Danaher.png"; };
-            if (titleCompany == "DaVita Inc.") { stockSymbol = "DHR"; MyChartPage.nameCompany = "DaVita Inc."; MyChartPage.saveImageCo = "https://assets.example/images/Davita.png"; };
+            if (titleCompany == "DaVita Inc.") { stockSymbol = "DVA"; MyChartPage.nameCompany = "DaVita Inc."; MyChartPage.saveImageCo = "https://assets.example/images/Davita.png"; };
             if (titleCompany == "DexCom, Inc.") { stockSymbol = "DXCM"; MyChartPage.nameCompany = "DexCom, Inc."; MyChartPage.saveImageCo = "https://assets.example/images/Dexcom.png"; };
             if (titleCompany == "Edwards Lifesciences") { stockSymbol = "EW"; MyChartPage.nameCompany = "Edwards Lifesciences"; MyChartPage.saveImageCo = "https://assets.example/images/Edwards.png"; };
             if (titleCompany == "Gilead Sciences, Inc.") { stockSymbol = "GILD";MyChartPage.nameCompany = "Gilead Sciences, Inc.";MyChartPage.saveImageCo = "https://assets.example/images/Gilead.png";  };

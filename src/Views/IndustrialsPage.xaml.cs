@@ -448,7 +448,7 @@ namespace WatchSector.Views
             {
                 stockSymbol = "NOC";
                 MyChartPage.nameCompany = "Northrop Grumman";
-                MyChartPage.saveImageCo = "https://assets.example/images/Nielsen.png";
+                MyChartPage.saveImageCo = "https://assets.example/images/Northrop.png";
             }
             if (testLoad == "Norfolk Southern")
             {
@@ -468,7 +468,7 @@ namespace WatchSector.Views
                 MyChartPage.nameCompany = "Otis Worldwide Corp.";
                 MyChartPage.saveImageCo = "https://assets.example/images/OtisWorldwide.png";
             }
-            if (testLoad == "PACCAR, Inc")
+            if (testLoad == "PACCAR, Inc.")
             {
                 stockSymbol = "PCAR";
                 MyChartPage.nameCompany = "PACCAR, Inc";
@@ -558,7 +558,7 @@ namespace WatchSector.Views
                 MyChartPage.nameCompany = "United Airlines";
                 MyChartPage.saveImageCo = "https://assets.example/images/UnitedAirlines.png";
             }
-            if (testLoad == "Union Pacific Corp")
+            if (testLoad == "Union Pacific Corp.")
             {
                 stockSymbol = "UNP";
                 MyChartPage.nameCompany = "Union Pacific Corp";
