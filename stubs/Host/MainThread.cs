@@ -20,7 +20,6 @@ namespace WatchSector.Stubs
         /// </summary>
         public bool RunUntil(Func<bool> done, int timeoutMilliseconds = 10000)
         {
-            SetSynchronizationContext(this);
             var clock = Stopwatch.StartNew();
             while (!done())
             {

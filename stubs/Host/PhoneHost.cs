@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Net;
+using System.Threading;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 
@@ -46,10 +47,12 @@ namespace WatchSector.Stubs
         }
 
         /// <summary>
-        /// Loads and starts the app, and shows each page that enters it.
+        /// Loads and starts the app on this thread, its main thread from now on, and shows each page
+        /// that enters it.
         /// </summary>
         public static App Load()
         {
+            SynchronizationContext.SetSynchronizationContext(MainThread);
             var app = new App();
             app.DescendantAdded += (sender, e) => Show(e.Element);
             Show(app.MainPage);

@@ -56,7 +56,7 @@ namespace WatchSector.Stubs
 
         public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => new HttpClient().GetStreamAsync(uri, cancellationToken);
 
-        public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException("This host keeps no files.");
+        public IIsolatedStorageFile GetUserStoreForApplication() => new UserStore();
 
         public void OpenUriAction(Uri uri) => Console.WriteLine("open " + uri);
 
@@ -92,6 +92,29 @@ namespace WatchSector.Stubs
 
             protected override void DisableTimer() => timer?.Dispose();
         }
+    }
+
+    /// <summary>
+    /// The app's own files, in a folder of the temporary directory.
+    /// </summary>
+    class UserStore : IIsolatedStorageFile
+    {
+        static readonly string root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "WatchSector.Host")).FullName;
+
+        static string Full(string path) => Path.Combine(root, path);
+
+        public Task CreateDirectoryAsync(string path) => Task.FromResult(Directory.CreateDirectory(Full(path)));
+
+        public Task<bool> GetDirectoryExistsAsync(string path) => Task.FromResult(Directory.Exists(Full(path)));
+
+        public Task<bool> GetFileExistsAsync(string path) => Task.FromResult(File.Exists(Full(path)));
+
+        public Task<DateTimeOffset> GetLastWriteTimeAsync(string path) => Task.FromResult<DateTimeOffset>(File.GetLastWriteTimeUtc(Full(path)));
+
+        public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access) => OpenFileAsync(path, mode, access, FileShare.Read);
+
+        public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share) =>
+            Task.FromResult<Stream>(new FileStream(Full(path), mode, access, share));
     }
 
     class SystemResources : ISystemResourcesProvider
