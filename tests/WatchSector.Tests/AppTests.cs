@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Microcharts;
 using Newtonsoft.Json.Linq;
 using Rg.Plugins.Popup.Services;
@@ -20,6 +21,21 @@ namespace WatchSector.Tests
     {
         static readonly string[] Days = { "One", "Two", "Three", "Four", "Five" };
 
+        /// <summary>
+        /// The screen shows the symbol's current price, and the closes of the five weekdays before
+        /// today in whole dollars with their month and day.
+        /// </summary>
+        static void AssertPriceAndCloses(Page screen, string symbol)
+        {
+            DateTime[] days = WeekdaysBeforeToday();
+            Assert.Equal("$" + Price(symbol), Text(screen, "lblCurrentSP"));
+            for (int i = 0; i < 5; i++)
+            {
+                Assert.Equal("$" + Close(symbol, days[i]).Split('.')[0], Text(screen, "lbl" + Days[i] + "DayPrice"));
+                Assert.Equal(MonthDay(days[i]), Text(screen, "lbl" + Days[i] + "DayDate"));
+            }
+        }
+
         [Fact]
         public void StartShowsTheHomePageInsideTheShell()
         {
@@ -28,6 +44,17 @@ namespace WatchSector.Tests
             Assert.Same(app.MainPage, Shell.Current);
             Assert.IsType<HomePage>(Top);
             Assert.Equal("Sector Glance", Top.Title);
+        }
+
+        [Fact]
+        public void TheHomePageShowsItsEmbeddedImages()
+        {
+            Launch();
+
+            var images = Descendants(Top).OfType<Image>().ToList();
+
+            Assert.Equal(11, images.Count(image => image.GestureRecognizers.Count == 1));
+            Assert.All(images, image => Assert.NotNull(((StreamImageSource)image.Source).Stream(CancellationToken.None).Result));
         }
 
         [Fact]
@@ -95,7 +122,6 @@ namespace WatchSector.Tests
         public void TrackSectorShowsTheFundsPriceAndFiveDailyClosesUntilClosed()
         {
             Launch();
-            DateTime[] days = WeekdaysBeforeToday();
 
             foreach (var (sector, fund) in Sectors)
             {
@@ -105,12 +131,7 @@ namespace WatchSector.Tests
                 var popup = Assert.IsType<RGPopEB>(PopupNavigation.Instance.PopupStack[0]);
 
                 Assert.Equal("SPDR Fund (" + fund + ") Current Price: ", Text(popup, "lblCurrentSPName"));
-                Assert.Equal("$" + Price(fund), Text(popup, "lblCurrentSP"));
-                for (int i = 0; i < 5; i++)
-                {
-                    Assert.Equal("$" + Close(fund, days[i]).Split('.')[0], Text(popup, "lbl" + Days[i] + "DayPrice"));
-                    Assert.Equal(MonthDay(days[i]), Text(popup, "lbl" + Days[i] + "DayDate"));
-                }
+                AssertPriceAndCloses(popup, fund);
                 Assert.Equal(5, ((LineChart)popup.FindByName<Microcharts.Forms.ChartView>("chartView").Chart).Entries.Count());
 
                 Click(popup, "Close");
@@ -123,31 +144,21 @@ namespace WatchSector.Tests
         public void ACompanyTileOpensItsChartWithItsPriceAndFiveCloses()
         {
             Launch();
-            Page page = OpenSector("Information Technology");
-            var apple = Companies(page).Single(c => c.company.Title == "Apple, Inc.");
 
-            MyChartPage chart = OpenCompany(apple.carousel, apple.company);
+            MyChartPage chart = OpenCompany("Information Technology", "Apple, Inc.");
 
-            DateTime[] days = WeekdaysBeforeToday();
             Assert.Equal("Apple, Inc.", Text(chart, "lblCompanyName"));
-            Assert.Equal(apple.company.ImagePath, ((UriImageSource)chart.FindByName<Image>("imgCompanyLogo").Source).Uri.ToString());
-            Assert.Equal("$" + Price("AAPL"), Text(chart, "lblCurrentSP"));
-            for (int i = 0; i < 5; i++)
-            {
-                Assert.Equal("$" + Close("AAPL", days[i]).Split('.')[0], Text(chart, "lbl" + Days[i] + "DayPrice"));
-                Assert.Equal(MonthDay(days[i]), Text(chart, "lbl" + Days[i] + "DayDate"));
-            }
+            Assert.Equal("https://assets.example/images/Apple.png", ((UriImageSource)chart.FindByName<Image>("imgCompanyLogo").Source).Uri.ToString());
+            AssertPriceAndCloses(chart, "AAPL");
             var entries = ((LineChart)chart.FindByName<Microcharts.Forms.ChartView>("chartView").Chart).Entries;
-            Assert.Equal(days.Reverse().Select(day => float.Parse(Close("AAPL", day))), entries.Select(e => e.Value));
+            Assert.Equal(WeekdaysBeforeToday().Reverse().Select(day => float.Parse(Close("AAPL", day))), entries.Select(e => e.Value));
         }
 
         [Fact]
         public void OverviewShowsTheCompanysRatiosUntilClosed()
         {
             Launch();
-            Page page = OpenSector("Consumer Staples");
-            var costco = Companies(page).Single(c => c.company.Title == "Costco Wholesale");
-            MyChartPage chart = OpenCompany(costco.carousel, costco.company);
+            MyChartPage chart = OpenCompany("Consumer Staples", "Costco Wholesale");
 
             Click(chart, "overview >>");
 

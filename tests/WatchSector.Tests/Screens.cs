@@ -98,6 +98,13 @@ namespace WatchSector.Tests
             return (Frame)((StackLayout)view).Children[0];
         }
 
+        /// <summary>Opens the sector's page from the home page and taps the company's tile.</summary>
+        public static MyChartPage OpenCompany(string sector, string title)
+        {
+            var (carousel, company) = Companies(OpenSector(sector)).Single(tile => tile.company.Title == title);
+            return OpenCompany(carousel, company);
+        }
+
         /// <summary>The five weekdays before today, newest first.</summary>
         public static DateTime[] WeekdaysBeforeToday()
         {

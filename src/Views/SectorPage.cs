@@ -4,7 +4,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Rg.Plugins.Popup.Services;
@@ -14,21 +13,31 @@ using Xamarin.Forms;
 namespace WatchSector.Views
 {
     /// <summary>
-    /// What ConsStaplesPage, RealEstatePage and FinancialsPage do with their news list, their
-    /// "track sector" button and their company tiles.
+    /// The sector screen of ConsStaplesPage, RealEstatePage and FinancialsPage: the news for the
+    /// sector named by the page's Title, "track sector" for its fund, and its company tiles.
     /// </summary>
-    static class SectorScreen
+    public class SectorPage : ContentPage
     {
         public static string APIKey = "YOUR_BING_SEARCH_KEY";
         public static string baseURl = "https://api.cognitive.microsoft.com/bing/v7.0/news/search";
+
+        readonly string fundSymbol;
+        readonly IDictionary<string, string[]> companies;
+
+        /// <param name="companies">Each tile's Title, with the company's ticker and the name its chart page shows.</param>
+        protected SectorPage(string fundSymbol, IDictionary<string, string[]> companies)
+        {
+            this.fundSymbol = fundSymbol;
+            this.companies = companies;
+        }
 
         /// <summary>
         /// Fills the news list with the sector's articles; with none, the list is hidden and the
         /// user is alerted.
         /// </summary>
-        public static async Task ShowNews(Page page, ListView lstnews, string sector)
+        protected async void BtnSearch_Clicked()
         {
-            WebRequest request = WebRequest.Create(baseURl + "?q=" + Uri.EscapeDataString(sector));
+            WebRequest request = WebRequest.Create(baseURl + "?q=" + Uri.EscapeDataString(Title));
             request.Headers["Ocp-Apim-Subscription-Key"] = APIKey;
             string json;
             using (WebResponse response = request.GetResponse())
@@ -38,49 +47,52 @@ namespace WatchSector.Views
             List<Value> articles = JsonConvert.DeserializeObject<ResponseModel>(json).value
                 .Select(v => new Value { name = v.name, url = v.url, testIM = v.image?.thumbnail.contentUrl ?? "https://assets.example/images/SectorGlanceMissLogo.png" })
                 .ToList();
+            var lstnews = this.FindByName<ListView>("lstnews");
             if (articles.Count == 0)
             {
                 lstnews.IsVisible = false;
-                await page.DisplayAlert("Alert", "news is not available for " + sector, "OK");
+                await DisplayAlert("Alert", "news is not available for " + Title, "OK");
             }
             lstnews.ItemsSource = articles;
         }
 
-        public static async Task TrackSector(string fundSymbol)
+        protected async void btnCurrentBadges_Clicked(object sender, EventArgs e)
         {
             RGPopEB.stockSectorSymbol = fundSymbol;
             await PopupNavigation.PushAsync(new RGPopEB(), true);
         }
 
-        public static async Task OpenArticle(Page page, ListView lstnews, object selectedItem, string sector)
+        protected async void ListView_OnItemSelected(object sender, SelectedItemChangedEventArgs e)
         {
             // Clearing the selection below raises ItemSelected again, with no item.
-            if (selectedItem == null)
+            if (e.SelectedItem == null)
                 return;
 
-            InAppBrowserXaml.nameCompanyTwo = sector;
-            await page.Navigation.PushAsync(new InAppBrowserXaml(((Value)selectedItem).url));
-            lstnews.SelectedItem = null;
+            InAppBrowserXaml.nameCompanyTwo = Title;
+            await Navigation.PushAsync(new InAppBrowserXaml(((Value)e.SelectedItem).url));
+            ((ListView)sender).SelectedItem = null;
         }
 
         /// <summary>
-        /// Opens MyChartPage for the tapped tile. companies maps each tile's Title to its ticker
-        /// and the name the chart page shows; the logo is the tile's own.
+        /// Opens MyChartPage for the tapped tile's company, with its logo, its current price and
+        /// the closes of the five weekdays before today.
         /// </summary>
-        public static async Task OpenCompany(Page page, Frame tile, ActivityIndicator indicator, IDictionary<string, string[]> companies)
+        protected async void OnTapGestureRecognizerTapped(object sender, EventArgs args)
         {
+            var tile = (Frame)sender;
             string stockSymbol = companies[tile.ClassId][0];
             MyChartPage.saveStockSymbol = stockSymbol;
             MyChartPage.nameCompany = companies[tile.ClassId][1];
             MyChartPage.saveImageCo = ((BirdsModel)tile.BindingContext).ImagePath;
 
-            indicator.IsRunning = true;
+            var styledActivityIndicator = this.FindByName<ActivityIndicator>("styledActivityIndicator");
+            styledActivityIndicator.IsRunning = true;
             WebClient yahoo = new WebClient();
             string download = yahoo.DownloadString("https://query1.finance.yahoo.com/v7/finance/chart/" + stockSymbol + "?interval=5m");
             JToken dailyPrices = JToken.Parse(yahoo.DownloadString("https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol=" + stockSymbol + "&apikey=YOUR_ALPHAVANTAGE_KEY"))["Time Series (Daily)"];
             MyChartPage.stockPriceCurrent = JsonConvert.DeserializeObject<YahooFinance.Root>(download).chart.result[0].meta.regularMarketPrice.ToString();
 
-            // The closes of the five weekdays before today, newest first; index 3 of a day is its close.
+            // Newest first; index 3 of a day is its close.
             var closes = new string[5];
             var dates = new string[5];
             DateTime day = DateTime.Today;
@@ -101,8 +113,8 @@ namespace WatchSector.Views
             MyChartPage.stockPriceFiveDay = closes[4];
             MyChartPage.stockPriceFiveDayDate = dates[4];
 
-            await page.Navigation.PushAsync(new MyChartPage(tile.ClassId));
-            indicator.IsRunning = false;
+            await Navigation.PushAsync(new MyChartPage(tile.ClassId));
+            styledActivityIndicator.IsRunning = false;
         }
     }
 }
