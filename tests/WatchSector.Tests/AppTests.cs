@@ -106,14 +106,22 @@ namespace WatchSector.Tests
 
             foreach (string sector in Sectors.Keys)
             {
-                var list = OpenSector(sector).FindByName<ListView>("lstnews");
+                Page page = OpenSector(sector);
+                var list = page.FindByName<ListView>("lstnews");
                 var article = ((IEnumerable<Value>)list.ItemsSource).Last();
                 var browser = Open<InAppBrowserXaml>(() => list.SelectedItem = article);
 
-                Assert.Equal(article.url, ((UrlWebViewSource)browser.FindByName<WebView>("webView").Source).Url);
+                var webView = browser.FindByName<WebView>("webView");
+                Assert.Equal(article.url, ((UrlWebViewSource)webView.Source).Url);
                 Assert.Equal(sector, Text(browser, "lblNewsTitle"));
                 WaitFor(() => list.SelectedItem == null);
-                Back();
+
+                bool reloaded = false;
+                webView.ReloadRequested += (sender, e) => reloaded = true;
+                Activate(browser, "Reload");
+                Assert.True(reloaded);
+                Activate(browser, "Back");
+                WaitFor(() => Top == page);
                 Back();
             }
         }

@@ -72,6 +72,9 @@ namespace WatchSector.Tests
         public static void Click(Page page, string text) =>
             ((IButtonController)Descendants(page).OfType<Button>().Single(button => button.Text == text)).SendClicked();
 
+        public static void Activate(Page page, string text) =>
+            ((IMenuItemController)page.ToolbarItems.Single(item => item.Text == text)).Activate();
+
         public static string Text(Page page, string name) => page.FindByName<Label>(name).Text;
 
         /// <summary>Taps the home page's tile labelled with the sector's name.</summary>
