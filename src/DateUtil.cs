@@ -1,4 +1,7 @@
 using System;
+using System.Globalization;
+using System.Linq;
+using Newtonsoft.Json.Linq;
 
 namespace WatchSector
 {
@@ -16,5 +19,15 @@ namespace WatchSector
             while (date.DayOfWeek == DayOfWeek.Saturday || date.DayOfWeek == DayOfWeek.Sunday);
             return date;
         }
+
+        /// <summary>
+        /// The latest day before the given date in a daily-series reply. The series holds only the
+        /// days the market traded, so market holidays and days with no data yet are skipped too.
+        /// </summary>
+        public static DateTime PreviousBusinessDay(DateTime date, string dailyPrices) =>
+            JObject.Parse(dailyPrices)["Time Series (Daily)"].Children<JProperty>()
+                .Select(day => DateTime.ParseExact(day.Name, "yyyy-MM-dd", CultureInfo.InvariantCulture))
+                .Where(day => day < date)
+                .Max();
     }
 }

@@ -82,7 +82,7 @@ namespace WatchSector.ViewModels
             _birdsFive.Add(new BirdsModel { Title = "Universal Health", ImagePath = "https://images.example/images/UHS.png" });
             _birdsFive.Add(new BirdsModel { Title = "UnitedHealth Group", ImagePath = "https://images.example/images/UnitedHealth.png" });
             _birdsFive.Add(new BirdsModel { Title = "Vertex Pharma", ImagePath = "https://images.example/images/Vertex.png" });
-            _birdsFive.Add(new BirdsModel { Title = "Viatris Inc.", ImagePath = "https://images.example/images/Vertex.png" });
+            _birdsFive.Add(new BirdsModel { Title = "Viatris Inc.", ImagePath = "https://images.example/images/Viatris.png" });
             _birdsFive.Add(new BirdsModel { Title = "Waters Corporation", ImagePath = "https://images.example/images/Waters.png" });
             _birdsFive.Add(new BirdsModel { Title = "West Pharmaceutical", ImagePath = "https://images.example/images/WestPharma.png" });
             _birdsFive.Add(new BirdsModel { Title = "DENTSPLY SIRONA", ImagePath = "https://images.example/images/Dentsply.png" });

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Threading.Tasks;
 using System.Windows.Input;
 using Newtonsoft.Json;
 using Xamarin.Forms;
@@ -28,9 +29,7 @@ namespace WatchSector.Views
             // Set before the news search, which uses it as the query. It is static, so every
             // instance shares the value.
             nameCompany = "Communication Services";
-            // Runs synchronously inside the constructor up to its first await, which is reached
-            // only when there are no articles. The news request therefore completes before the
-            // constructor returns.
+            // The news request is awaited, so the constructor returns before the articles arrive.
             BtnSearch_Clicked();
 
         }
@@ -50,7 +49,15 @@ namespace WatchSector.Views
         {
 
             List<Value> articles = new List<Value>();
-            ResponseModel rm = JsonConvert.DeserializeObject<ResponseModel>(BingNewsSearch(nameCompany).jsonResult);
+            // When the search fails there are no articles: the list is hidden and the user alerted.
+            ResponseModel rm = new ResponseModel { value = new List<Value>() };
+            try
+            {
+                rm = JsonConvert.DeserializeObject<ResponseModel>((await BingNewsSearch(nameCompany)).jsonResult);
+            }
+            catch (WebException)
+            {
+            }
             for (int i = 0; i < rm.value.Count; i++)
             {
                 // Articles without an image get a fixed placeholder logo. The string is turned
@@ -77,7 +84,7 @@ namespace WatchSector.Views
         /// Calls the news search endpoint and returns the raw JSON body together with the response
         /// headers whose names start with the listed prefixes.
         /// </summary>
-        private static SearchResult BingNewsSearch(string searchQuery)
+        private static async Task<SearchResult> BingNewsSearch(string searchQuery)
         {
 
             // EscapeDataString percent-encodes the query, so "Communication Services" becomes
@@ -86,9 +93,9 @@ namespace WatchSector.Views
 
             var request = WebRequest.Create(uriQuery);
             request.Headers["Ocp-Apim-Subscription-Key"] = APIKey;
-            // Result blocks until the response arrives. A failed request surfaces as an
-            // AggregateException wrapping the web error.
-            var response = (HttpWebResponse)request.GetResponseAsync().Result;
+            // The response is awaited, so the main thread goes on meanwhile. A failed request
+            // throws a WebException.
+            var response = (HttpWebResponse)await request.GetResponseAsync();
             var json = new System.IO.StreamReader(
                 response.GetResponseStream()).ReadToEnd();
 
@@ -105,6 +112,8 @@ namespace WatchSector.Views
                 if (header.StartsWith("BingAPIs-") || header.StartsWith("X-MSEdge-"))
                     searchResult.relevantHeaders[header] = response.Headers[header];
             }
+            // Closes the response stream too, which the reader has read to its end.
+            response.Dispose();
 
             return searchResult;
         }
@@ -130,6 +139,10 @@ namespace WatchSector.Views
         /// </summary>
         private async void OnTapGestureRecognizerTapped(object sender, EventArgs args)
         {
+            // A tap while an earlier one still loads is ignored: it would change the values that
+            // one is filling.
+            if (styledActivityIndicator.IsRunning)
+                return;
             var frame = (Frame)sender;
 
             // ClassId is bound to each tile's Title, so every string below must match a Title
@@ -310,15 +323,17 @@ namespace WatchSector.Views
             styledActivityIndicator.IsRunning = true;
 
             // Both downloads run one after the other on this single WebClient, before any page is
-            // pushed.
-            string downloadString = yahoo.DownloadString(testDownloadString);
-            string PD = yahoo.DownloadString(testDailyPrices);
+            // pushed, while the main thread goes on.
+            string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, testDownloadString, testDailyPrices);
+            if (downloads == null)
+                return;
+            string downloadString = downloads[0], PD = downloads[1];
             /// --------------- ONE ----------------
 
             DateTime today = DateTime.Today;
             // The newest daily price looked up belongs to the business day before today, not to
-            // today.
-            DateTime lastTradingDay = DateUtil.PreviousBusinessDay(today);
+            // today. Each day is one the daily series holds.
+            DateTime lastTradingDay = DateUtil.PreviousBusinessDay(today, PD);
             string oneYear = lastTradingDay.Year.ToString();
             string oneMonth = lastTradingDay.Month.ToString();
             // Pads the month to two digits so the key has the yyyy-MM-dd form used in the daily
@@ -329,9 +344,7 @@ namespace WatchSector.Views
             string oneDayDate = oneYear + "-" + (oneMonth) + "-" + oneDay;
 
             var jsonPriceDaily = JToken.Parse(PD);
-            // The key must be present in "Time Series (Daily)". No earlier date is tried when it
-            // is missing, so a date absent from the response stops this handler before the chart
-            // page opens.
+            // The key is present in "Time Series (Daily)", as the date was taken from it.
             var oneDayPriceFirst = jsonPriceDaily["Time Series (Daily)"][oneDayDate].Value<JObject>();
             // Reformatted to MM/dd/yyyy only after the lookup, because the lookup needs the
             // yyyy-MM-dd form.
@@ -351,7 +364,7 @@ namespace WatchSector.Views
 
             /// --------------- TWO ----------------
 
-            DateTime lastTradingDay1 = DateUtil.PreviousBusinessDay(lastTradingDay);
+            DateTime lastTradingDay1 = DateUtil.PreviousBusinessDay(lastTradingDay, PD);
             string twoYear = lastTradingDay1.Year.ToString();
             string twoMonth = lastTradingDay1.Month.ToString();
             if (twoMonth == "1" || twoMonth == "2" || twoMonth == "3" || twoMonth == "4" || twoMonth == "5" || twoMonth == "6" || twoMonth == "7" || twoMonth == "8" || twoMonth == "9") twoMonth = "0" + twoMonth;
@@ -373,7 +386,7 @@ namespace WatchSector.Views
 
 
             /// --------------- THREE ----------------
-            DateTime lastTradingDay2 = DateUtil.PreviousBusinessDay(lastTradingDay1);
+            DateTime lastTradingDay2 = DateUtil.PreviousBusinessDay(lastTradingDay1, PD);
             string threeYear = lastTradingDay2.Year.ToString();
             string threeMonth = lastTradingDay2.Month.ToString();
             if (threeMonth == "1" || threeMonth == "2" || threeMonth == "3" || threeMonth == "4" || threeMonth == "5" || threeMonth == "6" || threeMonth == "7" || threeMonth == "8" || threeMonth == "9") threeMonth = "0" + threeMonth;
@@ -389,7 +402,7 @@ namespace WatchSector.Views
             MyChartPage.stockPriceThreeDayDate = threeDayDate;
 
             /// --------------- FOUR ----------------
-            DateTime lastTradingDay3 = DateUtil.PreviousBusinessDay(lastTradingDay2);
+            DateTime lastTradingDay3 = DateUtil.PreviousBusinessDay(lastTradingDay2, PD);
             string fourYear = lastTradingDay3.Year.ToString();
             string fourMonth = lastTradingDay3.Month.ToString();
             if (fourMonth == "1" || fourMonth == "2" || fourMonth == "3" || fourMonth == "4" || fourMonth == "5" || fourMonth == "6" || fourMonth == "7" || fourMonth == "8" || fourMonth == "9") fourMonth = "0" + fourMonth;
@@ -404,7 +417,7 @@ namespace WatchSector.Views
             MyChartPage.stockPriceFourDay = listFourDayP[3].ToString();
             MyChartPage.stockPriceFourDayDate = fourDayDate;
             /// --------------- FIVE----------------
-            DateTime lastTradingDay4 = DateUtil.PreviousBusinessDay(lastTradingDay3);
+            DateTime lastTradingDay4 = DateUtil.PreviousBusinessDay(lastTradingDay3, PD);
             string fiveYear = lastTradingDay4.Year.ToString();
             string fiveMonth = lastTradingDay4.Month.ToString();
             if (fiveMonth == "1" || fiveMonth == "2" || fiveMonth == "3" || fiveMonth == "4" || fiveMonth == "5" || fiveMonth == "6" || fiveMonth == "7" || fiveMonth == "8" || fiveMonth == "9") fiveMonth = "0" + fiveMonth;
@@ -421,8 +434,8 @@ namespace WatchSector.Views
 
             // Every MyChartPage static value is assigned before the page is constructed.
             await Navigation.PushAsync(new MyChartPage(n));
-            // The indicator is stopped only after navigation. An exception earlier in this handler
-            // leaves it running.
+            // The indicator is stopped after navigation; DownloadPrices stops it when the prices
+            // can't be had.
             styledActivityIndicator.IsRunning = false;
         }
 

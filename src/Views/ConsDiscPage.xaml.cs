@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using WatchSector.YahooFinance;
@@ -38,8 +39,7 @@ namespace WatchSector.Views
             // nameCompany is static and must be set before the search, because it is the query
             // text. It is shared by all instances of this page.
             nameCompany = "Consumer Discretionary";
-            // BingNewsSearch blocks until the response arrives, so the search and list filling run
-            // inside the constructor. Only the empty-result alert is awaited.
+            // BingNewsSearch is awaited, so the constructor returns before the articles arrive.
             BtnSearch_Clicked();
         }
 
@@ -65,9 +65,17 @@ namespace WatchSector.Views
         {
             List<Value> articles = new List<Value>();
 
-            SearchResult result = BingNewsSearch(nameCompany);
+            // When the search fails there are no articles: the list is hidden and the user alerted.
+            ResponseModel translatedObject = new ResponseModel { value = new List<Value>() };
+            try
+            {
+                SearchResult result = await BingNewsSearch(nameCompany);
 
-            ResponseModel translatedObject = JsonConvert.DeserializeObject<ResponseModel>(result.jsonResult);
+                translatedObject = JsonConvert.DeserializeObject<ResponseModel>(result.jsonResult);
+            }
+            catch (WebException)
+            {
+            }
 
             for (int i = 0; i < translatedObject.value.Count; i++)
             {
@@ -95,9 +103,9 @@ namespace WatchSector.Views
 
         /// <summary>
         /// Runs one news query and returns the raw JSON body together with the service's own
-        /// response headers. The call blocks the calling thread until the response is read.
+        /// response headers. The calling thread goes on until the response is read.
         /// </summary>
-        static SearchResult BingNewsSearch(string searchQuery)
+        static async Task<SearchResult> BingNewsSearch(string searchQuery)
         {
             // Construct the search request URI.
             String uriQuery = baseURl + "?q=" + Uri.EscapeDataString(searchQuery);
@@ -106,7 +114,7 @@ namespace WatchSector.Views
             // The search service reads the subscription key from this header, not from the query
             // string.
             request.Headers["Ocp-Apim-Subscription-Key"] = APIKey;
-            HttpWebResponse response = (HttpWebResponse)request.GetResponseAsync().Result;
+            HttpWebResponse response = (HttpWebResponse)await request.GetResponseAsync();
             string responseContent = new StreamReader(response.GetResponseStream()).ReadToEnd();
 
             // Create result object for return.
@@ -126,6 +134,8 @@ namespace WatchSector.Views
                     searchResult.relevantHeaders[header] = response.Headers[header];
                 }
             }
+            // Closes the response stream too, which the reader has read to its end.
+            response.Dispose();
 
             return searchResult;
         }
@@ -161,6 +171,10 @@ namespace WatchSector.Views
         /// </summary>
         async void OnTapGestureRecognizerTapped(object sender, EventArgs args)
         {
+            // A tap while an earlier one still loads is ignored: it would change the values that
+            // one is filling.
+            if (styledActivityIndicator.IsRunning)
+                return;
             // ClassId is bound to the tile's Title in XAML, so each string compared below must
             // match a Title in BirdsTwo to BirdsFive exactly, including punctuation and case.
             var companyname = ((Xamarin.Forms.Frame)sender).ClassId;
@@ -556,17 +570,19 @@ namespace WatchSector.Views
            
             styledActivityIndicator.IsRunning = true;
 
-            // Both responses are fully downloaded before any parsing starts. The daily response is
-            // then parsed again for each of the five dates.
-            var download = yahoo.DownloadString(testDownloadString);
-            var downloadThisDailyTest = yahoo.DownloadString(testDailyPrices);
+            // Both responses are fully downloaded, while the main thread goes on, before any
+            // parsing starts. The daily response is then parsed again for each of the five dates.
+            string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, testDownloadString, testDailyPrices);
+            if (downloads == null)
+                return;
+            string download = downloads[0], downloadThisDailyTest = downloads[1];
 
 
             // execCheck is the newest date read, one business day back from today rather than
             // today itself. Each later step walks one more business day back from the date before
             // it, so the five dates form a chain: execCheck, then previousDay1D through
-            // previousDay4D.
-            DateTime execCheck = DateUtil.PreviousBusinessDay(System.DateTime.Today);
+            // previousDay4D. Each is a day the daily series holds.
+            DateTime execCheck = DateUtil.PreviousBusinessDay(System.DateTime.Today, downloadThisDailyTest);
             var two1I = execCheck.Year.ToString();
             var eTwo1I = execCheck.Month.ToString();
             // Single-digit months get a leading zero: 9 becomes "09", while 10 to 12 pass through
@@ -582,8 +598,7 @@ namespace WatchSector.Views
             }
             var two2I = two1I + "-" + eTwo1I + "-" + two3I;
             // The daily series is keyed by date text in year-month-day form with two-digit month
-            // and day, so month 3 and day 7 must become "03" and "07" before the lookup. Only a
-            // date present as a key in "Time Series (Daily)" can be read.
+            // and day, so month 3 and day 7 must become "03" and "07" before the lookup.
             var boo1C = JToken.Parse(downloadThisDailyTest)["Time Series (Daily)"][two2I].Value<JObject>();
             // two2I is reused for the display form month/day/year only after the lookup above has
             // used the dashed key, so these two lines cannot swap places.
@@ -606,7 +621,7 @@ namespace WatchSector.Views
 
             //------------------------CHART DATA-----------------------------
             ////get 1 day prior
-            DateTime previousDay1D = DateUtil.PreviousBusinessDay(execCheck);
+            DateTime previousDay1D = DateUtil.PreviousBusinessDay(execCheck, downloadThisDailyTest);
             // Same key building as for execCheck, for the business day before it.
             var two1 = previousDay1D.Year.ToString();
             var eTwo1 = previousDay1D.Month.ToString();
@@ -635,7 +650,7 @@ namespace WatchSector.Views
             MyChartPage.stockPriceTwoDayDate = two;
 
             //--get 2 day prior
-            DateTime previousDay2D = DateUtil.PreviousBusinessDay(previousDay1D);
+            DateTime previousDay2D = DateUtil.PreviousBusinessDay(previousDay1D, downloadThisDailyTest);
             var three1 = previousDay2D.Year.ToString();
             var eThree1 = previousDay2D.Month.ToString();
             if (eThree1 == "1" || eThree1 == "2" || eThree1 == "3" || eThree1 == "4" || eThree1 == "5" || eThree1 == "6" || eThree1 == "7" || eThree1 == "8" || eThree1 == "9")
@@ -655,7 +670,7 @@ namespace WatchSector.Views
             .ToList();
 
             //--get 3 day prior
-            DateTime previousDay3D = DateUtil.PreviousBusinessDay(previousDay2D);
+            DateTime previousDay3D = DateUtil.PreviousBusinessDay(previousDay2D, downloadThisDailyTest);
             var four1 = previousDay3D.Year.ToString();
             var eFour1 = previousDay3D.Month.ToString();
             if (eFour1 == "1" || eFour1 == "2" || eFour1 == "3" || eFour1 == "4" || eFour1 == "5" || eFour1 == "6" || eFour1 == "7" || eFour1 == "8" || eFour1 == "9")
@@ -675,7 +690,7 @@ namespace WatchSector.Views
             .ToList();
            
             //--get 4 day prior
-            DateTime previousDay4D = DateUtil.PreviousBusinessDay(previousDay3D);
+            DateTime previousDay4D = DateUtil.PreviousBusinessDay(previousDay3D, downloadThisDailyTest);
             var five1 = previousDay4D.Year.ToString();
             var eFive1 = previousDay4D.Month.ToString();
             if (eFive1 == "1" || eFive1 == "2" || eFive1 == "3" || eFive1 == "4" || eFive1 == "5" || eFive1 == "6" || eFive1 == "7" || eFive1 == "8" || eFive1 == "9")

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Threading.Tasks;
 using Rg.Plugins.Popup.Services;
 using WatchSector.YahooFinance;
 using Xamarin.Forms;
@@ -57,7 +58,15 @@ namespace WatchSector.Views
 
             // The response JSON must contain a "value" array, because the loop reads its Count
             // directly.
-            var response = JsonConvert.DeserializeObject<ResponseModel>((BingNewsSearch(nameCompany)).jsonResult);
+            // When the search fails there are no articles: the list is hidden and the user alerted.
+            var response = new ResponseModel { value = new List<Value>() };
+            try
+            {
+                response = JsonConvert.DeserializeObject<ResponseModel>((await BingNewsSearch(nameCompany)).jsonResult);
+            }
+            catch (WebException)
+            {
+            }
 
             for (var i = 0; i < response.value.Count; i++)
             {
@@ -98,26 +107,28 @@ namespace WatchSector.Views
         /// Runs a news search for the given query and returns the raw JSON together with the
         /// filtered response headers.
         /// </summary>
-        private static SearchResult BingNewsSearch(string searchQuery)
+        private static async Task<SearchResult> BingNewsSearch(string searchQuery)
         {
             // The query is escaped so spaces and punctuation in a sector name are safe in the URL.
             var uriQuery = baseURl + "?q=" + Uri.EscapeDataString(searchQuery);
 
             WebRequest request = HttpWebRequest.Create(uriQuery);
             request.Headers["Ocp-Apim-Subscription-Key"] = APIKey;
-            // This waits synchronously for the response. Only the body and the selected headers
-            // are returned.
-            var response = (HttpWebResponse)request.GetResponseAsync().Result;
-            var json = new StreamReader(response.GetResponseStream()).ReadToEnd();
-
-            // Only headers whose names start with "BingAPIs-" or "X-MSEdge-" are kept, keyed by
-            // their name.
-            return new SearchResult()
+            // The response is awaited, so the calling thread goes on meanwhile. Only the body and
+            // the selected headers are returned, and the response, with its stream, is closed.
+            using (var response = (HttpWebResponse)await request.GetResponseAsync())
             {
-                jsonResult = json,
-                relevantHeaders = response.Headers.AllKeys.Where(h => h.StartsWith("BingAPIs-") || h.StartsWith("X-MSEdge-"))
-                .ToDictionary(k => k, k => response.Headers[k]),
-            };
+                var json = new StreamReader(response.GetResponseStream()).ReadToEnd();
+
+                // Only headers whose names start with "BingAPIs-" or "X-MSEdge-" are kept, keyed by
+                // their name.
+                return new SearchResult()
+                {
+                    jsonResult = json,
+                    relevantHeaders = response.Headers.AllKeys.Where(h => h.StartsWith("BingAPIs-") || h.StartsWith("X-MSEdge-"))
+                    .ToDictionary(k => k, k => response.Headers[k]),
+                };
+            }
         }
         private async void ListView_OnItemSelected(Object sender, SelectedItemChangedEventArgs e)
         {
@@ -138,6 +149,10 @@ namespace WatchSector.Views
         }
         private async void OnTapGestureRecognizerTapped(object sender, EventArgs args)
         {
+            // A tap while an earlier one still loads is ignored: it would change the values that
+            // one is filling.
+            if (styledActivityIndicator.IsRunning)
+                return;
             // All four carousels attach this handler to a Frame, which is why the cast holds.
             var label = (Frame)sender;
 
@@ -277,15 +292,17 @@ namespace WatchSector.Views
 
             styledActivityIndicator.IsRunning = true;
 
-            string downloadInterest = yahoo.DownloadString(testDownloadString);
-            // This one download holds the whole daily series, and every date below is parsed from
-            // the same string.
-            string downloadPrices = yahoo.DownloadString(testDailyPrices);
+            // The downloads run while the main thread goes on. The second holds the whole daily
+            // series, and every date below is parsed from the same string.
+            string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, testDownloadString, testDailyPrices);
+            if (downloads == null)
+                return;
+            string downloadInterest = downloads[0], downloadPrices = downloads[1];
 
             // The chain starts one business day before today, and each later date is derived from
-            // the one before it. The first close looked up is therefore from the previous business
-            // day, not today.
-            DateTime previousDay = DateUtil.PreviousBusinessDay(DateTime.Today);
+            // the one before it, each a day the daily series holds. The first close looked up is
+            // therefore from the previous business day, not today.
+            DateTime previousDay = DateUtil.PreviousBusinessDay(DateTime.Today, downloadPrices);
 
             string year = previousDay.Year.ToString();
             string month = previousDay.Month.ToString();
@@ -305,9 +322,8 @@ namespace WatchSector.Views
 
             string todaysDate = year + "-" + month + "-" + day;
 
-            // Every date looked up here must exist as a key in "Time Series (Daily)", in
-            // zero-padded yyyy-MM-dd form such as "2024-03-07". The padding steps above produce
-            // that form.
+            // Every date looked up here exists as a key in "Time Series (Daily)", in zero-padded
+            // yyyy-MM-dd form such as "2024-03-07". The padding steps above produce that form.
             JObject pricesToday = JToken.Parse(downloadPrices)["Time Series (Daily)"][todaysDate].Value<JObject>();
 
             // The ISO key has already been used for the lookup, so the same variables are reused
@@ -325,7 +341,7 @@ namespace WatchSector.Views
             MyChartPage.stockPriceCurrent = openPrice.ToString();
             //Stock Search
 
-            DateTime dayBefore = DateUtil.PreviousBusinessDay(previousDay);
+            DateTime dayBefore = DateUtil.PreviousBusinessDay(previousDay, downloadPrices);
 
             string yearOne = dayBefore.Year.ToString();
             string monthOne = dayBefore.Month.ToString();
@@ -359,7 +375,7 @@ namespace WatchSector.Views
             MyChartPage.stockPriceTwoDayDate = todaysDateOne;
             //Stock Search Two
 
-            DateTime dayTwoBefore = DateUtil.PreviousBusinessDay(dayBefore);
+            DateTime dayTwoBefore = DateUtil.PreviousBusinessDay(dayBefore, downloadPrices);
 
             string yearTwo = dayTwoBefore.Year.ToString();
             string monthTwo = dayTwoBefore.Month.ToString();
@@ -383,7 +399,7 @@ namespace WatchSector.Views
             var valuesTodayTwo = pricesTodayTwo.Properties().Select(p => p.Value).ToList();
 
 
-            DateTime dayThreeBefore = DateUtil.PreviousBusinessDay(dayTwoBefore);
+            DateTime dayThreeBefore = DateUtil.PreviousBusinessDay(dayTwoBefore, downloadPrices);
 
             string yearThree = dayThreeBefore.Year.ToString();
             string monthThree = dayThreeBefore.Month.ToString();
@@ -415,7 +431,7 @@ namespace WatchSector.Views
             MyChartPage.stockPriceFourDayDate = todaysDateThree;
             //Stock Search Three
 
-            DateTime dayFourBefore = DateUtil.PreviousBusinessDay(dayThreeBefore);
+            DateTime dayFourBefore = DateUtil.PreviousBusinessDay(dayThreeBefore, downloadPrices);
 
             string yearFour = dayFourBefore.Year.ToString();
             string monthFour = dayFourBefore.Month.ToString();
@@ -438,7 +454,7 @@ namespace WatchSector.Views
             todaysDateFour = monthFour + "/" + dayFour + "/" + yearFour;
             var valuesTodayFour = pricesTodayFour.Properties().Select(p => p.Value).ToList();
 
-            DateTime dayFiveBefore = DateUtil.PreviousBusinessDay(dayFourBefore);
+            DateTime dayFiveBefore = DateUtil.PreviousBusinessDay(dayFourBefore, downloadPrices);
 
             string yearFive = dayFiveBefore.Year.ToString();
             string monthFive = dayFiveBefore.Month.ToString();
@@ -470,7 +486,7 @@ namespace WatchSector.Views
             await Navigation.PushAsync(new MyChartPage(query));
 
             // This line is reached only when every download, lookup and the navigation above
-            // succeed.
+            // succeed; DownloadPrices stops the indicator when the prices can't be had.
             styledActivityIndicator.IsRunning = false;
         }
 

@@ -8,6 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Threading.Tasks;
 using WatchSector.ViewModels;
 using Xamarin.Forms;
 namespace WatchSector.Views
@@ -46,7 +47,15 @@ namespace WatchSector.Views
         private async void BtnSearch_Clicked()
         {
             List<Value> articles = new List<Value>();
-            var initialresponse = JsonConvert.DeserializeObject<ResponseModel>(BingNewsSearch(nameCompany).jsonResult);
+            // When the search fails there are no articles: the list is hidden and the user alerted.
+            var initialresponse = new ResponseModel { value = new List<Value>() };
+            try
+            {
+                initialresponse = JsonConvert.DeserializeObject<ResponseModel>((await BingNewsSearch(nameCompany)).jsonResult);
+            }
+            catch (WebException)
+            {
+            }
             for (var i = 0; i < initialresponse.value.Count; i++)
             {
                 if (initialresponse.value[i].image != null)
@@ -65,14 +74,14 @@ namespace WatchSector.Views
             }
             lstnews.ItemsSource = articles;
         }
-        static SearchResult BingNewsSearch(String searchQuery)
+        static async Task<SearchResult> BingNewsSearch(String searchQuery)
         {
             var uriQuery = baseURl + "?q=" + Uri.EscapeDataString(searchQuery);
 
             // Perform the Web request and get the response
             WebRequest request = HttpWebRequest.Create(uriQuery);
             request.Headers["Ocp-Apim-Subscription-Key"] = APIKey;
-            HttpWebResponse response = (HttpWebResponse)request.GetResponseAsync().Result;
+            HttpWebResponse response = (HttpWebResponse)await request.GetResponseAsync();
             string json = new StreamReader(response.GetResponseStream()).ReadToEnd();
 
             var searchResult = new SearchResult();
@@ -86,6 +95,8 @@ namespace WatchSector.Views
                 if (header.StartsWith("BingAPIs-") || header.StartsWith("X-MSEdge-"))
                     searchResult.relevantHeaders[header] = response.Headers[header];
             }
+            // Closes the response stream too, which the reader has read to its end.
+            response.Dispose();
 
             return searchResult;
         }
@@ -102,6 +113,10 @@ namespace WatchSector.Views
         }
         private async void OnTapGestureRecognizerTapped(object sender, EventArgs args)
         {
+            // A tap while an earlier one still loads is ignored: it would change the values that
+            // one is filling.
+            if (styledActivityIndicator.IsRunning)
+                return;
             var frame = (Frame)sender;
             var titleCompany = frame.ClassId;
             if (titleCompany == "Agilent Technologies") { stockSymbol = "A";  MyChartPage.nameCompany = "Agilent Technologies"; MyChartPage.saveImageCo = "https://assets.example/images/Agilent.png"; };
@@ -162,7 +177,7 @@ namespace WatchSector.Views
             if (titleCompany == "Universal Health") { stockSymbol = "UHS"; MyChartPage.nameCompany = "Universal Health UHS"; MyChartPage.saveImageCo = "https://assets.example/images/UHS.png"; };
             if (titleCompany == "UnitedHealth Group") { stockSymbol = "UNH"; MyChartPage.nameCompany = "UnitedHealth Group"; MyChartPage.saveImageCo = "https://assets.example/images/UnitedHealth.png"; };
             if (titleCompany == "Vertex Pharma") { stockSymbol = "VRTX"; MyChartPage.nameCompany = "Vertex Pharmaceutical"; MyChartPage.saveImageCo = "https://assets.example/images/Vertex.png"; };
-            if (titleCompany == "Viatris Inc.") { stockSymbol = "VTRS"; MyChartPage.nameCompany = "Viatris Inc."; MyChartPage.saveImageCo = "https://assets.example/images/Vertex.png"; };
+            if (titleCompany == "Viatris Inc.") { stockSymbol = "VTRS"; MyChartPage.nameCompany = "Viatris Inc."; MyChartPage.saveImageCo = "https://assets.example/images/Viatris.png"; };
             if (titleCompany == "Waters Corporation") { stockSymbol = "WAT"; MyChartPage.nameCompany = "Waters Corporation"; MyChartPage.saveImageCo = "https://assets.example/images/Waters.png"; };
             if (titleCompany == "West Pharmaceutical") { stockSymbol = "WST"; MyChartPage.nameCompany = "West Pharmaceutical"; MyChartPage.saveImageCo = "https://assets.example/images/WestPharma.png"; };
             if (titleCompany == "DENTSPLY SIRONA") { stockSymbol = "XRAY"; MyChartPage.nameCompany = "DENTSPLY SIRONA Inc."; MyChartPage.saveImageCo = "https://assets.example/images/Dentsply.png"; };
@@ -176,9 +191,11 @@ namespace WatchSector.Views
             testDownloadString = "https://query1.finance.yahoo.com/v7/finance/chart/" + stockSymbol + "?interval=5m";
             testDailyPrices ="https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol="+stockSymbol+"&apikey=YOUR_ALPHAVANTAGE_KEY";
             styledActivityIndicator.IsRunning = true;
-            string newQuote = yahoo.DownloadString(testDownloadString);
-            string dailyStockPrices = yahoo.DownloadString(testDailyPrices);
-            DateTime today = DateUtil.PreviousBusinessDay(DateTime.Today);
+            string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, testDownloadString, testDailyPrices);
+            if (downloads == null)
+                return;
+            string newQuote = downloads[0], dailyStockPrices = downloads[1];
+            DateTime today = DateUtil.PreviousBusinessDay(DateTime.Today, dailyStockPrices);
             String getYear = today.Year.ToString();
             String getMonth = today.Month.ToString();
             if (getMonth == "1" || getMonth == "2" || getMonth == "3" || getMonth == "4" || getMonth == "5" || getMonth == "6"
@@ -203,7 +220,7 @@ namespace WatchSector.Views
             WatchSector.YahooFinance.Root x = JsonConvert.DeserializeObject<WatchSector.YahooFinance.Root>(newQuote);
             Double stockPriceone = x.chart.result[0].meta.regularMarketPrice;
             MyChartPage.stockPriceCurrent = stockPriceone.ToString();
-            DateTime dayOfWeekPrior = DateUtil.PreviousBusinessDay(today);
+            DateTime dayOfWeekPrior = DateUtil.PreviousBusinessDay(today, dailyStockPrices);
             String getYearTwo = dayOfWeekPrior.Year.ToString();
             String getMonthTwo = dayOfWeekPrior.Month.ToString();
             if (getMonthTwo == "1" || getMonthTwo == "2" || getMonthTwo == "3" || getMonthTwo == "4" || getMonthTwo == "5" || getMonthTwo == "6"
@@ -232,7 +249,7 @@ namespace WatchSector.Views
 
             ///third stock price
 
-            DateTime dayOfWeekPriorTwo = DateUtil.PreviousBusinessDay(dayOfWeekPrior);
+            DateTime dayOfWeekPriorTwo = DateUtil.PreviousBusinessDay(dayOfWeekPrior, dailyStockPrices);
             String getYearThree = dayOfWeekPriorTwo.Year.ToString();
             String getMonthThree = dayOfWeekPriorTwo.Month.ToString();
             if (getMonthThree == "1" || getMonthThree == "2" || getMonthThree == "3" || getMonthThree == "4" || getMonthThree == "5" || getMonthThree == "6"
@@ -256,7 +273,7 @@ namespace WatchSector.Views
             List<JToken> retPricesThree = rSultThree.Properties().Select(p => p.Value).ToList();
 
             ///fourth stock price
-            DateTime dayOfWeekPriorThree = DateUtil.PreviousBusinessDay(dayOfWeekPriorTwo);
+            DateTime dayOfWeekPriorThree = DateUtil.PreviousBusinessDay(dayOfWeekPriorTwo, dailyStockPrices);
             String getYearFour = dayOfWeekPriorThree.Year.ToString();
             String getMonthFour = dayOfWeekPriorThree.Month.ToString();
             if (getMonthFour == "1" || getMonthFour == "2" || getMonthFour == "3" || getMonthFour == "4" || getMonthFour == "5" || getMonthFour == "6"
@@ -280,7 +297,7 @@ namespace WatchSector.Views
             List<JToken> retPricesFour = rSultFour.Properties().Select(p => p.Value).ToList();
 
             ///fifth stock price
-            DateTime dayOfWeekPriorFour = DateUtil.PreviousBusinessDay(dayOfWeekPriorThree);
+            DateTime dayOfWeekPriorFour = DateUtil.PreviousBusinessDay(dayOfWeekPriorThree, dailyStockPrices);
             String getYearFive = dayOfWeekPriorFour.Year.ToString();
             String getMonthFive = dayOfWeekPriorFour.Month.ToString();
             if (getMonthFive == "1" || getMonthFive == "2" || getMonthFive == "3" || getMonthFive == "4" || getMonthFive == "5" || getMonthFive == "6"

@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -38,7 +39,7 @@ namespace WatchSector.Views
 
         /// <summary>
         /// Loads the news list while the page is being built. BtnSearch_Clicked is called without
-        /// awaiting, so the constructor continues once that method reaches its first await.
+        /// awaiting, so the constructor continues once that method awaits the news search.
         /// </summary>
         public IndustrialsPage()
         {
@@ -61,8 +62,16 @@ namespace WatchSector.Views
         private async void BtnSearch_Clicked()
         {
             List<Value> articles = new List<Value>();
-            // BingNewsSearch waits for the HTTP response, so the deserialize sees the full body.
-            var resultObject = JsonConvert.DeserializeObject<ResponseModel>(BingNewsSearch(nameCompany).jsonResult);
+            // BingNewsSearch is awaited, so the deserialize sees the full body. When the search
+            // fails there are no articles: the list is hidden and the user alerted.
+            var resultObject = new ResponseModel { value = new List<Value>() };
+            try
+            {
+                resultObject = JsonConvert.DeserializeObject<ResponseModel>((await BingNewsSearch(nameCompany)).jsonResult);
+            }
+            catch (WebException)
+            {
+            }
             for (int i = 0; i < resultObject.value.Count; i++)
             {
                 // Articles with no image get a placeholder thumbnail, so every row binds testIM to
@@ -97,10 +106,10 @@ namespace WatchSector.Views
         }
         /// <summary>
         /// Sends the query to the news search endpoint and returns the raw JSON along with selected
-        /// response headers. The .Result wait makes this method synchronous, so it returns only
-        /// after the whole body has been read.
+        /// response headers. Its task completes only after the whole body has been read, and the
+        /// calling thread goes on meanwhile.
         /// </summary>
-        private static SearchResult BingNewsSearch(string searchQuery)
+        private static async Task<SearchResult> BingNewsSearch(string searchQuery)
         {
             // Construct the request.
             var uriQuery = baseURl + "?q=" + Uri.EscapeDataString(searchQuery);
@@ -108,7 +117,7 @@ namespace WatchSector.Views
             request.Headers["Ocp-Apim-Subscription-Key"] = APIKey;
 
             // Get the JSON response.
-            var httpResponse = (HttpWebResponse)request.GetResponseAsync().Result;
+            var httpResponse = (HttpWebResponse)await request.GetResponseAsync();
             var json = new System.IO.StreamReader(
                                 httpResponse.GetResponseStream()).ReadToEnd();
 
@@ -127,6 +136,8 @@ namespace WatchSector.Views
                     searchResult.relevantHeaders[header] = httpResponse.Headers[header];
                 }
             }
+            // Closes the response stream too, which the reader has read to its end.
+            httpResponse.Dispose();
 
             return searchResult;
         }
@@ -164,6 +175,10 @@ namespace WatchSector.Views
         /// </summary>
         private async void OnTapGestureRecognizerTapped(object sender, EventArgs args)
         {
+            // A tap while an earlier one still loads is ignored: it would change the values that
+            // one is filling.
+            if (styledActivityIndicator.IsRunning)
+                return;
             Frame s = sender as Frame;
             // ClassId is bound to the item's Title in every carousel template, so the tapped Frame
             // carries the title text. Each key below must match a Title exactly, including case
@@ -621,14 +636,17 @@ namespace WatchSector.Views
             // keyed by date.
             testDailyPrices = "https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol=" + stockSymbol + "&apikey=YOUR_ALPHA_VANTAGE_KEY";
 			styledActivityIndicator.IsRunning = true;
-            // DownloadString blocks until the whole body has arrived. The two requests run in
-            // sequence.
-            var downloadedString = yahoo.DownloadString(testDownloadString);
-            var downloadedString2 = yahoo.DownloadString(testDailyPrices);
+            // The two requests run in sequence while the main thread goes on, each to the end of
+            // its body.
+            string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, testDownloadString, testDailyPrices);
+            if (downloads == null)
+                return;
+            string downloadedString = downloads[0], downloadedString2 = downloads[1];
 
             // The newest close taken is from the business day before today, never today. Each
-            // later date steps back one more business day from the one before it.
-            var p1 = DateUtil.PreviousBusinessDay(DateTime.Today);
+            // later date steps back one more business day from the one before it, to a day the
+            // daily series holds.
+            var p1 = DateUtil.PreviousBusinessDay(DateTime.Today, downloadedString2);
             string newYear = p1.Year.ToString();
             string newMonth = p1.Month.ToString();
             // Pads the month to two digits to match the series keys, which use year-month-day with
@@ -647,8 +665,7 @@ namespace WatchSector.Views
             // The key must match the series exactly. An unpadded "-3-5" would find no entry.
             string newCurrentday = newYear + "-" + newMonth + "-" + newDay;
             var j = JObject.Parse(downloadedString2);
-            // A JObject indexer returns null for a missing key. A date with no entry in the series
-            // therefore leaves nothing to read here.
+            // The date was taken from the series, so its entry is there.
             var propsValues = j["Time Series (Daily)"][newCurrentday].Value<JObject>();
             // After the lookup, the same variable is reused for the display form month/day/year,
             // for example "03/05" followed by the year.
@@ -664,7 +681,7 @@ namespace WatchSector.Views
             MyChartPage.stockPriceCurrent = candidate22.ToString();
             // p2 is derived from p1, not from today, so the five dates are consecutive business
             // days going backwards.
-            var p2 = DateUtil.PreviousBusinessDay(p1);
+            var p2 = DateUtil.PreviousBusinessDay(p1, downloadedString2);
 
             string newYear2 = p2.Year.ToString();
             string newMonth2 = p2.Month.ToString();
@@ -696,7 +713,7 @@ namespace WatchSector.Views
             MyChartPage.stockPriceTwoDayDate = newPreviousday;
 
             // Third date, one business day before p2.
-            var p3 = DateUtil.PreviousBusinessDay(p2);
+            var p3 = DateUtil.PreviousBusinessDay(p2, downloadedString2);
 
             string newYear3 = p3.Year.ToString();
             string newMonth3 = p3.Month.ToString();
@@ -717,7 +734,7 @@ namespace WatchSector.Views
             var props3 = propsValues3.Properties().Select(p => p.Value).ToList();
 
             // Fourth date, one business day before p3.
-            var p4 = DateUtil.PreviousBusinessDay(p3);
+            var p4 = DateUtil.PreviousBusinessDay(p3, downloadedString2);
 
             string newYear4 = p4.Year.ToString();
             string newMonth4 = p4.Month.ToString();
@@ -738,7 +755,7 @@ namespace WatchSector.Views
             var props4 = propsValues4.Properties().Select(p => p.Value).ToList();
 
             // Fifth date, one business day before p4.
-            var p5 = DateUtil.PreviousBusinessDay(p4);
+            var p5 = DateUtil.PreviousBusinessDay(p4, downloadedString2);
 
             string newYear5 = p5.Year.ToString();
             string newMonth5 = p5.Month.ToString();
@@ -768,7 +785,8 @@ namespace WatchSector.Views
             // Every MyChartPage static is assigned by this point, before the page is constructed.
             // The tapped card title is passed separately.
             await Navigation.PushAsync(new MyChartPage(testLoad));
-            // Runs only after the push completes. The indicator was started before the downloads.
+            // Runs only after the push completes. The indicator was started before the downloads;
+            // DownloadPrices stops it when the prices can't be had.
             styledActivityIndicator.IsRunning = false;
 		}
 	}

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Net;
 using System.Net.Http;
+using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using WatchSector.YahooFinance;
@@ -33,9 +34,8 @@ namespace WatchSector.Views
             // Set before the search, which uses this value as its query. It is static, so every
             // InfoTechPage shares it.
             nameCompany = "Information Technology";
-            // BtnSearch_Clicked has no await before the news request. The constructor therefore
-            // does not return until the search response has been read and the list filled, unless
-            // the alert path is taken.
+            // BtnSearch_Clicked awaits the news request, so the constructor returns before the
+            // search response has been read and the list filled.
             BtnSearch_Clicked();
         }
         private async void btnCurrentBadges_Clicked(object sender, EventArgs e)
@@ -56,7 +56,15 @@ namespace WatchSector.Views
             List<Value> articles = new List<Value>();
             // Deserialises the whole response body. Articles are taken from its value list in the
             // order Bing returned them.
-            ResponseModel objSearchModel = JsonConvert.DeserializeObject<ResponseModel>(BingNewsSearch(nameCompany).jsonResult);
+            // When the search fails there are no articles: the list is hidden and the user alerted.
+            ResponseModel objSearchModel = new ResponseModel { value = new List<Value>() };
+            try
+            {
+                objSearchModel = JsonConvert.DeserializeObject<ResponseModel>((await BingNewsSearch(nameCompany)).jsonResult);
+            }
+            catch (WebException)
+            {
+            }
             for (int i = 0; i < objSearchModel.value.Count; i++)
             {
                 // Articles without an image get a fixed fallback logo so every row's Image has a
@@ -96,7 +104,7 @@ namespace WatchSector.Views
         /// response headers. The query is URL-escaped, so names with spaces or commas are sent as a
         /// single q value.
         /// </summary>
-        static SearchResult BingNewsSearch(String searchQuery)
+        static async Task<SearchResult> BingNewsSearch(String searchQuery)
         {
 
             // Construct the URI of the search request
@@ -107,9 +115,9 @@ namespace WatchSector.Views
             // Bing Search reads the subscription key from this header; the value comes from the
             // static APIKey.
             request.Headers["Ocp-Apim-Subscription-Key"] = APIKey;
-            // Blocks until the response arrives. A non-success HTTP status surfaces as a
-            // WebException wrapped in an AggregateException, which propagates to the caller.
-            HttpWebResponse response = (HttpWebResponse)request.GetResponseAsync().Result;
+            // The response is awaited while the calling thread goes on. A non-success HTTP status
+            // surfaces as a WebException, which propagates to the caller.
+            HttpWebResponse response = (HttpWebResponse)await request.GetResponseAsync();
             String json = new StreamReader(response.GetResponseStream()).ReadToEnd();
 
             // Create result object for return
@@ -124,6 +132,8 @@ namespace WatchSector.Views
                 if (header.StartsWith("BingAPIs-") || header.StartsWith("X-MSEdge-"))
                     searchResult.relevantHeaders[header] = response.Headers[header];
             }
+            // Closes the response stream too, which the reader has read to its end.
+            response.Dispose();
 
             return searchResult;
         }
@@ -159,6 +169,10 @@ namespace WatchSector.Views
         /// </summary>
         async void OnTapGestureRecognizerTapped(object sender, EventArgs args)
         {
+            // A tap while an earlier one still loads is ignored: it would change the values that
+            // one is filling.
+            if (styledActivityIndicator.IsRunning)
+                return;
             string classType = ((Frame)sender).ClassId;
             // ClassId is bound to the carousel item's Title, so each key here must equal that
             // Title exactly, including case and punctuation. The checks are separate ifs, not
@@ -627,17 +641,18 @@ namespace WatchSector.Views
             testDownloadString = $"https://query1.finance.yahoo.com/v7/finance/chart/{stockSymbol}?interval=5m"; ;
             // Daily series for the symbol; all five closes are taken from this single response.
             testDailyPrices = "https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol=" + stockSymbol + "&apikey=YOUR_ALPHAVANTAGE_KEY";
-            // The downloads below are synchronous, and nothing in this handler is awaited until
-            // the chart page is pushed.
+            // The downloads below are awaited while the main thread goes on.
             styledActivityIndicator.IsRunning = true;
-            // Both downloads use the one WebClient, one after the other. A failed request throws a
-            // WebException and ends the handler here.
-            string downloadString = yahoo.DownloadString(testDownloadString);
-            string downloadStringAlpha = yahoo.DownloadString(testDailyPrices);
+            // Both downloads use the one WebClient, one after the other. When either fails the
+            // handler ends here, the indicator stopped and the user alerted.
+            string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, testDownloadString, testDailyPrices);
+            if (downloads == null)
+                return;
+            string downloadString = downloads[0], downloadStringAlpha = downloads[1];
             // The first close comes from PreviousBusinessDay of today rather than from today. The
             // current price is taken separately from the chart request. Each later date steps back
-            // once from the one before it.
-            DateTime d = DateUtil.PreviousBusinessDay(DateTime.Today);
+            // once from the one before it, to a day the daily series holds.
+            DateTime d = DateUtil.PreviousBusinessDay(DateTime.Today, downloadStringAlpha);
             string dateYear = d.Year.ToString();
             string dateMonth = d.Month.ToString();
             // The month must be two digits to match the response keys: month 3 becomes "03", while
@@ -655,9 +670,7 @@ namespace WatchSector.Views
             string stockPriceOneDateString = dateYear + "-" + dateMonth + "-" + dateDay;
             var jObj = JToken.Parse(downloadStringAlpha);
             // Alpha Vantage keys each daily entry by its date as "yyyy-MM-dd", so the padded
-            // string built above must match exactly. When that date has no entry, the first lookup
-            // returns null and indexing it throws. That ends this handler before the chart page is
-            // pushed.
+            // string built above must match exactly; the date was taken from the series.
             var result = jObj["Time Series (Daily)"][stockPriceOneDateString].Value<JObject>();
             // The display form is MM/dd/yyyy, built from the same padded parts, so month 3 and day
             // 7 yield "03/07/" followed by the year.
@@ -676,7 +689,7 @@ namespace WatchSector.Views
 
             // Each earlier date is PreviousBusinessDay of the one before, so the five lookups go
             // back one business day at a time.
-            DateTime aDayEarlier = DateUtil.PreviousBusinessDay(d);
+            DateTime aDayEarlier = DateUtil.PreviousBusinessDay(d, downloadStringAlpha);
             string aDayEarlierDateYear = aDayEarlier.Year.ToString();
             string aDayEarlierDateMonth = aDayEarlier.Month.ToString();
             if ((aDayEarlierDateMonth == "1") || (aDayEarlierDateMonth == "2") || (aDayEarlierDateMonth == "3") || (aDayEarlierDateMonth == "4") || (aDayEarlierDateMonth == "5") || (aDayEarlierDateMonth == "6") || (aDayEarlierDateMonth == "7") || (aDayEarlierDateMonth == "8") || (aDayEarlierDateMonth == "9"))
@@ -706,7 +719,7 @@ namespace WatchSector.Views
             MyChartPage.stockPriceTwoDayDate = stockPriceTwoDateStringSave;
 
 
-            DateTime aTwoDayEarlier = DateUtil.PreviousBusinessDay(aDayEarlier);
+            DateTime aTwoDayEarlier = DateUtil.PreviousBusinessDay(aDayEarlier, downloadStringAlpha);
             string aTwoDayEarlierDateYear = aTwoDayEarlier.Year.ToString();
             string aTwoDayEarlierDateMonth = aTwoDayEarlier.Month.ToString();
             if ((aTwoDayEarlierDateMonth == "1") || (aTwoDayEarlierDateMonth == "2") || (aTwoDayEarlierDateMonth == "3") || (aTwoDayEarlierDateMonth == "4") || (aTwoDayEarlierDateMonth == "5") || (aTwoDayEarlierDateMonth == "6") || (aTwoDayEarlierDateMonth == "7") || (aTwoDayEarlierDateMonth == "8") || (aTwoDayEarlierDateMonth == "9"))
@@ -724,7 +737,7 @@ namespace WatchSector.Views
             string stockPriceThreeDateStringSave = aTwoDayEarlierDateMonth + "/" + aTwoDayEarlierDateDay + "/" + aTwoDayEarlierDateYear;
             List<JToken> tokensStockPriceThree = resultStockPriceThree.Properties().Select((p => p.Value)).ToList();
 
-            DateTime aThreeDayEarlier = DateUtil.PreviousBusinessDay(aTwoDayEarlier);
+            DateTime aThreeDayEarlier = DateUtil.PreviousBusinessDay(aTwoDayEarlier, downloadStringAlpha);
             string aThreeDayEarlierDateYear = aThreeDayEarlier.Year.ToString();
             string aThreeDayEarlierDateMonth = aThreeDayEarlier.Month.ToString();
             if ((aThreeDayEarlierDateMonth == "1") || (aThreeDayEarlierDateMonth == "2") || (aThreeDayEarlierDateMonth == "3") || (aThreeDayEarlierDateMonth == "4") || (aThreeDayEarlierDateMonth == "5") || (aThreeDayEarlierDateMonth == "6") || (aThreeDayEarlierDateMonth == "7") || (aThreeDayEarlierDateMonth == "8") || (aThreeDayEarlierDateMonth == "9"))
@@ -742,7 +755,7 @@ namespace WatchSector.Views
             string stockPriceFourDateStringSave = aThreeDayEarlierDateMonth + "/" + aThreeDayEarlierDateDay + "/" + aThreeDayEarlierDateYear;
             List<JToken> tokensStockPriceFour = resultStockPriceFour.Properties().Select((p => p.Value)).ToList();
 
-            DateTime aFourDayEarlier = DateUtil.PreviousBusinessDay(aThreeDayEarlier);
+            DateTime aFourDayEarlier = DateUtil.PreviousBusinessDay(aThreeDayEarlier, downloadStringAlpha);
             string aFourDayEarlierDateYear = aFourDayEarlier.Year.ToString();
             string aFourDayEarlierDateMonth = aFourDayEarlier.Month.ToString();
             if ((aFourDayEarlierDateMonth == "1") || (aFourDayEarlierDateMonth == "2") || (aFourDayEarlierDateMonth == "3") || (aFourDayEarlierDateMonth == "4") || (aFourDayEarlierDateMonth == "5") || (aFourDayEarlierDateMonth == "6") || (aFourDayEarlierDateMonth == "7") || (aFourDayEarlierDateMonth == "8") || (aFourDayEarlierDateMonth == "9"))
@@ -771,7 +784,8 @@ namespace WatchSector.Views
             // classType, the tapped Title, is passed to the chart page along with the statics set
             // above.
             await Navigation.PushAsync(new MyChartPage(classType));
-            // Reached only when every download, lookup and the push complete without throwing.
+            // Reached only when every download, lookup and the push complete without throwing;
+            // DownloadPrices stops the indicator when the prices can't be had.
             styledActivityIndicator.IsRunning = false;
         }
     }

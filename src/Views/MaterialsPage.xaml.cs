@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Threading.Tasks;
 using WatchSector.YahooFinance;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -32,8 +33,7 @@ namespace WatchSector.Views
             InitializeComponent();
             // Must be set before BtnSearch_Clicked, which uses it as the news search query.
             nameCompany = "Materials";
-            // BingNewsSearch blocks on .Result, so the news request runs synchronously while the
-            // page is being constructed.
+            // BingNewsSearch is awaited, so the page is constructed while the news request runs.
             BtnSearch_Clicked();
             
         }
@@ -52,7 +52,15 @@ namespace WatchSector.Views
             var articles = new List<Value>();
             // The query is the sector name, so the results are sector headlines rather than ones
             // for a single company.
-            ResponseModel rm = JsonConvert.DeserializeObject<ResponseModel>(BingNewsSearch(nameCompany).jsonResult);
+            // When the search fails there are no articles: the list is hidden and the user alerted.
+            ResponseModel rm = new ResponseModel { value = new List<Value>() };
+            try
+            {
+                rm = JsonConvert.DeserializeObject<ResponseModel>((await BingNewsSearch(nameCompany)).jsonResult);
+            }
+            catch (WebException)
+            {
+            }
 
             for (int i = 0; i < rm.value.Count; i++)
             {
@@ -104,7 +112,7 @@ namespace WatchSector.Views
         /// Builds the query as baseURl?q=&lt;escaped text&gt;. EscapeDataString turns spaces and
         /// other reserved characters into percent escapes.
         /// </summary>
-        static SearchResult BingNewsSearch(string searchQuery)
+        static async Task<SearchResult> BingNewsSearch(string searchQuery)
         {
             // Construct the URI of the search request
             var uriQuery = baseURl + "?q=" + Uri.EscapeDataString(searchQuery);
@@ -113,7 +121,7 @@ namespace WatchSector.Views
             WebRequest request = HttpWebRequest.Create(uriQuery);
             // The subscription key goes in this request header rather than the query string.
             request.Headers["Ocp-Apim-Subscription-Key"] = APIKey;
-            HttpWebResponse response = (HttpWebResponse)request.GetResponseAsync().Result;
+            HttpWebResponse response = (HttpWebResponse)await request.GetResponseAsync();
             string json = new StreamReader(response.GetResponseStream()).ReadToEnd();
 
             // Create result object for return
@@ -131,6 +139,8 @@ namespace WatchSector.Views
                     searchResult.relevantHeaders[header] = response.Headers[header];
                 }
             }
+            // Closes the response stream too, which the reader has read to its end.
+            response.Dispose();
 
             return searchResult;
         }
@@ -156,7 +166,10 @@ namespace WatchSector.Views
 
         async void OnTapGestureRecognizerTapped(object sender, EventArgs args)
         {
-
+            // A tap while an earlier one still loads is ignored: it would change the values that
+            // one is filling.
+            if (styledActivityIndicator.IsRunning)
+                return;
 
             // ClassId is bound to each card's Title. The same handler serves all four carousels,
             // so every title below must match a carousel Title exactly. The display name set for
@@ -368,13 +381,15 @@ namespace WatchSector.Views
             testDailyPrices = "https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol=" + stockSymbol + "&apikey=YOUR_ALPHAVANTAGE_API_KEY";
 
             styledActivityIndicator.IsRunning = true;
-            // Both downloads run synchronously through the one shared WebClient, the chart first
-            // and then the daily series.
-            string downloadString = yahoo.DownloadString(testDownloadString);
-            string dailyPrices = yahoo.DownloadString(testDailyPrices);
+            // Both downloads run through the one shared WebClient while the main thread goes on,
+            // the chart first and then the daily series.
+            string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, testDownloadString, testDailyPrices);
+            if (downloads == null)
+                return;
+            string downloadString = downloads[0], dailyPrices = downloads[1];
 
-            // One Day Stock Price
-            DateTime previousBusinessDay = DateUtil.PreviousBusinessDay(DateTime.Today);
+            // One Day Stock Price: each day is one the daily series holds.
+            DateTime previousBusinessDay = DateUtil.PreviousBusinessDay(DateTime.Today, dailyPrices);
 
             string yearNow = previousBusinessDay.Year.ToString();
             string monthNow = previousBusinessDay.Month.ToString();
@@ -398,9 +413,8 @@ namespace WatchSector.Views
 
 
 
-            // Reads the daily series entry whose key is the date in yyyy-MM-dd form. This needs an
-            // entry for exactly that date. If the date is absent, the indexer yields null, the
-            // chained lookup throws, and the handler ends before the chart page opens.
+            // Reads the daily series entry whose key is the date in yyyy-MM-dd form, an entry the
+            // series holds, as the date was taken from it.
             JObject jsonObj = JToken.Parse(dailyPrices)["Time Series (Daily)"][key].Value<JObject>();
 
             // The key is reused as the display label in MM/dd/yyyy form. It must be reassigned
@@ -420,7 +434,7 @@ namespace WatchSector.Views
 
 
             // Two day
-            DateTime previousBusinessDayTwoDay = DateUtil.PreviousBusinessDay(previousBusinessDay);
+            DateTime previousBusinessDayTwoDay = DateUtil.PreviousBusinessDay(previousBusinessDay, dailyPrices);
 
             string yearNowTwoDay = previousBusinessDayTwoDay.Year.ToString();
             string monthNowTwoDay = previousBusinessDayTwoDay.Month.ToString();
@@ -453,7 +467,7 @@ namespace WatchSector.Views
             MyChartPage.stockPriceTwoDayDate = keyTwo;
 
             // Three day
-            DateTime previousBusinessDayThreeDay = DateUtil.PreviousBusinessDay(previousBusinessDayTwoDay);
+            DateTime previousBusinessDayThreeDay = DateUtil.PreviousBusinessDay(previousBusinessDayTwoDay, dailyPrices);
 
             string yearNowThreeDay = previousBusinessDayThreeDay.Year.ToString();
             string monthNowThreeDay = previousBusinessDayThreeDay.Month.ToString();
@@ -477,7 +491,7 @@ namespace WatchSector.Views
 
 
             // Four day
-            DateTime previousBusinessDayFourDay = DateUtil.PreviousBusinessDay(previousBusinessDayThreeDay);
+            DateTime previousBusinessDayFourDay = DateUtil.PreviousBusinessDay(previousBusinessDayThreeDay, dailyPrices);
 
             string yearNowFourDay = previousBusinessDayFourDay.Year.ToString();
             string monthNowFourDay = previousBusinessDayFourDay.Month.ToString();
@@ -502,7 +516,7 @@ namespace WatchSector.Views
             var jsonDataJtoken5 = jsonObjectFourDay.Properties().Select(p => p.Value).ToList();
 
             // Five day
-            DateTime previousBusinessDayFiveDay = DateUtil.PreviousBusinessDay(previousBusinessDayFourDay);
+            DateTime previousBusinessDayFiveDay = DateUtil.PreviousBusinessDay(previousBusinessDayFourDay, dailyPrices);
 
             string yearNowFiveDay = previousBusinessDayFiveDay.Year.ToString();
             string monthNowFiveDay = previousBusinessDayFiveDay.Month.ToString();
@@ -536,7 +550,8 @@ namespace WatchSector.Views
             MyChartPage.stockPriceFiveDayDate = keyFiveDay;
 
             // All MyChartPage statics are assigned before the page is constructed. The indicator
-            // is switched off only after the push completes.
+            // is switched off only after the push completes, or by DownloadPrices when the prices
+            // can't be had.
             await Navigation.PushAsync(new MyChartPage(test));
             styledActivityIndicator.IsRunning = false;
         }

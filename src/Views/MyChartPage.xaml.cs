@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Net;
 using Microcharts;
 using Newtonsoft.Json.Linq;
@@ -71,11 +72,11 @@ namespace WatchSector.Views
             {
                 Entries = new[]
                 {
-                    new Entry(float.Parse(stockPriceFiveDay)) { Color = SKColor.Parse("#2c3e50") },
-                    new Entry(float.Parse(stockPriceFourDay)) { Color = SKColor.Parse("#77d065") },
-                    new Entry(float.Parse(stockPriceThreeDay)) { Color = SKColor.Parse("#b455b6") },
-                    new Entry(float.Parse(stockPriceTwoDay)) { Color = SKColor.Parse("#3498db") },
-                    new Entry(float.Parse(stockPriceOneDay)) { Color = SKColor.Parse("#FFA500") },
+                    new Entry(float.Parse(stockPriceFiveDay, CultureInfo.InvariantCulture)) { Color = SKColor.Parse("#2c3e50") },
+                    new Entry(float.Parse(stockPriceFourDay, CultureInfo.InvariantCulture)) { Color = SKColor.Parse("#77d065") },
+                    new Entry(float.Parse(stockPriceThreeDay, CultureInfo.InvariantCulture)) { Color = SKColor.Parse("#b455b6") },
+                    new Entry(float.Parse(stockPriceTwoDay, CultureInfo.InvariantCulture)) { Color = SKColor.Parse("#3498db") },
+                    new Entry(float.Parse(stockPriceOneDay, CultureInfo.InvariantCulture)) { Color = SKColor.Parse("#FFA500") },
                 },
                 LineMode = LineMode.Straight,
                 LineSize = 8,
@@ -85,12 +86,22 @@ namespace WatchSector.Views
         }
 
         /// <summary>
-        /// Reads the company overview from the daily-series service and opens it in OverviewPopup.
+        /// Reads the company overview from the daily-series service and opens it in OverviewPopup;
+        /// when it can't be had, the user is alerted.
         /// </summary>
         async void btnOverview_Clicked(object sender, EventArgs e)
         {
-            var overview = JObject.Parse(new WebClient().DownloadString(
-                "https://www.alphavantage.co/query?function=OVERVIEW&symbol=" + saveStockSymbol + "&apikey=YOUR_ALPHAVANTAGE_KEY"));
+            JObject overview;
+            try
+            {
+                overview = JObject.Parse(await new WebClient().DownloadStringTaskAsync(
+                    "https://www.alphavantage.co/query?function=OVERVIEW&symbol=" + saveStockSymbol + "&apikey=YOUR_ALPHAVANTAGE_KEY"));
+            }
+            catch (WebException)
+            {
+                await DisplayAlert("Alert", "overview is not available, try again later", "OK");
+                return;
+            }
 
             OverviewPopup.companyTitle = nameCompany;
             OverviewPopup.saveImageCo = saveImageCo;

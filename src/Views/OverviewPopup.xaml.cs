@@ -1,6 +1,7 @@
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
 using System;
+using System.Globalization;
 using System.Numerics;
 using WatchSector.Services;
 using WatchSector.ViewModels;
@@ -27,14 +28,22 @@ namespace WatchSector.Views
 
             lblCurrentSPName.Text = companyTitle;
             imgCompanyLogo.Source = saveImageCo;
-            lblPERatio.Text = savePERatio + "%";
+            lblPERatio.Text = savePERatio;
             lblEPS.Text ='$' + saveEPS;
-            lblPEGRatio.Text = savePEGRatio + "%";
+            lblPEGRatio.Text = savePEGRatio;
             lblBookValue.Text = '$' + saveBookValue;
 
-            float fsaveROE = (float)Convert.ToDouble(saveROE);
-            fsaveROE = fsaveROE * 100;
-            lblROE.Text = fsaveROE.ToString() + "%";
+            // The service writes its numbers with a decimal point whatever the device's language,
+            // and a word such as "None" where it has no figure, which is shown as it is.
+            double roe;
+            if (double.TryParse(saveROE, NumberStyles.Float, CultureInfo.InvariantCulture, out roe))
+            {
+                float fsaveROE = (float)roe;
+                fsaveROE = fsaveROE * 100;
+                lblROE.Text = fsaveROE.ToString() + "%";
+            }
+            else
+                lblROE.Text = saveROE;
 
         }
 

@@ -49,11 +49,11 @@ namespace WatchSector.Views
             var strString = yahoo.DownloadString(testDailyPrices);
 
             var priceToday = DateTime.Today;
-            var priceYesterday = DateUtil.PreviousBusinessDay(priceToday);
-            var priceYesMinusOne = DateUtil.PreviousBusinessDay(priceYesterday);
-            var priceYesMinusTwo = DateUtil.PreviousBusinessDay(priceYesMinusOne);
-            var priceYesMinusThree = DateUtil.PreviousBusinessDay(priceYesMinusTwo);
-            var priceYesMinusFour = DateUtil.PreviousBusinessDay(priceYesMinusThree);
+            var priceYesterday = DateUtil.PreviousBusinessDay(priceToday, strString);
+            var priceYesMinusOne = DateUtil.PreviousBusinessDay(priceYesterday, strString);
+            var priceYesMinusTwo = DateUtil.PreviousBusinessDay(priceYesMinusOne, strString);
+            var priceYesMinusThree = DateUtil.PreviousBusinessDay(priceYesMinusTwo, strString);
+            var priceYesMinusFour = DateUtil.PreviousBusinessDay(priceYesMinusThree, strString);
 
 
             var yesYear = priceYesterday.Year.ToString();

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Rg.Plugins.Popup.Services;
@@ -32,16 +33,22 @@ namespace WatchSector.Views
         }
 
         /// <summary>
-        /// Fills the news list with the sector's articles; with none, the list is hidden and the
-        /// user is alerted.
+        /// Fills the news list with the sector's articles; with none, or when the search fails,
+        /// the list is hidden and the user is alerted.
         /// </summary>
         protected async void BtnSearch_Clicked()
         {
             WebRequest request = WebRequest.Create(baseURl + "?q=" + Uri.EscapeDataString(Title));
             request.Headers["Ocp-Apim-Subscription-Key"] = APIKey;
-            string json;
-            using (WebResponse response = request.GetResponse())
-                json = new StreamReader(response.GetResponseStream()).ReadToEnd();
+            string json = "{\"value\":[]}";
+            try
+            {
+                using (WebResponse response = await request.GetResponseAsync())
+                    json = new StreamReader(response.GetResponseStream()).ReadToEnd();
+            }
+            catch (WebException)
+            {
+            }
 
             // An article without an image gets the fallback logo.
             List<Value> articles = JsonConvert.DeserializeObject<ResponseModel>(json).value
@@ -79,26 +86,33 @@ namespace WatchSector.Views
         /// </summary>
         protected async void OnTapGestureRecognizerTapped(object sender, EventArgs args)
         {
+            var styledActivityIndicator = this.FindByName<ActivityIndicator>("styledActivityIndicator");
+            // A tap while an earlier one still loads is ignored: it would change the values that
+            // one is filling.
+            if (styledActivityIndicator.IsRunning)
+                return;
             var tile = (Frame)sender;
             string stockSymbol = companies[tile.ClassId][0];
             MyChartPage.saveStockSymbol = stockSymbol;
             MyChartPage.nameCompany = companies[tile.ClassId][1];
             MyChartPage.saveImageCo = ((BirdsModel)tile.BindingContext).ImagePath;
 
-            var styledActivityIndicator = this.FindByName<ActivityIndicator>("styledActivityIndicator");
             styledActivityIndicator.IsRunning = true;
-            WebClient yahoo = new WebClient();
-            string download = yahoo.DownloadString("https://query1.finance.yahoo.com/v7/finance/chart/" + stockSymbol + "?interval=5m");
-            JToken dailyPrices = JToken.Parse(yahoo.DownloadString("https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol=" + stockSymbol + "&apikey=YOUR_ALPHAVANTAGE_KEY"))["Time Series (Daily)"];
-            MyChartPage.stockPriceCurrent = JsonConvert.DeserializeObject<YahooFinance.Root>(download).chart.result[0].meta.regularMarketPrice.ToString();
+            string[] downloads = await this.DownloadPrices(styledActivityIndicator, new WebClient(),
+                "https://query1.finance.yahoo.com/v7/finance/chart/" + stockSymbol + "?interval=5m",
+                "https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol=" + stockSymbol + "&apikey=YOUR_ALPHAVANTAGE_KEY");
+            if (downloads == null)
+                return;
+            JToken dailyPrices = JToken.Parse(downloads[1])["Time Series (Daily)"];
+            MyChartPage.stockPriceCurrent = JsonConvert.DeserializeObject<YahooFinance.Root>(downloads[0]).chart.result[0].meta.regularMarketPrice.ToString();
 
-            // Newest first; index 3 of a day is its close.
+            // Newest first, each a day the daily series holds; index 3 of a day is its close.
             var closes = new string[5];
             var dates = new string[5];
             DateTime day = DateTime.Today;
             for (int i = 0; i < 5; i++)
             {
-                day = DateUtil.PreviousBusinessDay(day);
+                day = DateUtil.PreviousBusinessDay(day, downloads[1]);
                 closes[i] = ((JObject)dailyPrices[day.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)]).Properties().ElementAt(3).Value.ToString();
                 dates[i] = day.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
             }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Rg.Plugins.Popup.Services;
@@ -65,7 +66,15 @@ namespace WatchSector.Views
             
             
             // Every article in the response's value list becomes a row.
-            var response = JsonConvert.DeserializeObject<ResponseModel>(BingNewsSearch(nameCompany).jsonResult);
+            // When the search fails there are no articles: the list is hidden and the user alerted.
+            var response = new ResponseModel { value = new List<Value>() };
+            try
+            {
+                response = JsonConvert.DeserializeObject<ResponseModel>((await BingNewsSearch(nameCompany)).jsonResult);
+            }
+            catch (WebException)
+            {
+            }
             for (var i = 0; i < response.value.Count; i++)
             {
                 // Articles without an image get a fixed placeholder thumbnail, so every row has an
@@ -121,7 +130,7 @@ namespace WatchSector.Views
             public Dictionary<String, String> relevantHeaders;
         }
 
-        static SearchResult BingNewsSearch(string searchQuery)
+        static async Task<SearchResult> BingNewsSearch(string searchQuery)
         {
 
             // The query is escaped so spaces and symbols in the search term cannot break the URL.
@@ -130,7 +139,7 @@ namespace WatchSector.Views
 
             // Bing News Search authenticates with this subscription key header.
             WebRequest.Headers["Ocp-Apim-Subscription-Key"] = APIKey;
-            HttpWebResponse response = (HttpWebResponse)((HttpWebRequest)WebRequest).GetResponseAsync().Result;
+            HttpWebResponse response = (HttpWebResponse)await ((HttpWebRequest)WebRequest).GetResponseAsync();
             var json = new StreamReader(response.GetResponseStream()).ReadToEnd();
 
             SearchResult result = new SearchResult()
@@ -145,6 +154,8 @@ namespace WatchSector.Views
                 if (header.StartsWith("BingAPIs-") || header.StartsWith("X-MSEdge-"))
                     result.relevantHeaders[header] = response.Headers[header];
             }
+            // Closes the response stream too, which the reader has read to its end.
+            response.Dispose();
 
             return result;
         }
@@ -170,6 +181,10 @@ namespace WatchSector.Views
         private async void OnTapGestureRecognizerTapped(object sender, EventArgs args)
 
         {
+            // A tap while an earlier one still loads is ignored: it would change the values that
+            // one is filling.
+            if (styledActivityIndicator.IsRunning)
+                return;
             #region stockSymbolImage
             // ClassId is bound to the tile's Title, so each branch must match a carousel item's
             // Title exactly. When nothing matches, stockSymbol keeps the value from the previous
@@ -367,12 +382,15 @@ namespace WatchSector.Views
             styledActivityIndicator.IsRunning = true;
 
 
-            var response = yahoo.DownloadString(testDownloadString);
-            var response1 = yahoo.DownloadString(testDailyPrices);
+            // The downloads run while the main thread goes on.
+            string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, testDownloadString, testDailyPrices);
+            if (downloads == null)
+                return;
+            string response = downloads[0], response1 = downloads[1];
 
             // Each later date is derived from the one before it, so the five lookups step back one
-            // business day at a time, starting before today.
-            DateTime testDay = DateUtil.PreviousBusinessDay(DateTime.Today);
+            // business day at a time, starting before today, to days the daily series holds.
+            DateTime testDay = DateUtil.PreviousBusinessDay(DateTime.Today, response1);
 
             string year = testDay.Year.ToString();
             string month2 = testDay.Month.ToString();
@@ -389,7 +407,8 @@ namespace WatchSector.Views
             }
 
             // The key has the form year-month-day, for example "...-03-07". The chained lookup
-            // needs this key to be present under "Time Series (Daily)".
+            // needs this key to be present under "Time Series (Daily)", where the date was taken
+            // from.
             var testingDatesThree = year + "-" + month2 + "-" + day;
             JObject oneDayAgo = JToken.Parse(response1)["Time Series (Daily)"][testingDatesThree].Value<JObject>();
             // The same variable is reused after the lookup to hold the month/day/year text shown
@@ -408,7 +427,7 @@ namespace WatchSector.Views
             double stockPrice = priceJson.chart.result[0].meta.regularMarketPrice;
             MyChartPage.stockPriceCurrent = stockPrice.ToString();
 
-            DateTime testDayTwo = DateUtil.PreviousBusinessDay(testDay);
+            DateTime testDayTwo = DateUtil.PreviousBusinessDay(testDay, response1);
             string year2 = testDayTwo.Year.ToString();
             string month = testDayTwo.Month.ToString();
             if (month == "1" || month == "2" || month == "3" || month == "4" || month == "5" || month == "6" || month == "7" || month == "8" || month == "9")
@@ -433,7 +452,7 @@ namespace WatchSector.Views
 
             MyChartPage.stockPriceTwoDay = Values2[3].ToString();
             MyChartPage.stockPriceTwoDayDate = testingDatesOne;
-            DateTime testDayThree = DateUtil.PreviousBusinessDay(testDayTwo);
+            DateTime testDayThree = DateUtil.PreviousBusinessDay(testDayTwo, response1);
             string year3 = testDayThree.Year.ToString();
             string month3 = testDayThree.Month.ToString();
             if (month3 == "1" || month3 == "2" || month3 == "3" || month3 == "4" || month3 == "5" || month3 == "6" || month3 == "7" || month3 == "8" || month3 == "9")
@@ -449,7 +468,7 @@ namespace WatchSector.Views
             JObject threeDayAgo = JToken.Parse(response1)["Time Series (Daily)"][testingDatesTwo].Value<JObject>();
             testingDatesTwo = month3 + "/" + day3 + "/" + year3;
             List<JToken> Values3 = threeDayAgo.Properties().Select(p => p.Value).ToList();
-            DateTime testDayFour = DateUtil.PreviousBusinessDay(testDayThree);
+            DateTime testDayFour = DateUtil.PreviousBusinessDay(testDayThree, response1);
             string year4 = testDayFour.Year.ToString();
             string month4 = testDayFour.Month.ToString();
             if (month4 == "1" || month4 == "2" || month4 == "3" || month4 == "4" || month4 == "5" || month4 == "6" || month4 == "7" || month4 == "8" || month4 == "9")
@@ -466,7 +485,7 @@ namespace WatchSector.Views
             testingDatesThree2 = month4 + "/" + day4 + "/" + year4;
 
             List<JToken> Values4 = fourDayAgo.Properties().Select(p => p.Value).ToList();
-            DateTime testDayFive = DateUtil.PreviousBusinessDay(testDayFour);
+            DateTime testDayFive = DateUtil.PreviousBusinessDay(testDayFour, response1);
             string year5 = testDayFive.Year.ToString();
             string month5 = testDayFive.Month.ToString();
             if (month5 == "1" || month5 == "2" || month5 == "3" || month5 == "4" || month5 == "5" || month5 == "6" || month5 == "7" || month5 == "8" || month5 == "9")
@@ -495,7 +514,8 @@ namespace WatchSector.Views
             // The tile title is passed to the page as well as the static fields set above.
             await Navigation.PushAsync(new MyChartPage(test));
 
-            // Stopped only after the chart page push has completed.
+            // Stopped only after the chart page push has completed, or by DownloadPrices when the
+            // prices can't be had.
             styledActivityIndicator.IsRunning = false;
 
         }

@@ -24,12 +24,13 @@ namespace WatchSector.Stubs
         static bool platformStarted;
 
         /// <summary>
-        /// Starts the services' stand-in, reading newsFile when given, and the platform services.
+        /// Starts the services' stand-in, reading newsFile when given and with the market closed on
+        /// closedDays, and the platform services.
         /// </summary>
-        public static void Start(string newsFile = null)
+        public static void Start(string newsFile = null, params DateTime[] closedDays)
         {
             Services?.Dispose();
-            Services = new RemoteServices(newsFile);
+            Services = new RemoteServices(newsFile, closedDays);
             if (platformStarted)
                 return;
 

@@ -17,12 +17,15 @@ namespace WatchSector.Stubs
     {
         readonly HttpListener listener = new HttpListener();
         readonly JObject news;
+        readonly DateTime[] closedDays;
 
         public int Port { get; }
 
         /// <param name="newsFile">The articles by sector; news.json beside this assembly when not given.</param>
-        public RemoteServices(string newsFile = null)
+        /// <param name="closedDays">Weekdays the market was closed, which the daily series leaves out.</param>
+        public RemoteServices(string newsFile = null, params DateTime[] closedDays)
         {
+            this.closedDays = closedDays;
             news = JObject.Parse(File.ReadAllText(newsFile ?? Path.Combine(AppContext.BaseDirectory, "news.json")));
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -89,13 +92,13 @@ namespace WatchSector.Stubs
             return new JObject { ["chart"] = new JObject { ["result"] = new JArray(new JObject { ["meta"] = meta }), ["error"] = null } };
         }
 
-        // Every weekday of the last 100 days up to yesterday, newest first.
-        static JToken DailySeries(string symbol)
+        // Every weekday of the last 100 days up to yesterday that the market was open, newest first.
+        JToken DailySeries(string symbol)
         {
             var days = new JObject();
             for (DateTime day = DateTime.Today.AddDays(-1); day > DateTime.Today.AddDays(-100); day = day.AddDays(-1))
             {
-                if (day.DayOfWeek == DayOfWeek.Saturday || day.DayOfWeek == DayOfWeek.Sunday)
+                if (day.DayOfWeek == DayOfWeek.Saturday || day.DayOfWeek == DayOfWeek.Sunday || Array.IndexOf(closedDays, day) >= 0)
                     continue;
                 double open = Price(symbol, day.AddHours(-12)), close = Price(symbol, day);
                 days[day.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)] = new JObject

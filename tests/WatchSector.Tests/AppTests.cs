@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -97,6 +98,17 @@ namespace WatchSector.Tests
                 WaitFor(() => PhoneHost.Alerts.Contains("Alert: news is not available for " + sector));
                 Back();
             }
+
+            // The news service can't be reached.
+            PhoneHost.Services.Dispose();
+            PhoneHost.Alerts.Clear();
+            foreach (string sector in Sectors.Keys)
+            {
+                Page page = OpenSector(sector);
+                Assert.False(page.FindByName<ListView>("lstnews").IsVisible);
+                WaitFor(() => PhoneHost.Alerts.Contains("Alert: news is not available for " + sector));
+                Back();
+            }
         }
 
         [Fact]
@@ -163,23 +175,94 @@ namespace WatchSector.Tests
         }
 
         [Fact]
-        public void OverviewShowsTheCompanysRatiosUntilClosed()
+        public void ACompanyTileLoadsItsPricesWithoutHoldingUpTheScreenAndAlertsWhenTheyFail()
         {
             Launch();
-            MyChartPage chart = OpenCompany("Consumer Staples", "Costco Wholesale");
 
+            foreach (string sector in Sectors.Keys)
+            {
+                Page page = OpenSector(sector);
+                var (carousel, company) = Companies(page).First();
+                var indicator = page.FindByName<ActivityIndicator>("styledActivityIndicator");
+
+                Tap(Tile(carousel, company));
+                Assert.True(indicator.IsRunning, sector);
+                Assert.Same(page, Top);
+                WaitFor(() => Top is MyChartPage);
+                Assert.False(indicator.IsRunning);
+                Back();
+
+                // The price services can't be reached.
+                PhoneHost.Services.Dispose();
+                Tap(Tile(carousel, company));
+                WaitFor(() => PhoneHost.Alerts.Remove("Alert: prices are not available, try again later"));
+                Assert.False(indicator.IsRunning);
+                Assert.Same(page, Top);
+                PhoneHost.Start();
+                Back();
+            }
+        }
+
+        [Fact]
+        public void ChartsPassOverADayTheMarketWasClosed()
+        {
+            DateTime[] weekdays = WeekdaysBeforeToday();
+            Launch(null, weekdays[1]);
+            string[] dates = weekdays.Where(day => day != weekdays[1]).Append(DateUtil.PreviousBusinessDay(weekdays[4])).Select(MonthDay).ToArray();
+
+            foreach (string sector in Sectors.Keys)
+            {
+                Page page = OpenSector(sector);
+                Click(page, "track sector >>");
+                WaitFor(() => PopupNavigation.Instance.PopupStack.Count == 1);
+                Page popup = PopupNavigation.Instance.PopupStack[0];
+                Assert.Equal(dates, Days.Select(day => Text(popup, "lbl" + day + "DayDate")));
+                Click(popup, "Close");
+
+                MyChartPage chart = OpenCompany(Companies(page).First().carousel, Companies(page).First().company);
+                Assert.Equal(dates, Days.Select(day => Text(chart, "lbl" + day + "DayDate")));
+                Back();
+                Back();
+            }
+        }
+
+        [Fact]
+        public void OverviewShowsTheCompanysRatiosUntilClosed()
+        {
+            CultureInfo deviceCulture = CultureInfo.CurrentCulture;
+            MyChartPage chart = null;
+            // The second phone writes a comma for the decimal point.
+            foreach (string culture in new[] { "en-US", "de-DE" })
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo(culture);
+                Launch();
+                chart = OpenCompany("Consumer Staples", "Costco Wholesale");
+
+                Click(chart, "overview >>");
+
+                WaitFor(() => PopupNavigation.Instance.PopupStack.Count == 1);
+                var popup = Assert.IsType<OverviewPopup>(PopupNavigation.Instance.PopupStack[0]);
+                JObject overview = Get("https://www.alphavantage.co/query?function=OVERVIEW&symbol=COST&apikey=test");
+                Assert.Equal("Costco Wholesale Corporation", Text(popup, "lblCurrentSPName"));
+                Assert.Equal((string)overview["PERatio"], Text(popup, "lblPERatio"));
+                Assert.Equal("$" + overview["EPS"], Text(popup, "lblEPS"));
+                Assert.Equal((string)overview["PEGRatio"], Text(popup, "lblPEGRatio"));
+                Assert.Equal("$" + overview["BookValue"], Text(popup, "lblBookValue"));
+                Assert.Equal(double.Parse((string)overview["ReturnOnEquityTTM"], CultureInfo.InvariantCulture) * 100, double.Parse(Text(popup, "lblROE").TrimEnd('%')), 3);
+
+                Click(popup, "Close");
+                Assert.Empty(PopupNavigation.Instance.PopupStack);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = deviceCulture;
+            }
+
+            // The overview service can't be reached.
+            PhoneHost.Services.Dispose();
             Click(chart, "overview >>");
-
-            var popup = Assert.IsType<OverviewPopup>(Assert.Single(PopupNavigation.Instance.PopupStack));
-            JObject overview = Get("https://www.alphavantage.co/query?function=OVERVIEW&symbol=COST&apikey=test");
-            Assert.Equal("Costco Wholesale Corporation", Text(popup, "lblCurrentSPName"));
-            Assert.Equal(overview["PERatio"] + "%", Text(popup, "lblPERatio"));
-            Assert.Equal("$" + overview["EPS"], Text(popup, "lblEPS"));
-            Assert.Equal(overview["PEGRatio"] + "%", Text(popup, "lblPEGRatio"));
-            Assert.Equal("$" + overview["BookValue"], Text(popup, "lblBookValue"));
-            Assert.Equal((double)overview["ReturnOnEquityTTM"] * 100, double.Parse(Text(popup, "lblROE").TrimEnd('%')), 3);
-
-            Click(popup, "Close");
+            WaitFor(() => PhoneHost.Alerts.Contains("Alert: overview is not available, try again later"));
             Assert.Empty(PopupNavigation.Instance.PopupStack);
         }
 
@@ -214,6 +297,9 @@ namespace WatchSector.Tests
             foreach (string sector in Sectors.Keys)
             {
                 Page page = OpenSector(sector);
+                // Only the share classes of one company share a logo, the fallback logo aside.
+                var logos = Companies(page).Select(tile => tile.company).Where(c => !c.ImagePath.EndsWith("/SectorGlanceMissLogo.png")).GroupBy(c => Path.GetFileName(c.ImagePath));
+                Assert.All(logos, logo => Assert.Single(logo.Select(c => c.Title.Split(' ')[0]).Distinct()));
                 var titleOfSymbol = new Dictionary<string, string>();
                 foreach (var (carousel, company) in Companies(page))
                 {

@@ -36,9 +36,9 @@ namespace WatchSector.Tests
             ["Energy"] = "XLE",
         };
 
-        public static App Launch(string newsFile = null)
+        public static App Launch(string newsFile = null, params DateTime[] closedDays)
         {
-            PhoneHost.Start(newsFile);
+            PhoneHost.Start(newsFile, closedDays);
             PhoneHost.Alerts.Clear();
             foreach (var popup in PopupNavigation.Instance.PopupStack.ToList())
                 PopupNavigation.Instance.RemovePageAsync(popup);
@@ -77,11 +77,13 @@ namespace WatchSector.Tests
 
         public static string Text(Page page, string name) => page.FindByName<Label>(name).Text;
 
-        /// <summary>Taps the home page's tile labelled with the sector's name.</summary>
+        /// <summary>Taps the home page's tile labelled with the sector's name, and waits for its news.</summary>
         public static Page OpenSector(string sector)
         {
             var label = Descendants(Top).OfType<Label>().Single(l => l.Text == sector);
-            return Open<Page>(() => Tap(((Layout<View>)label.Parent).Children.OfType<Image>().Single()));
+            Page page = Open<Page>(() => Tap(((Layout<View>)label.Parent).Children.OfType<Image>().Single()));
+            WaitFor(() => page.FindByName<ListView>("lstnews").ItemsSource != null);
+            return page;
         }
 
         /// <summary>The company tiles of a sector page, with the carousel that shows each.</summary>
