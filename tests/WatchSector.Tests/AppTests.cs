@@ -163,15 +163,18 @@ namespace WatchSector.Tests
         [Fact]
         public void ACompanyTileOpensItsChartWithItsPriceAndFiveCloses()
         {
-            Launch();
+            OnPhonesOfEachLanguage(() =>
+            {
+                Launch();
 
-            MyChartPage chart = OpenCompany("Information Technology", "Apple, Inc.");
+                MyChartPage chart = OpenCompany("Information Technology", "Apple, Inc.");
 
-            Assert.Equal("Apple, Inc.", Text(chart, "lblCompanyName"));
-            Assert.Equal("https://assets.example/images/Apple.png", ((UriImageSource)chart.FindByName<Image>("imgCompanyLogo").Source).Uri.ToString());
-            AssertPriceAndCloses(chart, "AAPL");
-            var entries = ((LineChart)chart.FindByName<Microcharts.Forms.ChartView>("chartView").Chart).Entries;
-            Assert.Equal(WeekdaysBeforeToday().Reverse().Select(day => float.Parse(Close("AAPL", day))), entries.Select(e => e.Value));
+                Assert.Equal("Apple, Inc.", Text(chart, "lblCompanyName"));
+                Assert.Equal("https://assets.example/images/Apple.png", ((UriImageSource)chart.FindByName<Image>("imgCompanyLogo").Source).Uri.ToString());
+                AssertPriceAndCloses(chart, "AAPL");
+                var entries = ((LineChart)chart.FindByName<Microcharts.Forms.ChartView>("chartView").Chart).Entries;
+                Assert.Equal(WeekdaysBeforeToday().Reverse().Select(day => float.Parse(Close("AAPL", day), CultureInfo.InvariantCulture)), entries.Select(e => e.Value));
+            });
         }
 
         [Fact]
@@ -229,13 +232,9 @@ namespace WatchSector.Tests
         [Fact]
         public void OverviewShowsTheCompanysRatiosUntilClosed()
         {
-            CultureInfo deviceCulture = CultureInfo.CurrentCulture;
             MyChartPage chart = null;
-            // The second phone writes a comma for the decimal point.
-            foreach (string culture in new[] { "en-US", "de-DE" })
-            try
+            OnPhonesOfEachLanguage(() =>
             {
-                CultureInfo.CurrentCulture = new CultureInfo(culture);
                 Launch();
                 chart = OpenCompany("Consumer Staples", "Costco Wholesale");
 
@@ -253,11 +252,7 @@ namespace WatchSector.Tests
 
                 Click(popup, "Close");
                 Assert.Empty(PopupNavigation.Instance.PopupStack);
-            }
-            finally
-            {
-                CultureInfo.CurrentCulture = deviceCulture;
-            }
+            });
 
             // The overview service can't be reached.
             PhoneHost.Services.Dispose();

@@ -120,6 +120,27 @@ namespace WatchSector.Tests
             return days.ToArray();
         }
 
+        /// <summary>
+        /// Runs the steps on a phone set to American English, then on one set to German, which
+        /// writes a comma for the decimal point.
+        /// </summary>
+        public static void OnPhonesOfEachLanguage(Action steps)
+        {
+            CultureInfo phone = CultureInfo.CurrentCulture;
+            try
+            {
+                foreach (string culture in new[] { "en-US", "de-DE" })
+                {
+                    CultureInfo.CurrentCulture = new CultureInfo(culture);
+                    steps();
+                }
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = phone;
+            }
+        }
+
         public static string MonthDay(DateTime day) => day.ToString("MM/dd", CultureInfo.InvariantCulture);
 
         public static JObject Get(string url) => JObject.Parse(new WebClient().DownloadString(url));
