@@ -575,150 +575,150 @@ namespace WatchSector.Views
             string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, testDownloadString, testDailyPrices);
             if (downloads == null)
                 return;
-            string download = downloads[0], downloadThisDailyTest = downloads[1];
+            string quote = downloads[0], dailyPrices = downloads[1];
 
 
-            // execCheck is the newest date read, one business day back from today rather than
+            // lastTradingDay is the newest date read, one business day back from today rather than
             // today itself. Each later step walks one more business day back from the date before
-            // it, so the five dates form a chain: execCheck, then previousDay1D through
+            // it, so the five dates form a chain: lastTradingDay, then previousDay1D through
             // previousDay4D. Each is a day the daily series holds.
-            DateTime execCheck = DateUtil.PreviousBusinessDay(System.DateTime.Today, downloadThisDailyTest);
-            var two1I = execCheck.Year.ToString();
-            var eTwo1I = execCheck.Month.ToString();
+            DateTime lastTradingDay = DateUtil.PreviousBusinessDay(System.DateTime.Today, dailyPrices);
+            var year = lastTradingDay.Year.ToString();
+            var month = lastTradingDay.Month.ToString();
             // Single-digit months get a leading zero: 9 becomes "09", while 10 to 12 pass through
             // as they are.
-            if (eTwo1I == "1" || eTwo1I == "2" || eTwo1I == "3" || eTwo1I == "4" || eTwo1I == "5" || eTwo1I == "6" || eTwo1I == "7" || eTwo1I == "8" || eTwo1I == "9")
+            if (month == "1" || month == "2" || month == "3" || month == "4" || month == "5" || month == "6" || month == "7" || month == "8" || month == "9")
             {
-                eTwo1I = "0" + eTwo1I;
+                month = "0" + month;
             }
-            var two3I = execCheck.Day.ToString();
-            if (two3I == "1" || two3I == "2" || two3I == "3" || two3I == "4" || two3I == "5" || two3I == "6" || two3I == "7" || two3I == "8" || two3I == "9")
+            var day = lastTradingDay.Day.ToString();
+            if (day == "1" || day == "2" || day == "3" || day == "4" || day == "5" || day == "6" || day == "7" || day == "8" || day == "9")
             {
-                two3I = "0" + two3I;
+                day = "0" + day;
             }
-            var two2I = two1I + "-" + eTwo1I + "-" + two3I;
+            var date = year + "-" + month + "-" + day;
             // The daily series is keyed by date text in year-month-day form with two-digit month
             // and day, so month 3 and day 7 must become "03" and "07" before the lookup.
-            var boo1C = JToken.Parse(downloadThisDailyTest)["Time Series (Daily)"][two2I].Value<JObject>();
-            // two2I is reused for the display form month/day/year only after the lookup above has
+            var prices = JToken.Parse(dailyPrices)["Time Series (Daily)"][date].Value<JObject>();
+            // date is reused for the display form month/day/year only after the lookup above has
             // used the dashed key, so these two lines cannot swap places.
-            two2I = eTwo1I + "/" + two3I + "/" + two1I;
+            date = month + "/" + day + "/" + year;
             // The fields of one day's object are read in the order the service lists them, and
             // index 3 is taken as the closing price. This relies on close always being the fourth
             // field.
-            List<JToken> results31I = boo1C.Properties()
+            List<JToken> values = prices.Properties()
             .Select(p => p.Value)
             .ToList();
 
             //---------for up/down status on main page---------
-            var deserialisedDeepSeek = JsonConvert.DeserializeObject<Root>(download);
+            var root = JsonConvert.DeserializeObject<Root>(quote);
             // Only the meta block of the first chart result is read, for the current price; the
             // 5-minute series itself goes unused. At least one entry in result is required.
-            double whatTime = deserialisedDeepSeek.chart.result[0].meta.regularMarketPrice;
+            double currentPrice = root.chart.result[0].meta.regularMarketPrice;
 
-            MyChartPage.stockPriceCurrent = whatTime.ToString();
+            MyChartPage.stockPriceCurrent = currentPrice.ToString();
 
 
             //------------------------CHART DATA-----------------------------
             ////get 1 day prior
-            DateTime previousDay1D = DateUtil.PreviousBusinessDay(execCheck, downloadThisDailyTest);
-            // Same key building as for execCheck, for the business day before it.
-            var two1 = previousDay1D.Year.ToString();
-            var eTwo1 = previousDay1D.Month.ToString();
-            if (eTwo1 == "1" || eTwo1 == "2" || eTwo1 == "3" || eTwo1 == "4" || eTwo1 == "5" || eTwo1 == "6" || eTwo1 == "7" || eTwo1 == "8" || eTwo1 == "9")
+            DateTime previousDay1D = DateUtil.PreviousBusinessDay(lastTradingDay, dailyPrices);
+            // Same key building as for lastTradingDay, for the business day before it.
+            var yearTwo = previousDay1D.Year.ToString();
+            var monthTwo = previousDay1D.Month.ToString();
+            if (monthTwo == "1" || monthTwo == "2" || monthTwo == "3" || monthTwo == "4" || monthTwo == "5" || monthTwo == "6" || monthTwo == "7" || monthTwo == "8" || monthTwo == "9")
             {
-                eTwo1 = "0" + eTwo1;
+                monthTwo = "0" + monthTwo;
             }
-            var two3 = previousDay1D.Day.ToString();
-            if (two3 == "1" || two3 == "2" || two3 == "3" || two3 == "4" || two3 == "5" || two3 == "6" || two3 == "7" || two3 == "8" || two3 == "9")
+            var dayTwo = previousDay1D.Day.ToString();
+            if (dayTwo == "1" || dayTwo == "2" || dayTwo == "3" || dayTwo == "4" || dayTwo == "5" || dayTwo == "6" || dayTwo == "7" || dayTwo == "8" || dayTwo == "9")
             {
-                two3 = "0" + two3;
+                dayTwo = "0" + dayTwo;
             }
-            var two = two1 + "-" + eTwo1 + "-" + two3;
-            var boo = JToken.Parse(downloadThisDailyTest)["Time Series (Daily)"][two].Value<JObject>();
+            var dateTwo = yearTwo + "-" + monthTwo + "-" + dayTwo;
+            var pricesTwo = JToken.Parse(dailyPrices)["Time Series (Daily)"][dateTwo].Value<JObject>();
             // As above, the dashed key becomes the display date only after the lookup.
-            two = eTwo1 + "/" + two3 + "/" + two1;
-            List<JToken> results3 = boo.Properties().Select(p => p.Value).ToList();
+            dateTwo = monthTwo + "/" + dayTwo + "/" + yearTwo;
+            List<JToken> valuesTwo = pricesTwo.Properties().Select(p => p.Value).ToList();
 
-            // The "OneDay" slot holds execCheck's close and the "TwoDay" slot holds
+            // The "OneDay" slot holds lastTradingDay's close and the "TwoDay" slot holds
             // previousDay1D's. Each slot name is therefore one step ahead of the DateTime it comes
             // from.
-            MyChartPage.stockPriceOneDay = results31I[3].ToString();
-            MyChartPage.stockPriceOneDayDate = two2I;
+            MyChartPage.stockPriceOneDay = values[3].ToString();
+            MyChartPage.stockPriceOneDayDate = date;
 
-            MyChartPage.stockPriceTwoDay = results3[3].ToString();
-            MyChartPage.stockPriceTwoDayDate = two;
+            MyChartPage.stockPriceTwoDay = valuesTwo[3].ToString();
+            MyChartPage.stockPriceTwoDayDate = dateTwo;
 
             //--get 2 day prior
-            DateTime previousDay2D = DateUtil.PreviousBusinessDay(previousDay1D, downloadThisDailyTest);
-            var three1 = previousDay2D.Year.ToString();
-            var eThree1 = previousDay2D.Month.ToString();
-            if (eThree1 == "1" || eThree1 == "2" || eThree1 == "3" || eThree1 == "4" || eThree1 == "5" || eThree1 == "6" || eThree1 == "7" || eThree1 == "8" || eThree1 == "9")
+            DateTime previousDay2D = DateUtil.PreviousBusinessDay(previousDay1D, dailyPrices);
+            var yearThree = previousDay2D.Year.ToString();
+            var monthThree = previousDay2D.Month.ToString();
+            if (monthThree == "1" || monthThree == "2" || monthThree == "3" || monthThree == "4" || monthThree == "5" || monthThree == "6" || monthThree == "7" || monthThree == "8" || monthThree == "9")
             {
-                eThree1 = "0" + eThree1;
+                monthThree = "0" + monthThree;
             }
-            var three3 = previousDay2D.Day.ToString();
-            if (three3 == "1" || three3 == "2" || three3 == "3" || three3 == "4" || three3 == "5" || three3 == "6" || three3 == "7" || three3 == "8" || three3 == "9")
+            var dayThree = previousDay2D.Day.ToString();
+            if (dayThree == "1" || dayThree == "2" || dayThree == "3" || dayThree == "4" || dayThree == "5" || dayThree == "6" || dayThree == "7" || dayThree == "8" || dayThree == "9")
             {
-                three3 = "0" + three3;
+                dayThree = "0" + dayThree;
             }
-            var three2 = three1 + "-" + eThree1 + "-" + three3;
-            var blue = JToken.Parse(downloadThisDailyTest)["Time Series (Daily)"][three2].Value<JObject>();
-            three2 = eThree1 + "/" + three3 + "/" + three1;
-            List<JToken> results4 = blue.Properties()
+            var dateThree = yearThree + "-" + monthThree + "-" + dayThree;
+            var pricesThree = JToken.Parse(dailyPrices)["Time Series (Daily)"][dateThree].Value<JObject>();
+            dateThree = monthThree + "/" + dayThree + "/" + yearThree;
+            List<JToken> valuesThree = pricesThree.Properties()
             .Select(p => p.Value)
             .ToList();
 
             //--get 3 day prior
-            DateTime previousDay3D = DateUtil.PreviousBusinessDay(previousDay2D, downloadThisDailyTest);
-            var four1 = previousDay3D.Year.ToString();
-            var eFour1 = previousDay3D.Month.ToString();
-            if (eFour1 == "1" || eFour1 == "2" || eFour1 == "3" || eFour1 == "4" || eFour1 == "5" || eFour1 == "6" || eFour1 == "7" || eFour1 == "8" || eFour1 == "9")
+            DateTime previousDay3D = DateUtil.PreviousBusinessDay(previousDay2D, dailyPrices);
+            var yearFour = previousDay3D.Year.ToString();
+            var monthFour = previousDay3D.Month.ToString();
+            if (monthFour == "1" || monthFour == "2" || monthFour == "3" || monthFour == "4" || monthFour == "5" || monthFour == "6" || monthFour == "7" || monthFour == "8" || monthFour == "9")
             {
-                eFour1 = "0" + eFour1;
+                monthFour = "0" + monthFour;
             }
-            var four3 = previousDay3D.Day.ToString();
-            if (four3 == "1" || four3 == "2" || four3 == "3" || four3 == "4" || four3 == "5" || four3 == "6" || four3 == "7" || four3 == "8" || four3 == "9")
+            var dayFour = previousDay3D.Day.ToString();
+            if (dayFour == "1" || dayFour == "2" || dayFour == "3" || dayFour == "4" || dayFour == "5" || dayFour == "6" || dayFour == "7" || dayFour == "8" || dayFour == "9")
             {
-                four3 = "0" + four3;
+                dayFour = "0" + dayFour;
             }
-            var four2 = four1 + "-" + eFour1 + "-" + four3;
-            var billBones = JToken.Parse(downloadThisDailyTest)["Time Series (Daily)"][four2].Value<JObject>();
-            four2 = eFour1 + "/" + four3 + "/" + four1;
-            List<JToken> results7 = billBones.Properties()
+            var dateFour = yearFour + "-" + monthFour + "-" + dayFour;
+            var pricesFour = JToken.Parse(dailyPrices)["Time Series (Daily)"][dateFour].Value<JObject>();
+            dateFour = monthFour + "/" + dayFour + "/" + yearFour;
+            List<JToken> valuesFour = pricesFour.Properties()
             .Select(p => p.Value)
             .ToList();
            
             //--get 4 day prior
-            DateTime previousDay4D = DateUtil.PreviousBusinessDay(previousDay3D, downloadThisDailyTest);
-            var five1 = previousDay4D.Year.ToString();
-            var eFive1 = previousDay4D.Month.ToString();
-            if (eFive1 == "1" || eFive1 == "2" || eFive1 == "3" || eFive1 == "4" || eFive1 == "5" || eFive1 == "6" || eFive1 == "7" || eFive1 == "8" || eFive1 == "9")
+            DateTime previousDay4D = DateUtil.PreviousBusinessDay(previousDay3D, dailyPrices);
+            var yearFive = previousDay4D.Year.ToString();
+            var monthFive = previousDay4D.Month.ToString();
+            if (monthFive == "1" || monthFive == "2" || monthFive == "3" || monthFive == "4" || monthFive == "5" || monthFive == "6" || monthFive == "7" || monthFive == "8" || monthFive == "9")
             {
-                eFive1 = "0" + eFive1;
+                monthFive = "0" + monthFive;
             }
-            var five3 = previousDay4D.Day.ToString();
-            if (five3 == "1" || five3 == "2" || five3 == "3" || five3 == "4" || five3 == "5" || five3 == "6" || five3 == "7" || five3 == "8" || five3 == "9")
+            var dayFive = previousDay4D.Day.ToString();
+            if (dayFive == "1" || dayFive == "2" || dayFive == "3" || dayFive == "4" || dayFive == "5" || dayFive == "6" || dayFive == "7" || dayFive == "8" || dayFive == "9")
             {
-                five3 = "0" + five3;
+                dayFive = "0" + dayFive;
             }
-            var five2 = five1 + "-" + eFive1 + "-" + five3;
-            var brown = JToken.Parse(downloadThisDailyTest)["Time Series (Daily)"][five2].Value<JObject>();
-            five2 = eFive1 + "/" + five3 + "/" + five1;
-            List<JToken> results8 = brown.Properties()
+            var dateFive = yearFive + "-" + monthFive + "-" + dayFive;
+            var pricesFive = JToken.Parse(dailyPrices)["Time Series (Daily)"][dateFive].Value<JObject>();
+            dateFive = monthFive + "/" + dayFive + "/" + yearFive;
+            List<JToken> valuesFive = pricesFive.Properties()
             .Select(p => p.Value)
             .ToList();
 
             // Index 3 again, for the closes of the three oldest dates, paired with their display
             // dates.
-            MyChartPage.stockPriceThreeDay = results4[3].ToString();
-            MyChartPage.stockPriceThreeDayDate = three2;
+            MyChartPage.stockPriceThreeDay = valuesThree[3].ToString();
+            MyChartPage.stockPriceThreeDayDate = dateThree;
 
-            MyChartPage.stockPriceFourDay = results7[3].ToString();
-            MyChartPage.stockPriceFourDayDate = four2;
+            MyChartPage.stockPriceFourDay = valuesFour[3].ToString();
+            MyChartPage.stockPriceFourDayDate = dateFour;
 
-            MyChartPage.stockPriceFiveDay = results8[3].ToString();
-            MyChartPage.stockPriceFiveDayDate = five2;
+            MyChartPage.stockPriceFiveDay = valuesFive[3].ToString();
+            MyChartPage.stockPriceFiveDayDate = dateFive;
 
             // Every MyChartPage static above must be assigned before this constructor runs, so the
             // new page is created from this tap's values.
