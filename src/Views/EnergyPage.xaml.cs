@@ -154,12 +154,12 @@ namespace WatchSector.Views
             if (styledActivityIndicator.IsRunning)
                 return;
             // All four carousels attach this handler to a Frame, which is why the cast holds.
-            var label = (Frame)sender;
+            var frame = (Frame)sender;
 
             // ClassId is bound to the card Title in the XAML, so each comparison below must match
             // a Title exactly (ordinal, case-sensitive). The display name passed to the chart page
             // may differ from the Title, e.g. "Chevron Corp." becomes "Chevron Corporation".
-            var query = label.ClassId;
+            var query = frame.ClassId;
             if (query == "APA Corporation")
             {
                 stockSymbol = "APA";
@@ -297,7 +297,7 @@ namespace WatchSector.Views
             string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, testDownloadString, testDailyPrices);
             if (downloads == null)
                 return;
-            string downloadInterest = downloads[0], downloadPrices = downloads[1];
+            string quote = downloads[0], downloadPrices = downloads[1];
 
             // The chain starts one business day before today, and each later date is derived from
             // the one before it, each a day the daily series holds. The first close looked up is
@@ -309,36 +309,35 @@ namespace WatchSector.Views
             if (month == "1" || month == "2" || month == "3" || month == "4" || month == "5" || month == "6"
                 || month == "7" || month == "8" || month == "9")
             {
-                // int 0 plus a string concatenates, so "3" becomes "03". Only one-digit values are
-                // padded, and 10 to 12 stay as they are.
-                month = 0 + month;
+                // Only one-digit values are padded, so "3" becomes "03" and 10 to 12 stay as they are.
+                month = "0" + month;
             }
             string day = previousDay.Day.ToString();
             if (day == "1" || day == "2" || day == "3" || day == "4" || day == "5" || day == "6"
                 || day == "7" || day == "8" || day == "9")
             {
-                day = 0 + day;
+                day = "0" + day;
             }
 
-            string todaysDate = year + "-" + month + "-" + day;
+            string date = year + "-" + month + "-" + day;
 
             // Every date looked up here exists as a key in "Time Series (Daily)", in zero-padded
             // yyyy-MM-dd form such as "2024-03-07". The padding steps above produce that form.
-            JObject pricesToday = JToken.Parse(downloadPrices)["Time Series (Daily)"][todaysDate].Value<JObject>();
+            JObject prices = JToken.Parse(downloadPrices)["Time Series (Daily)"][date].Value<JObject>();
 
             // The ISO key has already been used for the lookup, so the same variables are reused
             // for the display form, e.g. "03/07/2024". Swapping these two steps would break the
             // lookup.
-            todaysDate = month + "/" + day + "/" + year;
+            date = month + "/" + day + "/" + year;
             // Values keep the property order of the day object in the JSON, so index 3 below means
             // the fourth field of that day.
-            var valuesToday = pricesToday.Properties().Select(p => p.Value).ToList();
+            var values = prices.Properties().Select(p => p.Value).ToList();
 
             //Stock Search
-            var openPrice = JsonConvert.DeserializeObject<YahooFinance.Root>(downloadInterest).chart.result[0].meta.regularMarketPrice;
+            var currentPrice = JsonConvert.DeserializeObject<YahooFinance.Root>(quote).chart.result[0].meta.regularMarketPrice;
 
             // The current price comes from the 5-minute chart's meta, not from the daily series.
-            MyChartPage.stockPriceCurrent = openPrice.ToString();
+            MyChartPage.stockPriceCurrent = currentPrice.ToString();
             //Stock Search
 
             DateTime dayBefore = DateUtil.PreviousBusinessDay(previousDay, downloadPrices);
@@ -348,31 +347,31 @@ namespace WatchSector.Views
             if (monthOne == "1" || monthOne == "2" || monthOne == "3" || monthOne == "4" || monthOne == "5" || monthOne == "6"
                 || monthOne == "7" || monthOne == "8" || monthOne == "9")
             {
-                monthOne = 0 + monthOne;
+                monthOne = "0" + monthOne;
             }
             string dayOne = dayBefore.Day.ToString();
             if (dayOne == "1" || dayOne == "2" || dayOne == "3" || dayOne == "4" || dayOne == "5" || dayOne == "6"
                 || dayOne == "7" || dayOne == "8" || dayOne == "9")
             {
-                dayOne = 0 + dayOne;
+                dayOne = "0" + dayOne;
             }
 
             // This is the same key format, built for the business day before previousDay.
-            string todaysDateOne = yearOne + "-" + monthOne + "-" + dayOne;
+            string dateOne = yearOne + "-" + monthOne + "-" + dayOne;
 
-            JObject pricesTodayOne = JToken.Parse(downloadPrices)["Time Series (Daily)"][todaysDateOne].Value<JObject>();
+            JObject pricesOne = JToken.Parse(downloadPrices)["Time Series (Daily)"][dateOne].Value<JObject>();
 
-            todaysDateOne = monthOne + "/" + dayOne + "/" + yearOne;
-            var valuesTodayOne = pricesTodayOne.Properties().Select(p => p.Value).ToList();
+            dateOne = monthOne + "/" + dayOne + "/" + yearOne;
+            var valuesOne = pricesOne.Properties().Select(p => p.Value).ToList();
 
             //Stock Search Two
-            MyChartPage.stockPriceOneDay = valuesToday[3].ToString();
+            MyChartPage.stockPriceOneDay = values[3].ToString();
             // The labels and closes are paired by date: OneDay is previousDay and TwoDay is
             // dayBefore.
-            MyChartPage.stockPriceOneDayDate = todaysDate;
+            MyChartPage.stockPriceOneDayDate = date;
 
-            MyChartPage.stockPriceTwoDay = valuesTodayOne[3].ToString();
-            MyChartPage.stockPriceTwoDayDate = todaysDateOne;
+            MyChartPage.stockPriceTwoDay = valuesOne[3].ToString();
+            MyChartPage.stockPriceTwoDayDate = dateOne;
             //Stock Search Two
 
             DateTime dayTwoBefore = DateUtil.PreviousBusinessDay(dayBefore, downloadPrices);
@@ -382,21 +381,21 @@ namespace WatchSector.Views
             if (monthTwo == "1" || monthTwo == "2" || monthTwo == "3" || monthTwo == "4" || monthTwo == "5" || monthTwo == "6"
                 || monthTwo == "7" || monthTwo == "8" || monthTwo == "9")
             {
-                monthTwo = 0 + monthTwo;
+                monthTwo = "0" + monthTwo;
             }
             string dayTwo = dayTwoBefore.Day.ToString();
             if (dayTwo == "1" || dayTwo == "2" || dayTwo == "3" || dayTwo == "4" || dayTwo == "5" || dayTwo == "6"
                 || dayTwo == "7" || dayTwo == "8" || dayTwo == "9")
             {
-                dayTwo = 0 + dayTwo;
+                dayTwo = "0" + dayTwo;
             }
 
-            string todaysDateTwo = yearTwo + "-" + monthTwo + "-" + dayTwo;
+            string dateTwo = yearTwo + "-" + monthTwo + "-" + dayTwo;
 
-            JObject pricesTodayTwo = JToken.Parse(downloadPrices)["Time Series (Daily)"][todaysDateTwo].Value<JObject>();
+            JObject pricesTwo = JToken.Parse(downloadPrices)["Time Series (Daily)"][dateTwo].Value<JObject>();
 
-            todaysDateTwo = monthTwo + "/" + dayTwo + "/" + yearTwo;
-            var valuesTodayTwo = pricesTodayTwo.Properties().Select(p => p.Value).ToList();
+            dateTwo = monthTwo + "/" + dayTwo + "/" + yearTwo;
+            var valuesTwo = pricesTwo.Properties().Select(p => p.Value).ToList();
 
 
             DateTime dayThreeBefore = DateUtil.PreviousBusinessDay(dayTwoBefore, downloadPrices);
@@ -406,29 +405,29 @@ namespace WatchSector.Views
             if (monthThree == "1" || monthThree == "2" || monthThree == "3" || monthThree == "4" || monthThree == "5" || monthThree == "6"
                 || monthThree == "7" || monthThree == "8" || monthThree == "9")
             {
-                monthThree = 0 + monthThree;
+                monthThree = "0" + monthThree;
             }
             string dayThree = dayThreeBefore.Day.ToString();
             if (dayThree == "1" || dayThree == "2" || dayThree == "3" || dayThree == "4" || dayThree == "5" || dayThree == "6"
                 || dayThree == "7" || dayThree == "8" || dayThree == "9")
             {
-                dayThree = 0 + dayThree;
+                dayThree = "0" + dayThree;
             }
 
-            string todaysDateThree = yearThree + "-" + monthThree + "-" + dayThree;
+            string dateThree = yearThree + "-" + monthThree + "-" + dayThree;
 
-            JObject pricesTodayThree = JToken.Parse(downloadPrices)["Time Series (Daily)"][todaysDateThree].Value<JObject>();
+            JObject pricesThree = JToken.Parse(downloadPrices)["Time Series (Daily)"][dateThree].Value<JObject>();
 
-            todaysDateThree = monthThree + "/" + dayThree + "/" + yearThree;
-            var valuesTodayThree = pricesTodayThree.Properties().Select(p => p.Value).ToList();
+            dateThree = monthThree + "/" + dayThree + "/" + yearThree;
+            var valuesThree = pricesThree.Properties().Select(p => p.Value).ToList();
 
             //Stock Search Three
-            MyChartPage.stockPriceThreeDay = valuesTodayTwo[3].ToString();
+            MyChartPage.stockPriceThreeDay = valuesTwo[3].ToString();
             // ThreeDay takes dayTwoBefore and FourDay takes dayThreeBefore.
-            MyChartPage.stockPriceThreeDayDate = todaysDateTwo;
+            MyChartPage.stockPriceThreeDayDate = dateTwo;
 
-            MyChartPage.stockPriceFourDay = valuesTodayThree[3].ToString();
-            MyChartPage.stockPriceFourDayDate = todaysDateThree;
+            MyChartPage.stockPriceFourDay = valuesThree[3].ToString();
+            MyChartPage.stockPriceFourDayDate = dateThree;
             //Stock Search Three
 
             DateTime dayFourBefore = DateUtil.PreviousBusinessDay(dayThreeBefore, downloadPrices);
@@ -438,21 +437,21 @@ namespace WatchSector.Views
             if (monthFour == "1" || monthFour == "2" || monthFour == "3" || monthFour == "4" || monthFour == "5" || monthFour == "6"
                 || monthFour == "7" || monthFour == "8" || monthFour == "9")
             {
-                monthFour = 0 + monthFour;
+                monthFour = "0" + monthFour;
             }
             string dayFour = dayFourBefore.Day.ToString();
             if (dayFour == "1" || dayFour == "2" || dayFour == "3" || dayFour == "4" || dayFour == "5" || dayFour == "6"
                 || dayFour == "7" || dayFour == "8" || dayFour == "9")
             {
-                dayFour = 0 + dayFour;
+                dayFour = "0" + dayFour;
             }
 
-            string todaysDateFour = yearFour + "-" + monthFour + "-" + dayFour;
+            string dateFour = yearFour + "-" + monthFour + "-" + dayFour;
 
-            JObject pricesTodayFour = JToken.Parse(downloadPrices)["Time Series (Daily)"][todaysDateFour].Value<JObject>();
+            JObject pricesFour = JToken.Parse(downloadPrices)["Time Series (Daily)"][dateFour].Value<JObject>();
 
-            todaysDateFour = monthFour + "/" + dayFour + "/" + yearFour;
-            var valuesTodayFour = pricesTodayFour.Properties().Select(p => p.Value).ToList();
+            dateFour = monthFour + "/" + dayFour + "/" + yearFour;
+            var valuesFour = pricesFour.Properties().Select(p => p.Value).ToList();
 
             DateTime dayFiveBefore = DateUtil.PreviousBusinessDay(dayFourBefore, downloadPrices);
 
@@ -461,25 +460,25 @@ namespace WatchSector.Views
             if (monthFive == "1" || monthFive == "2" || monthFive == "3" || monthFive == "4" || monthFive == "5" || monthFive == "6"
                 || monthFive == "7" || monthFive == "8" || monthFive == "9")
             {
-                monthFive = 0 + monthFive;
+                monthFive = "0" + monthFive;
             }
             string dayFive = dayFiveBefore.Day.ToString();
             if (dayFive == "1" || dayFive == "2" || dayFive == "3" || dayFive == "4" || dayFive == "5" || dayFive == "6"
                 || dayFive == "7" || dayFive == "8" || dayFive == "9")
             {
-                dayFive = 0 + dayFive;
+                dayFive = "0" + dayFive;
             }
 
-            string todaysDateFive = yearFive + "-" + monthFive + "-" + dayFive;
+            string dateFive = yearFive + "-" + monthFive + "-" + dayFive;
 
-            JObject pricesTodayFive = JToken.Parse(downloadPrices)["Time Series (Daily)"][todaysDateFive].Value<JObject>();
+            JObject pricesFive = JToken.Parse(downloadPrices)["Time Series (Daily)"][dateFive].Value<JObject>();
 
-            todaysDateFive = monthFive + "/" + dayFive + "/" + yearFive;
-            var valuesTodayFive = pricesTodayFive.Properties().Select(p => p.Value).ToList();
+            dateFive = monthFive + "/" + dayFive + "/" + yearFive;
+            var valuesFive = pricesFive.Properties().Select(p => p.Value).ToList();
 
             //Stock Search Four
-            MyChartPage.stockPriceFiveDay = valuesTodayFour[3].ToString();
-            MyChartPage.stockPriceFiveDayDate = todaysDateFour;
+            MyChartPage.stockPriceFiveDay = valuesFour[3].ToString();
+            MyChartPage.stockPriceFiveDayDate = dateFour;
             //Stock Search Four
 
             //Chart Page End
