@@ -106,9 +106,9 @@ namespace WatchSector.Views
             if (articleDetailsObject == null)
                 return;
             var item = e.SelectedItem as Value;
-            var getName = item.url;
+            var url = item.url;
             InAppBrowserXaml.nameCompanyTwo = "Health Care";
-            await Navigation.PushAsync(new InAppBrowserXaml(getName));
+            await Navigation.PushAsync(new InAppBrowserXaml(url));
             lstnews.SelectedItem = null;
         }
         private async void OnTapGestureRecognizerTapped(object sender, EventArgs args)
@@ -195,9 +195,9 @@ namespace WatchSector.Views
             if (downloads == null)
                 return;
             string newQuote = downloads[0], dailyStockPrices = downloads[1];
-            DateTime today = DateUtil.PreviousBusinessDay(DateTime.Today, dailyStockPrices);
-            String getYear = today.Year.ToString();
-            String getMonth = today.Month.ToString();
+            DateTime lastBusinessDay = DateUtil.PreviousBusinessDay(DateTime.Today, dailyStockPrices);
+            String getYear = lastBusinessDay.Year.ToString();
+            String getMonth = lastBusinessDay.Month.ToString();
             if (getMonth == "1" || getMonth == "2" || getMonth == "3" || getMonth == "4" || getMonth == "5" || getMonth == "6"
                 || getMonth == "7" || getMonth == "8" || getMonth == "9"
                 )
@@ -206,7 +206,7 @@ namespace WatchSector.Views
                 getMonth = "0" + getMonth;
 
             }
-            String getDay = today.Day.ToString();
+            String getDay = lastBusinessDay.Day.ToString();
             if (getDay == "1" || getDay == "2" || getDay == "3" || getDay == "4" || getDay == "5" || getDay == "6"
                   || getDay == "7" || getDay == "8" || getDay == "9"
                   )
@@ -214,13 +214,13 @@ namespace WatchSector.Views
                 getDay = "0" + getDay;
             }
             String lastBusDate = getYear + "-" + getMonth + "-" + getDay;
-            JObject rsult = (JObject)JObject.Parse(dailyStockPrices)["Time Series (Daily)"][lastBusDate];
-            List<JToken> retPrices = rsult.Properties().Select(p => p.Value).ToList();
+            JObject dayPrices = (JObject)JObject.Parse(dailyStockPrices)["Time Series (Daily)"][lastBusDate];
+            List<JToken> retPrices = dayPrices.Properties().Select(p => p.Value).ToList();
             lastBusDate = getMonth + "/" + getDay + "/" + getYear;
-            WatchSector.YahooFinance.Root x = JsonConvert.DeserializeObject<WatchSector.YahooFinance.Root>(newQuote);
-            Double stockPriceone = x.chart.result[0].meta.regularMarketPrice;
-            MyChartPage.stockPriceCurrent = stockPriceone.ToString();
-            DateTime dayOfWeekPrior = DateUtil.PreviousBusinessDay(today, dailyStockPrices);
+            WatchSector.YahooFinance.Root root = JsonConvert.DeserializeObject<WatchSector.YahooFinance.Root>(newQuote);
+            Double currentPrice = root.chart.result[0].meta.regularMarketPrice;
+            MyChartPage.stockPriceCurrent = currentPrice.ToString();
+            DateTime dayOfWeekPrior = DateUtil.PreviousBusinessDay(lastBusinessDay, dailyStockPrices);
             String getYearTwo = dayOfWeekPrior.Year.ToString();
             String getMonthTwo = dayOfWeekPrior.Month.ToString();
             if (getMonthTwo == "1" || getMonthTwo == "2" || getMonthTwo == "3" || getMonthTwo == "4" || getMonthTwo == "5" || getMonthTwo == "6"
@@ -239,9 +239,9 @@ namespace WatchSector.Views
                 getDayTwo = "0" + getDayTwo;
             }
             String secondBusDate = getYearTwo + "-" + getMonthTwo + "-" + getDayTwo;
-            JObject rSultTwo = (JObject)JObject.Parse(dailyStockPrices)["Time Series (Daily)"][secondBusDate];
+            JObject dayPricesTwo = (JObject)JObject.Parse(dailyStockPrices)["Time Series (Daily)"][secondBusDate];
             secondBusDate = getMonthTwo + "/" + getDayTwo + "/" + getYearTwo;
-            List<JToken> retPricesTwo = rSultTwo.Properties().Select(p => p.Value).ToList();
+            List<JToken> retPricesTwo = dayPricesTwo.Properties().Select(p => p.Value).ToList();
             MyChartPage.stockPriceOneDay = retPrices[3].ToString();
             MyChartPage.stockPriceOneDayDate = lastBusDate;
             MyChartPage.stockPriceTwoDay = retPricesTwo[3].ToString();
@@ -268,9 +268,9 @@ namespace WatchSector.Views
                 getDayThree = "0" + getDayThree;
             }
             String thirdBusDate = getYearThree + "-" + getMonthThree + "-" + getDayThree;
-            JObject rSultThree = (JObject)JObject.Parse(dailyStockPrices)["Time Series (Daily)"][thirdBusDate];
+            JObject dayPricesThree = (JObject)JObject.Parse(dailyStockPrices)["Time Series (Daily)"][thirdBusDate];
             thirdBusDate = getMonthThree + "/" + getDayThree + "/" + getYearThree;
-            List<JToken> retPricesThree = rSultThree.Properties().Select(p => p.Value).ToList();
+            List<JToken> retPricesThree = dayPricesThree.Properties().Select(p => p.Value).ToList();
 
             ///fourth stock price
             DateTime dayOfWeekPriorThree = DateUtil.PreviousBusinessDay(dayOfWeekPriorTwo, dailyStockPrices);
@@ -292,9 +292,9 @@ namespace WatchSector.Views
                 getDayFour = "0" + getDayFour;
             }
             String fourthBusDate = getYearFour + "-" + getMonthFour + "-" + getDayFour;
-            JObject rSultFour = (JObject)JObject.Parse(dailyStockPrices)["Time Series (Daily)"][fourthBusDate];
+            JObject dayPricesFour = (JObject)JObject.Parse(dailyStockPrices)["Time Series (Daily)"][fourthBusDate];
             fourthBusDate = getMonthFour + "/" + getDayFour + "/" + getYearFour;
-            List<JToken> retPricesFour = rSultFour.Properties().Select(p => p.Value).ToList();
+            List<JToken> retPricesFour = dayPricesFour.Properties().Select(p => p.Value).ToList();
 
             ///fifth stock price
             DateTime dayOfWeekPriorFour = DateUtil.PreviousBusinessDay(dayOfWeekPriorThree, dailyStockPrices);
@@ -316,9 +316,9 @@ namespace WatchSector.Views
                 getDayFive = "0" + getDayFive;
             }
             String fiveBusDate = getYearFive + "-" + getMonthFive + "-" + getDayFive;
-            JObject rSultFive = (JObject)JObject.Parse(dailyStockPrices)["Time Series (Daily)"][fiveBusDate];
+            JObject dayPricesFive = (JObject)JObject.Parse(dailyStockPrices)["Time Series (Daily)"][fiveBusDate];
             fiveBusDate = getMonthFive + "/" + getDayFive + "/" + getYearFive;
-            List<JToken> retPricesFive = rSultFive.Properties().Select(p => p.Value).ToList();
+            List<JToken> retPricesFive = dayPricesFive.Properties().Select(p => p.Value).ToList();
               MyChartPage.stockPriceThreeDay = retPricesThree[3].ToString();
               MyChartPage.stockPriceThreeDayDate = thirdBusDate;
               MyChartPage.stockPriceFourDay = retPricesFour[3].ToString();
