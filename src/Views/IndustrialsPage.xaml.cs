@@ -179,11 +179,11 @@ namespace WatchSector.Views
             // one is filling.
             if (styledActivityIndicator.IsRunning)
                 return;
-            Frame s = sender as Frame;
+            Frame frame = sender as Frame;
             // ClassId is bound to the item's Title in every carousel template, so the tapped Frame
             // carries the title text. Each key below must match a Title exactly, including case
             // and punctuation.
-            var testLoad = s.ClassId;
+            var testLoad = frame.ClassId;
             // The keys are independent ifs, not else-ifs, so every comparison runs even after a
             // match. A title that matches none leaves stockSymbol and the MyChartPage fields as
             // the previous tap set them. On the first tap stockSymbol is still null.
@@ -641,12 +641,12 @@ namespace WatchSector.Views
             string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, testDownloadString, testDailyPrices);
             if (downloads == null)
                 return;
-            string downloadedString = downloads[0], downloadedString2 = downloads[1];
+            string quote = downloads[0], dailyPrices = downloads[1];
 
             // The newest close taken is from the business day before today, never today. Each
             // later date steps back one more business day from the one before it, to a day the
             // daily series holds.
-            var p1 = DateUtil.PreviousBusinessDay(DateTime.Today, downloadedString2);
+            var p1 = DateUtil.PreviousBusinessDay(DateTime.Today, dailyPrices);
             string newYear = p1.Year.ToString();
             string newMonth = p1.Month.ToString();
             // Pads the month to two digits to match the series keys, which use year-month-day with
@@ -664,7 +664,7 @@ namespace WatchSector.Views
             }
             // The key must match the series exactly. An unpadded "-3-5" would find no entry.
             string newCurrentday = newYear + "-" + newMonth + "-" + newDay;
-            var j = JObject.Parse(downloadedString2);
+            var j = JObject.Parse(dailyPrices);
             // The date was taken from the series, so its entry is there.
             var propsValues = j["Time Series (Daily)"][newCurrentday].Value<JObject>();
             // After the lookup, the same variable is reused for the display form month/day/year,
@@ -674,14 +674,14 @@ namespace WatchSector.Views
             // fields in the response.
             var props = propsValues.Properties().Select(p => p.Value).ToList();
 
-            var testCurrentPrice = JsonConvert.DeserializeObject<YahooFinance.Root>(downloadedString);
+            var root = JsonConvert.DeserializeObject<YahooFinance.Root>(quote);
             // result[0] assumes the chart response holds at least one result.
-            var candidate22 = testCurrentPrice.chart.result[0].meta.regularMarketPrice;
+            var currentPrice = root.chart.result[0].meta.regularMarketPrice;
             // Assigned before the MyChartPage constructor runs further down.
-            MyChartPage.stockPriceCurrent = candidate22.ToString();
+            MyChartPage.stockPriceCurrent = currentPrice.ToString();
             // p2 is derived from p1, not from today, so the five dates are consecutive business
             // days going backwards.
-            var p2 = DateUtil.PreviousBusinessDay(p1, downloadedString2);
+            var p2 = DateUtil.PreviousBusinessDay(p1, dailyPrices);
 
             string newYear2 = p2.Year.ToString();
             string newMonth2 = p2.Month.ToString();
@@ -698,7 +698,7 @@ namespace WatchSector.Views
             // The same key format and padding as the first date, so the lookup rules above apply
             // to each of the five dates.
             string newPreviousday = newYear2 + "-" + newMonth2 + "-" + newDay2;
-            var j2 = JObject.Parse(downloadedString2);
+            var j2 = JObject.Parse(dailyPrices);
             var propsValues2 = j2["Time Series (Daily)"][newPreviousday].Value<JObject>();
             newPreviousday = newMonth2 + "/" + newDay2 + "/" + newYear2;
             var props2 = propsValues2.Properties().Select(p => p.Value).ToList();
@@ -713,7 +713,7 @@ namespace WatchSector.Views
             MyChartPage.stockPriceTwoDayDate = newPreviousday;
 
             // Third date, one business day before p2.
-            var p3 = DateUtil.PreviousBusinessDay(p2, downloadedString2);
+            var p3 = DateUtil.PreviousBusinessDay(p2, dailyPrices);
 
             string newYear3 = p3.Year.ToString();
             string newMonth3 = p3.Month.ToString();
@@ -728,13 +728,13 @@ namespace WatchSector.Views
             }
 
             string newPreviousday3 = newYear3 + "-" + newMonth3 + "-" + newDay3;
-            var j3 = JObject.Parse(downloadedString2);
+            var j3 = JObject.Parse(dailyPrices);
             var propsValues3 = j3["Time Series (Daily)"][newPreviousday3].Value<JObject>();
             newPreviousday3 = newMonth3 + "/" + newDay3 + "/" + newYear3;
             var props3 = propsValues3.Properties().Select(p => p.Value).ToList();
 
             // Fourth date, one business day before p3.
-            var p4 = DateUtil.PreviousBusinessDay(p3, downloadedString2);
+            var p4 = DateUtil.PreviousBusinessDay(p3, dailyPrices);
 
             string newYear4 = p4.Year.ToString();
             string newMonth4 = p4.Month.ToString();
@@ -749,13 +749,13 @@ namespace WatchSector.Views
             }
 
             string newPreviousday4 = newYear4 + "-" + newMonth4 + "-" + newDay4;
-            var j4 = JObject.Parse(downloadedString2);
+            var j4 = JObject.Parse(dailyPrices);
             var propsValues4 = j4["Time Series (Daily)"][newPreviousday4].Value<JObject>();
             newPreviousday4 = newMonth4 + "/" + newDay4 + "/" + newYear4;
             var props4 = propsValues4.Properties().Select(p => p.Value).ToList();
 
             // Fifth date, one business day before p4.
-            var p5 = DateUtil.PreviousBusinessDay(p4, downloadedString2);
+            var p5 = DateUtil.PreviousBusinessDay(p4, dailyPrices);
 
             string newYear5 = p5.Year.ToString();
             string newMonth5 = p5.Month.ToString();
@@ -770,7 +770,7 @@ namespace WatchSector.Views
             }
 
             string newPreviousday5 = newYear5 + "-" + newMonth5 + "-" + newDay5;
-            var j5 = JObject.Parse(downloadedString2);
+            var j5 = JObject.Parse(dailyPrices);
             var propsValues5 = j5["Time Series (Daily)"][newPreviousday5].Value<JObject>();
             newPreviousday5 = newMonth5 + "/" + newDay5 + "/" + newYear5;
             var props5 = propsValues5.Properties().Select(p => p.Value).ToList();
