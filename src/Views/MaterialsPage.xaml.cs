@@ -423,12 +423,12 @@ namespace WatchSector.Views
             // Takes the day's values in the order the response lists them. Index 3 used later is
             // the fourth value, which is taken as that day's close, so this depends on the
             // response's field order.
-            var jsonDataJtoken3 = jsonObj.Properties().Select(p => p.Value).ToList();
+            var values = jsonObj.Properties().Select(p => p.Value).ToList();
 
-            Root json = JsonConvert.DeserializeObject<Root>(downloadString);
+            Root root = JsonConvert.DeserializeObject<Root>(downloadString);
             // Uses the first chart result only. ToString follows the current culture, so the
             // decimal separator depends on the device locale.
-            double price = json.chart.result[0].meta.regularMarketPrice;
+            double price = root.chart.result[0].meta.regularMarketPrice;
             
             MyChartPage.stockPriceCurrent = price.ToString();
 
@@ -457,13 +457,13 @@ namespace WatchSector.Views
 
             keyTwo = monthNowTwoDay + "/" + dayNowTwoDay + "/" + yearNowTwoDay;
 
-            var jsonDataJtoken2 = jsonObjectTwoDay.Properties().Select(p => p.Value).ToList();
+            var valuesTwoDay = jsonObjectTwoDay.Properties().Select(p => p.Value).ToList();
 
             // The one-day and two-day values are assigned together here, after both lookups have
             // succeeded.
-            MyChartPage.stockPriceOneDay = jsonDataJtoken3[3].ToString();
+            MyChartPage.stockPriceOneDay = values[3].ToString();
             MyChartPage.stockPriceOneDayDate = key;
-            MyChartPage.stockPriceTwoDay = jsonDataJtoken2[3].ToString();
+            MyChartPage.stockPriceTwoDay = valuesTwoDay[3].ToString();
             MyChartPage.stockPriceTwoDayDate = keyTwo;
 
             // Three day
@@ -487,7 +487,7 @@ namespace WatchSector.Views
             string keyThreeDay = yearNowThreeDay + "-" + monthNowThreeDay + "-" + dayNowThreeDay;
             JObject jsonObjectThreeDay = JToken.Parse(dailyPrices)["Time Series (Daily)"][keyThreeDay].Value<JObject>();
             keyThreeDay = monthNowThreeDay + "/" + dayNowThreeDay + "/" + yearNowThreeDay;
-            var jsonDataJtoken1 = jsonObjectThreeDay.Properties().Select(p => p.Value).ToList();
+            var valuesThreeDay = jsonObjectThreeDay.Properties().Select(p => p.Value).ToList();
 
 
             // Four day
@@ -513,7 +513,7 @@ namespace WatchSector.Views
             JObject jsonObjectFourDay = JToken.Parse(dailyPrices)["Time Series (Daily)"][keyFourDay].Value<JObject>();
 
             keyFourDay = monthNowFourDay + "/" + dayNowFourDay + "/" + yearNowFourDay;
-            var jsonDataJtoken5 = jsonObjectFourDay.Properties().Select(p => p.Value).ToList();
+            var valuesFourDay = jsonObjectFourDay.Properties().Select(p => p.Value).ToList();
 
             // Five day
             DateTime previousBusinessDayFiveDay = DateUtil.PreviousBusinessDay(previousBusinessDayFourDay, dailyPrices);
@@ -538,15 +538,15 @@ namespace WatchSector.Views
             JObject jsonObjectFiveDay = JToken.Parse(dailyPrices)["Time Series (Daily)"][keyFiveDay].Value<JObject>();
 
             keyFiveDay = monthNowFiveDay + "/" + dayNowFiveDay + "/" + yearNowFiveDay;
-            var jsonDataJtoken4 = jsonObjectFiveDay.Properties().Select(p => p.Value).ToList();
+            var valuesFiveDay = jsonObjectFiveDay.Properties().Select(p => p.Value).ToList();
 
             // Days three to five are assigned only after all five lookups complete, so a failed
             // lookup leaves these statics from an earlier tap unchanged.
-            MyChartPage.stockPriceThreeDay = jsonDataJtoken1[3].ToString();
+            MyChartPage.stockPriceThreeDay = valuesThreeDay[3].ToString();
             MyChartPage.stockPriceThreeDayDate = keyThreeDay;
-            MyChartPage.stockPriceFourDay = jsonDataJtoken5[3].ToString();
+            MyChartPage.stockPriceFourDay = valuesFourDay[3].ToString();
             MyChartPage.stockPriceFourDayDate = keyFourDay;
-            MyChartPage.stockPriceFiveDay = jsonDataJtoken4[3].ToString();
+            MyChartPage.stockPriceFiveDay = valuesFiveDay[3].ToString();
             MyChartPage.stockPriceFiveDayDate = keyFiveDay;
 
             // All MyChartPage statics are assigned before the page is constructed. The indicator
