@@ -386,19 +386,19 @@ namespace WatchSector.Views
             string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, testDownloadString, testDailyPrices);
             if (downloads == null)
                 return;
-            string response = downloads[0], response1 = downloads[1];
+            string quote = downloads[0], dailyPrices = downloads[1];
 
             // Each later date is derived from the one before it, so the five lookups step back one
             // business day at a time, starting before today, to days the daily series holds.
-            DateTime testDay = DateUtil.PreviousBusinessDay(DateTime.Today, response1);
+            DateTime testDay = DateUtil.PreviousBusinessDay(DateTime.Today, dailyPrices);
 
             string year = testDay.Year.ToString();
-            string month2 = testDay.Month.ToString();
+            string month = testDay.Month.ToString();
             // Pads to two digits, so month 3 becomes "03" and 12 stays "12". The Alpha Vantage
             // keys need this zero-padded form.
-            if (month2 == "1" || month2 == "2" || month2 == "3" || month2 == "4" || month2 == "5" || month2 == "6" || month2 == "7" || month2 == "8" || month2 == "9")
+            if (month == "1" || month == "2" || month == "3" || month == "4" || month == "5" || month == "6" || month == "7" || month == "8" || month == "9")
             {
-                month2 = "0" + month2;
+                month = "0" + month;
             }
             string day = testDay.Day.ToString();
             if (day == "1" || day == "2" || day == "3" || day == "4" || day == "5" || day == "6" || day == "7" || day == "8" || day == "9")
@@ -409,11 +409,11 @@ namespace WatchSector.Views
             // The key has the form year-month-day, for example "...-03-07". The chained lookup
             // needs this key to be present under "Time Series (Daily)", where the date was taken
             // from.
-            var testingDatesThree = year + "-" + month2 + "-" + day;
-            JObject oneDayAgo = JToken.Parse(response1)["Time Series (Daily)"][testingDatesThree].Value<JObject>();
+            var date = year + "-" + month + "-" + day;
+            JObject oneDayAgo = JToken.Parse(dailyPrices)["Time Series (Daily)"][date].Value<JObject>();
             // The same variable is reused after the lookup to hold the month/day/year text shown
             // on the chart page.
-            testingDatesThree = month2 + "/" + day + "/" + year;
+            date = month + "/" + day + "/" + year;
 
             // These are the day entry's field values, in the order the JSON lists them.
             List<JToken> Values = oneDayAgo.Properties().Select(p => p.Value).ToList();
@@ -421,38 +421,38 @@ namespace WatchSector.Views
 
 
 
-            var priceJson = JsonConvert.DeserializeObject<Root>(response);
+            var priceJson = JsonConvert.DeserializeObject<Root>(quote);
             // Only the first chart result is read. Its regularMarketPrice becomes the current
             // price.
             double stockPrice = priceJson.chart.result[0].meta.regularMarketPrice;
             MyChartPage.stockPriceCurrent = stockPrice.ToString();
 
-            DateTime testDayTwo = DateUtil.PreviousBusinessDay(testDay, response1);
+            DateTime testDayTwo = DateUtil.PreviousBusinessDay(testDay, dailyPrices);
             string year2 = testDayTwo.Year.ToString();
-            string month = testDayTwo.Month.ToString();
-            if (month == "1" || month == "2" || month == "3" || month == "4" || month == "5" || month == "6" || month == "7" || month == "8" || month == "9")
+            string month2 = testDayTwo.Month.ToString();
+            if (month2 == "1" || month2 == "2" || month2 == "3" || month2 == "4" || month2 == "5" || month2 == "6" || month2 == "7" || month2 == "8" || month2 == "9")
             {
-                month = "0" + month;
+                month2 = "0" + month2;
             }
             string day2 = testDayTwo.Day.ToString();
             if (day2 == "1" || day2 == "2" || day2 == "3" || day2 == "4" || day2 == "5" || day2 == "6" || day2 == "7" || day2 == "8" || day2 == "9")
             {
                 day2 = "0" + day2;
             }
-            var testingDatesOne = year2 + "-" + month + "-" + day2;
-            JObject twoDayAgo = JToken.Parse(response1)["Time Series (Daily)"][testingDatesOne].Value<JObject>();
-            testingDatesOne = month + "/" + day2 + "/" + year2;
+            var date2 = year2 + "-" + month2 + "-" + day2;
+            JObject twoDayAgo = JToken.Parse(dailyPrices)["Time Series (Daily)"][date2].Value<JObject>();
+            date2 = month2 + "/" + day2 + "/" + year2;
             List<JToken> Values2 = twoDayAgo.Properties().Select(p => p.Value).ToList();
 
             // Index 3 is the fourth field of the day's entry. The chart page shows it as that
             // day's closing price, so the field order must hold.
             MyChartPage.stockPriceOneDay = Values[3].ToString();
-            MyChartPage.stockPriceOneDayDate = testingDatesThree;
+            MyChartPage.stockPriceOneDayDate = date;
 
 
             MyChartPage.stockPriceTwoDay = Values2[3].ToString();
-            MyChartPage.stockPriceTwoDayDate = testingDatesOne;
-            DateTime testDayThree = DateUtil.PreviousBusinessDay(testDayTwo, response1);
+            MyChartPage.stockPriceTwoDayDate = date2;
+            DateTime testDayThree = DateUtil.PreviousBusinessDay(testDayTwo, dailyPrices);
             string year3 = testDayThree.Year.ToString();
             string month3 = testDayThree.Month.ToString();
             if (month3 == "1" || month3 == "2" || month3 == "3" || month3 == "4" || month3 == "5" || month3 == "6" || month3 == "7" || month3 == "8" || month3 == "9")
@@ -464,11 +464,11 @@ namespace WatchSector.Views
             {
                 day3 = "0" + day3;
             }
-            var testingDatesTwo = year3 + "-" + month3 + "-" + day3;
-            JObject threeDayAgo = JToken.Parse(response1)["Time Series (Daily)"][testingDatesTwo].Value<JObject>();
-            testingDatesTwo = month3 + "/" + day3 + "/" + year3;
+            var date3 = year3 + "-" + month3 + "-" + day3;
+            JObject threeDayAgo = JToken.Parse(dailyPrices)["Time Series (Daily)"][date3].Value<JObject>();
+            date3 = month3 + "/" + day3 + "/" + year3;
             List<JToken> Values3 = threeDayAgo.Properties().Select(p => p.Value).ToList();
-            DateTime testDayFour = DateUtil.PreviousBusinessDay(testDayThree, response1);
+            DateTime testDayFour = DateUtil.PreviousBusinessDay(testDayThree, dailyPrices);
             string year4 = testDayFour.Year.ToString();
             string month4 = testDayFour.Month.ToString();
             if (month4 == "1" || month4 == "2" || month4 == "3" || month4 == "4" || month4 == "5" || month4 == "6" || month4 == "7" || month4 == "8" || month4 == "9")
@@ -480,12 +480,12 @@ namespace WatchSector.Views
             {
                 day4 = "0" + day4;
             }
-            var testingDatesThree2 = year4 + "-" + month4 + "-" + day4;
-            JObject fourDayAgo = JToken.Parse(response1)["Time Series (Daily)"][testingDatesThree2].Value<JObject>();
-            testingDatesThree2 = month4 + "/" + day4 + "/" + year4;
+            var date4 = year4 + "-" + month4 + "-" + day4;
+            JObject fourDayAgo = JToken.Parse(dailyPrices)["Time Series (Daily)"][date4].Value<JObject>();
+            date4 = month4 + "/" + day4 + "/" + year4;
 
             List<JToken> Values4 = fourDayAgo.Properties().Select(p => p.Value).ToList();
-            DateTime testDayFive = DateUtil.PreviousBusinessDay(testDayFour, response1);
+            DateTime testDayFive = DateUtil.PreviousBusinessDay(testDayFour, dailyPrices);
             string year5 = testDayFive.Year.ToString();
             string month5 = testDayFive.Month.ToString();
             if (month5 == "1" || month5 == "2" || month5 == "3" || month5 == "4" || month5 == "5" || month5 == "6" || month5 == "7" || month5 == "8" || month5 == "9")
@@ -497,18 +497,18 @@ namespace WatchSector.Views
             {
                 day5 = "0" + day5;
             }
-            var testingDatesFour = year5 + "-" + month5 + "-" + day5;
-            JObject fiveDayAgo = JToken.Parse(response1)["Time Series (Daily)"][testingDatesFour].Value<JObject>();
-            testingDatesFour = month5 + "/" + day5 + "/" + year5;
+            var date5 = year5 + "-" + month5 + "-" + day5;
+            JObject fiveDayAgo = JToken.Parse(dailyPrices)["Time Series (Daily)"][date5].Value<JObject>();
+            date5 = month5 + "/" + day5 + "/" + year5;
             List<JToken> Values5 = fiveDayAgo.Properties().Select(p => p.Value).ToList();
             MyChartPage.stockPriceThreeDay = Values3[3].ToString();
-            MyChartPage.stockPriceThreeDayDate = testingDatesTwo;
+            MyChartPage.stockPriceThreeDayDate = date3;
 
             MyChartPage.stockPriceFourDay = Values4[3].ToString();
-            MyChartPage.stockPriceFourDayDate = testingDatesThree2;
+            MyChartPage.stockPriceFourDayDate = date4;
 
             MyChartPage.stockPriceFiveDay = Values5[3].ToString();
-            MyChartPage.stockPriceFiveDayDate = testingDatesFour;
+            MyChartPage.stockPriceFiveDayDate = date5;
 
 
             // The tile title is passed to the page as well as the static fields set above.
