@@ -45,15 +45,15 @@ namespace WatchSector.Views
             testDownloadString = "https://query1.finance.yahoo.com/v7/finance/chart/" + stockSymbol + "?interval=5m";
             testDailyPrices = "https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol=" + stockSymbol + "&apikey=YOUR_ALPHAVANTAGE_API_KEY";
 
-            var arrayString = yahoo.DownloadString(testDownloadString);
-            var strString = yahoo.DownloadString(testDailyPrices);
+            var quote = yahoo.DownloadString(testDownloadString);
+            var dailyPrices = yahoo.DownloadString(testDailyPrices);
 
             var priceToday = DateTime.Today;
-            var priceYesterday = DateUtil.PreviousBusinessDay(priceToday, strString);
-            var priceYesMinusOne = DateUtil.PreviousBusinessDay(priceYesterday, strString);
-            var priceYesMinusTwo = DateUtil.PreviousBusinessDay(priceYesMinusOne, strString);
-            var priceYesMinusThree = DateUtil.PreviousBusinessDay(priceYesMinusTwo, strString);
-            var priceYesMinusFour = DateUtil.PreviousBusinessDay(priceYesMinusThree, strString);
+            var priceYesterday = DateUtil.PreviousBusinessDay(priceToday, dailyPrices);
+            var priceYesMinusOne = DateUtil.PreviousBusinessDay(priceYesterday, dailyPrices);
+            var priceYesMinusTwo = DateUtil.PreviousBusinessDay(priceYesMinusOne, dailyPrices);
+            var priceYesMinusThree = DateUtil.PreviousBusinessDay(priceYesMinusTwo, dailyPrices);
+            var priceYesMinusFour = DateUtil.PreviousBusinessDay(priceYesMinusThree, dailyPrices);
 
 
             var yesYear = priceYesterday.Year.ToString();
@@ -66,15 +66,15 @@ namespace WatchSector.Views
                 yesDay == "7" || yesDay == "8" || yesDay == "9")
             { yesDay = "0" + yesDay; }
             var yesFinal = yesYear + "-" + yesMonth + "-" + yesDay;
-            var outerArrDailyPrices = JObject.Parse(strString);
-            var objDailyPricesInfo = (JObject)outerArrDailyPrices["Time Series (Daily)"][yesFinal];
+            var dailyPricesObject = JObject.Parse(dailyPrices);
+            var objDailyPricesInfo = (JObject)dailyPricesObject["Time Series (Daily)"][yesFinal];
 
             yesFinal = yesMonth + "/" + yesDay + "/" + yesYear; //For calling the arrange later
             var propDailyPricesInfo = objDailyPricesInfo.Properties();
-            var innerDictionaryDailyPricesInfo = propDailyPricesInfo.Select(p => p.Value).ToList();
+            var valuesDailyPricesInfo = propDailyPricesInfo.Select(p => p.Value).ToList();
             ///////////////////
 
-            var root = JsonConvert.DeserializeObject<WatchSector.YahooFinance.Root>(arrayString);
+            var root = JsonConvert.DeserializeObject<WatchSector.YahooFinance.Root>(quote);
             var stockPriceNum = root.chart.result[0].meta.regularMarketPrice;
             stockPriceCurrent = stockPriceNum.ToString();
 
@@ -88,16 +88,16 @@ namespace WatchSector.Views
                 yesMinusOneDay == "7" || yesMinusOneDay == "8" || yesMinusOneDay == "9")
             { yesMinusOneDay = "0" + yesMinusOneDay; }
             var yesMinusOneFinal = yesMinusOneYear + "-" + yesMinusOneMonth + "-" + yesMinusOneDay;
-            var outerArrDailyPricesMinusOne = JObject.Parse(strString);
-            var objDailyPricesInfoMinusOne = (JObject)outerArrDailyPricesMinusOne["Time Series (Daily)"][yesMinusOneFinal];
+            var dailyPricesObjectMinusOne = JObject.Parse(dailyPrices);
+            var objDailyPricesInfoMinusOne = (JObject)dailyPricesObjectMinusOne["Time Series (Daily)"][yesMinusOneFinal];
 
             yesMinusOneFinal = yesMinusOneMonth + "/" + yesMinusOneDay + "/" + yesMinusOneYear; //For calling the arrange later
             var propDailyPricesInfoMinusOne = objDailyPricesInfoMinusOne.Properties();
-            var innerDictionaryDailyPricesInfoMinusOne = propDailyPricesInfoMinusOne.Select(p => p.Value).ToList();
+            var valuesDailyPricesInfoMinusOne = propDailyPricesInfoMinusOne.Select(p => p.Value).ToList();
 
-            stockPriceOneDay = innerDictionaryDailyPricesInfo[3].ToString();
+            stockPriceOneDay = valuesDailyPricesInfo[3].ToString();
             stockPriceOneDayDate = yesFinal;
-            stockPriceTwoDay = innerDictionaryDailyPricesInfoMinusOne[3].ToString();
+            stockPriceTwoDay = valuesDailyPricesInfoMinusOne[3].ToString();
             stockPriceTwoDayDate = yesMinusOneFinal;
 
             ///////Two minus
@@ -112,12 +112,12 @@ namespace WatchSector.Views
                 yesMinusTwoDay == "7" || yesMinusTwoDay == "8" || yesMinusTwoDay == "9")
             { yesMinusTwoDay = "0" + yesMinusTwoDay; }
             var yesMinusTwoFinal = yesMinusTwoYear + "-" + yesMinusTwoMonth + "-" + yesMinusTwoDay;
-            var outerArrDailyPricesMinusTwo = JObject.Parse(strString);
-            var objDailyPricesInfoMinusTwo = (JObject)outerArrDailyPricesMinusTwo["Time Series (Daily)"][yesMinusTwoFinal];
+            var dailyPricesObjectMinusTwo = JObject.Parse(dailyPrices);
+            var objDailyPricesInfoMinusTwo = (JObject)dailyPricesObjectMinusTwo["Time Series (Daily)"][yesMinusTwoFinal];
 
             yesMinusTwoFinal = yesMinusTwoMonth + "/" + yesMinusTwoDay + "/" + yesMinusTwoYear; //For calling the arrange later
             var propDailyPricesInfoMinusTwo = objDailyPricesInfoMinusTwo.Properties();
-            var innerDictionaryDailyPricesInfoMinusTwo = propDailyPricesInfoMinusTwo.Select(p => p.Value).ToList();
+            var valuesDailyPricesInfoMinusTwo = propDailyPricesInfoMinusTwo.Select(p => p.Value).ToList();
 
             //////Three minus
             var yesMinusThreeYear = priceYesMinusThree.Year.ToString();
@@ -130,12 +130,12 @@ namespace WatchSector.Views
                 yesMinusThreeDay == "7" || yesMinusThreeDay == "8" || yesMinusThreeDay == "9")
             { yesMinusThreeDay = "0" + yesMinusThreeDay; }
             var yesMinusThreeFinal = yesMinusThreeYear + "-" + yesMinusThreeMonth + "-" + yesMinusThreeDay;
-            var outerArrDailyPricesMinusThree = JObject.Parse(strString);
-            var objDailyPricesInfoMinusThree = (JObject)outerArrDailyPricesMinusThree["Time Series (Daily)"][yesMinusThreeFinal];
+            var dailyPricesObjectMinusThree = JObject.Parse(dailyPrices);
+            var objDailyPricesInfoMinusThree = (JObject)dailyPricesObjectMinusThree["Time Series (Daily)"][yesMinusThreeFinal];
 
             yesMinusThreeFinal = yesMinusThreeMonth + "/" + yesMinusThreeDay + "/" + yesMinusThreeYear; //For calling the arrange later
             var propDailyPricesInfoMinusThree = objDailyPricesInfoMinusThree.Properties();
-            var innerDictionaryDailyPricesInfoMinusThree = propDailyPricesInfoMinusThree.Select(p => p.Value).ToList();
+            var valuesDailyPricesInfoMinusThree = propDailyPricesInfoMinusThree.Select(p => p.Value).ToList();
 
             ///Four minus
 
@@ -149,35 +149,35 @@ namespace WatchSector.Views
                 yesMinusFourDay == "7" || yesMinusFourDay == "8" || yesMinusFourDay == "9")
             { yesMinusFourDay = "0" + yesMinusFourDay; }
             var yesMinusFourFinal = yesMinusFourYear + "-" + yesMinusFourMonth + "-" + yesMinusFourDay;
-            var outerArrDailyPricesMinusFour = JObject.Parse(strString);
-            var objDailyPricesInfoMinusFour = (JObject)outerArrDailyPricesMinusFour["Time Series (Daily)"][yesMinusFourFinal];
+            var dailyPricesObjectMinusFour = JObject.Parse(dailyPrices);
+            var objDailyPricesInfoMinusFour = (JObject)dailyPricesObjectMinusFour["Time Series (Daily)"][yesMinusFourFinal];
 
             yesMinusFourFinal = yesMinusFourMonth + "/" + yesMinusFourDay + "/" + yesMinusFourYear; //For calling the arrange later
             var propDailyPricesInfoMinusFour = objDailyPricesInfoMinusFour.Properties();
-            var innerDictionaryDailyPricesInfoMinusFour = propDailyPricesInfoMinusFour.Select(p => p.Value).ToList();
+            var valuesDailyPricesInfoMinusFour = propDailyPricesInfoMinusFour.Select(p => p.Value).ToList();
 
             /////Arrange
 
-            stockPriceThreeDay = innerDictionaryDailyPricesInfoMinusTwo[3].ToString();
+            stockPriceThreeDay = valuesDailyPricesInfoMinusTwo[3].ToString();
             stockPriceThreeDayDate = yesMinusTwoFinal;
-            stockPriceFourDay = innerDictionaryDailyPricesInfoMinusThree[3].ToString();
+            stockPriceFourDay = valuesDailyPricesInfoMinusThree[3].ToString();
             stockPriceFourDayDate = yesMinusThreeFinal;
-            stockPriceFiveDay = innerDictionaryDailyPricesInfoMinusFour[3].ToString();
+            stockPriceFiveDay = valuesDailyPricesInfoMinusFour[3].ToString();
             stockPriceFiveDayDate = yesMinusFourFinal;
 
             lblCurrentSP.Text = "$" + stockPriceCurrent;
 
             Title = "Communication Services";
 
-            var ind = stockPriceOneDay.IndexOf(".");
+            var dotOneDay = stockPriceOneDay.IndexOf(".");
 
-            if (ind >= 0)
-            { stockPriceOneDay = stockPriceOneDay.Substring(0, ind); }
+            if (dotOneDay >= 0)
+            { stockPriceOneDay = stockPriceOneDay.Substring(0, dotOneDay); }
 
             lblOneDayPrice.Text = "$" + stockPriceOneDay;
 
-          var num = stockPriceOneDayDate.Length; //For removing the year from the dates.
-          if (num == 9)
+          var dateLength = stockPriceOneDayDate.Length; //For removing the year from the dates.
+          if (dateLength == 9)
             {
 
              stockPriceOneDayDate = stockPriceOneDayDate.Remove(4, 5); stockPriceTwoDayDate = stockPriceTwoDayDate.Remove(4, 5); 
@@ -185,7 +185,7 @@ namespace WatchSector.Views
                 stockPriceFiveDayDate = stockPriceFiveDayDate.Remove(4, 5);
             }
 
-            if (num == 10)
+            if (dateLength == 10)
             {
 
               stockPriceOneDayDate = stockPriceOneDayDate.Remove(5, 5); stockPriceTwoDayDate = stockPriceTwoDayDate.Remove(5, 5);
@@ -195,34 +195,34 @@ namespace WatchSector.Views
 
             lblOneDayDate.Text = stockPriceOneDayDate;
 
-            var indd = stockPriceTwoDay.IndexOf(".");
+            var dotTwoDay = stockPriceTwoDay.IndexOf(".");
 
-            if (indd >= 0)
-            { stockPriceTwoDay = stockPriceTwoDay.Substring(0, indd); }
+            if (dotTwoDay >= 0)
+            { stockPriceTwoDay = stockPriceTwoDay.Substring(0, dotTwoDay); }
 
             lblTwoDayPrice.Text = "$" + stockPriceTwoDay;
             lblTwoDayDate.Text = stockPriceTwoDayDate;
 
-            var inddd = stockPriceThreeDay.IndexOf(".");
+            var dotThreeDay = stockPriceThreeDay.IndexOf(".");
 
-            if (inddd >= 0)
-            { stockPriceThreeDay = stockPriceThreeDay.Substring(0, inddd); }
+            if (dotThreeDay >= 0)
+            { stockPriceThreeDay = stockPriceThreeDay.Substring(0, dotThreeDay); }
 
             lblThreeDayPrice.Text = "$" + stockPriceThreeDay;
             lblThreeDayDate.Text = stockPriceThreeDayDate;
 
-            var indddd = stockPriceFourDay.IndexOf(".");
+            var dotFourDay = stockPriceFourDay.IndexOf(".");
 
-            if (indddd >= 0)
-            { stockPriceFourDay = stockPriceFourDay.Substring(0, indddd); }
+            if (dotFourDay >= 0)
+            { stockPriceFourDay = stockPriceFourDay.Substring(0, dotFourDay); }
 
             lblFourDayPrice.Text = "$" + stockPriceFourDay;
             lblFourDayDate.Text = stockPriceFourDayDate;
 
-            var inddde = stockPriceFiveDay.IndexOf(".");
+            var dotFiveDay = stockPriceFiveDay.IndexOf(".");
 
-            if (inddde >= 0)
-            { stockPriceFiveDay = stockPriceFiveDay.Substring(0, inddde); }
+            if (dotFiveDay >= 0)
+            { stockPriceFiveDay = stockPriceFiveDay.Substring(0, dotFiveDay); }
 
             lblFiveDayPrice.Text = "$" + stockPriceFiveDay;
             lblFiveDayDate.Text = stockPriceFiveDayDate;
