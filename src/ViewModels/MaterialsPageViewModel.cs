@@ -130,7 +130,7 @@ namespace WatchSector.ViewModels
                 ImagePath = "https://logos.example/images/IntPaper.png",
             }
 
-            ); ;
+            );
 
             _birdsThree.Add(new BirdsModel
             {

@@ -140,7 +140,7 @@ namespace WatchSector.ViewModels
                 Title = "AvalonBay",
                 ImagePath = "https://logos.example/images/SectorGlanceMissLogo.png",            }
 
-            ); ;
+            );
 
             _birdsFour.Add(new BirdsModel
             {

@@ -123,7 +123,7 @@ namespace WatchSector.ViewModels
                 ImagePath = "https://logos.example/images/Entergy.png"
             }
 
-            ); ;
+            );
 
             _birdsThree.Add(new BirdsModel
             {

@@ -63,9 +63,9 @@ namespace WatchSector.Views
                 // Articles without an image get a fixed placeholder logo. The string is turned
                 // into an ImageSource by its implicit URI conversion.
                 if (rm.value[i].image != null)
-                    articles.Add(new Value { name = rm.value[i].name, url = rm.value[i].url, testIM = (ImageSource)rm.value[i].image.thumbnail.contentUrl });
+                    articles.Add(new Value { name = rm.value[i].name, url = rm.value[i].url, testIM = rm.value[i].image.thumbnail.contentUrl });
                 else
-                    articles.Add(new Value { name = rm.value[i].name, url = rm.value[i].url, testIM = (ImageSource)"https://assets.example/images/SectorGlanceMissLogo.png" });
+                    articles.Add(new Value { name = rm.value[i].name, url = rm.value[i].url, testIM = "https://assets.example/images/SectorGlanceMissLogo.png" });
             }
             // With no articles the list is hidden and an alert shown. ItemsSource is still set to
             // the empty list.

@@ -638,7 +638,7 @@ namespace WatchSector.Views
             MyChartPage.saveStockSymbol = stockSymbol;
             // Five-minute intraday chart for the symbol; only meta.regularMarketPrice is read from
             // it below.
-            testDownloadString = $"https://query1.finance.yahoo.com/v7/finance/chart/{stockSymbol}?interval=5m"; ;
+            testDownloadString = $"https://query1.finance.yahoo.com/v7/finance/chart/{stockSymbol}?interval=5m";
             // Daily series for the symbol; all five closes are taken from this single response.
             testDailyPrices = "https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol=" + stockSymbol + "&apikey=YOUR_ALPHAVANTAGE_KEY";
             // The downloads below are awaited while the main thread goes on.
@@ -677,12 +677,11 @@ namespace WatchSector.Views
             string stockPriceOneDateStringSave = dateMonth + "/" + dateDay + "/" + dateYear;
             // Keeps the property values in document order and drops their names, so later reads go
             // by position rather than by key.
-            List<JToken> tokens = result.Properties().Select((p => p.Value)).ToList();
-            double stockPriceCurrentAdj;
+            List<JToken> tokens = result.Properties().Select(p => p.Value).ToList();
             var rootObject = JsonConvert.DeserializeObject<WatchSector.YahooFinance.Root>(downloadString);
             // Takes the price from the first chart result's meta. An empty result list would throw
             // here, before any static is filled for the chart page.
-            stockPriceCurrentAdj = rootObject.chart.result[0].meta.regularMarketPrice;
+            double stockPriceCurrentAdj = rootObject.chart.result[0].meta.regularMarketPrice;
             // Stored as text using the current culture's default double formatting.
             MyChartPage.stockPriceCurrent = stockPriceCurrentAdj.ToString();
 
@@ -707,7 +706,7 @@ namespace WatchSector.Views
             // way.
             var resultStockPriceTwo = jObjStockPriceTwo["Time Series (Daily)"][stockPriceTwoDayDateString].Value<JObject>();
             string stockPriceTwoDateStringSave = aDayEarlierDateMonth + "/" + aDayEarlierDateDay + "/" + aDayEarlierDateYear;
-            List<JToken> tokensStockPriceTwo = resultStockPriceTwo.Properties().Select((p => p.Value)).ToList();
+            List<JToken> tokensStockPriceTwo = resultStockPriceTwo.Properties().Select(p => p.Value).ToList();
 
 
             // Index 3 depends on the order of the day's properties in the response. With open,
@@ -735,7 +734,7 @@ namespace WatchSector.Views
             var jObjStockPriceThree = JToken.Parse(downloadStringAlpha);
             var resultStockPriceThree = jObjStockPriceThree["Time Series (Daily)"][stockPriceThreeDayDateString].Value<JObject>();
             string stockPriceThreeDateStringSave = aTwoDayEarlierDateMonth + "/" + aTwoDayEarlierDateDay + "/" + aTwoDayEarlierDateYear;
-            List<JToken> tokensStockPriceThree = resultStockPriceThree.Properties().Select((p => p.Value)).ToList();
+            List<JToken> tokensStockPriceThree = resultStockPriceThree.Properties().Select(p => p.Value).ToList();
 
             DateTime aThreeDayEarlier = DateUtil.PreviousBusinessDay(aTwoDayEarlier, downloadStringAlpha);
             string aThreeDayEarlierDateYear = aThreeDayEarlier.Year.ToString();
@@ -753,7 +752,7 @@ namespace WatchSector.Views
             var jObjStockPriceFour = JToken.Parse(downloadStringAlpha);
             var resultStockPriceFour = jObjStockPriceFour["Time Series (Daily)"][stockPriceFourDayDateString].Value<JObject>();
             string stockPriceFourDateStringSave = aThreeDayEarlierDateMonth + "/" + aThreeDayEarlierDateDay + "/" + aThreeDayEarlierDateYear;
-            List<JToken> tokensStockPriceFour = resultStockPriceFour.Properties().Select((p => p.Value)).ToList();
+            List<JToken> tokensStockPriceFour = resultStockPriceFour.Properties().Select(p => p.Value).ToList();
 
             DateTime aFourDayEarlier = DateUtil.PreviousBusinessDay(aThreeDayEarlier, downloadStringAlpha);
             string aFourDayEarlierDateYear = aFourDayEarlier.Year.ToString();
@@ -771,7 +770,7 @@ namespace WatchSector.Views
             var jObjStockPriceFive = JToken.Parse(downloadStringAlpha);
             var resultStockPriceFive = jObjStockPriceFive["Time Series (Daily)"][stockPriceFiveDayDateString].Value<JObject>();
             string stockPriceFiveDateStringSave = aFourDayEarlierDateMonth + "/" + aFourDayEarlierDateDay + "/" + aFourDayEarlierDateYear;
-            List<JToken> tokensStockPriceFive = resultStockPriceFive.Properties().Select((p => p.Value)).ToList();
+            List<JToken> tokensStockPriceFive = resultStockPriceFive.Properties().Select(p => p.Value).ToList();
 
 
             MyChartPage.stockPriceThreeDay = tokensStockPriceThree[3].ToString();

@@ -86,7 +86,7 @@ namespace WatchSector.Views
                     {
                         name = response.value[i].name,
                         url = response.value[i].url,
-                        testIM = (ImageSource)response.value[i].image.thumbnail.contentUrl,
+                        testIM = response.value[i].image.thumbnail.contentUrl,
 
                     });
                 }
@@ -96,7 +96,7 @@ namespace WatchSector.Views
                     {
                         name = response.value[i].name,
                         url = response.value[i].url,
-                        testIM = (ImageSource)"https://welvelia.blob.core.windows.net/images/SectorGlanceMissLogo.png",
+                        testIM = "https://welvelia.blob.core.windows.net/images/SectorGlanceMissLogo.png",
                         
                     });
                 }
@@ -135,11 +135,11 @@ namespace WatchSector.Views
 
             // The query is escaped so spaces and symbols in the search term cannot break the URL.
             var uriQuery = baseURl + "?q=" + Uri.EscapeDataString(searchQuery);
-            WebRequest WebRequest = System.Net.WebRequest.Create(uriQuery);
+            WebRequest request = WebRequest.Create(uriQuery);
 
             // Bing News Search authenticates with this subscription key header.
-            WebRequest.Headers["Ocp-Apim-Subscription-Key"] = APIKey;
-            HttpWebResponse response = (HttpWebResponse)await ((HttpWebRequest)WebRequest).GetResponseAsync();
+            request.Headers["Ocp-Apim-Subscription-Key"] = APIKey;
+            HttpWebResponse response = (HttpWebResponse)await request.GetResponseAsync();
             var json = new StreamReader(response.GetResponseStream()).ReadToEnd();
 
             SearchResult result = new SearchResult()
