@@ -18,8 +18,8 @@ namespace WatchSector.Views
         string stockSymbol;
         public static string nameCompany { get; set; }
         WebClient yahoo = new WebClient();
-        string testDownloadString;
-        string testDailyPrices;
+        string quoteUrl;
+        string dailyPricesUrl;
 
         MyChartPage e1 = new MyChartPage();
         public ComServPage ()
@@ -316,15 +316,15 @@ namespace WatchSector.Views
             MyChartPage.saveStockSymbol = stockSymbol;
             // Only meta.regularMarketPrice is read from this response, so the 5-minute interval
             // does not affect the value used.
-            testDownloadString = "https://query1.finance.yahoo.com/v7/finance/chart/" + stockSymbol + "?interval=5m";
-            testDailyPrices = "https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol=" + stockSymbol + "&apikey=YOUR_ALPHAVANTAGE_KEY";
+            quoteUrl = "https://query1.finance.yahoo.com/v7/finance/chart/" + stockSymbol + "?interval=5m";
+            dailyPricesUrl = "https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol=" + stockSymbol + "&apikey=YOUR_ALPHAVANTAGE_KEY";
 
             // start up the ActivityIndicator animation
             styledActivityIndicator.IsRunning = true;
 
             // Both downloads run one after the other on this single WebClient, before any page is
             // pushed, while the main thread goes on.
-            string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, testDownloadString, testDailyPrices);
+            string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, quoteUrl, dailyPricesUrl);
             if (downloads == null)
                 return;
             string downloadString = downloads[0], PD = downloads[1];

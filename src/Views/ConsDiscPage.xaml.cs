@@ -27,8 +27,8 @@ namespace WatchSector.Views
         WebClient yahoo = new WebClient();
         MyChartPage e1 = new MyChartPage();
         string stockSymbol;
-        string testDownloadString;
-        string testDailyPrices;
+        string quoteUrl;
+        string dailyPricesUrl;
         public static string APIKey = "YOUR_BING_SEARCH_KEY";
         public static string baseURl = "https://api.cognitive.microsoft.com/bing/v7.0/news/search";
 
@@ -565,14 +565,14 @@ namespace WatchSector.Views
             MyChartPage.saveStockSymbol = stockSymbol;
             // The ticker goes into the path of the intraday chart request and into the symbol
             // parameter of the daily series request.
-            this.testDownloadString = "https://query1.finance.yahoo.com/v7/finance/chart/" + stockSymbol + "?interval=5m";
-            this.testDailyPrices = "https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol=" + stockSymbol + "&apikey=YOUR_ALPHAVANTAGE_KEY";
+            this.quoteUrl = "https://query1.finance.yahoo.com/v7/finance/chart/" + stockSymbol + "?interval=5m";
+            this.dailyPricesUrl = "https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol=" + stockSymbol + "&apikey=YOUR_ALPHAVANTAGE_KEY";
            
             styledActivityIndicator.IsRunning = true;
 
             // Both responses are fully downloaded, while the main thread goes on, before any
             // parsing starts. The daily response is then parsed again for each of the five dates.
-            string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, testDownloadString, testDailyPrices);
+            string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, quoteUrl, dailyPricesUrl);
             if (downloads == null)
                 return;
             string quote = downloads[0], dailyPrices = downloads[1];

@@ -30,8 +30,8 @@ namespace WatchSector.Views
         /// </summary>
         WebClient yahoo = new WebClient();
         string stockSymbol;
-        string testDownloadString;
-        string testDailyPrices;
+        string quoteUrl;
+        string dailyPricesUrl;
         MyChartPage e1 = new MyChartPage();
 
         public EnergyPage()
@@ -286,15 +286,15 @@ namespace WatchSector.Views
             MyChartPage.saveStockSymbol = stockSymbol;
 
             //Chart Page Begin
-            testDownloadString = "https://query1.finance.yahoo.com/v7/finance/chart/" + stockSymbol + "?interval=5m";
+            quoteUrl = "https://query1.finance.yahoo.com/v7/finance/chart/" + stockSymbol + "?interval=5m";
 
-            testDailyPrices = "https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol=" + stockSymbol + "&apikey=YOUR_ALPHA_VANTAGE_KEY";
+            dailyPricesUrl = "https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol=" + stockSymbol + "&apikey=YOUR_ALPHA_VANTAGE_KEY";
 
             styledActivityIndicator.IsRunning = true;
 
             // The downloads run while the main thread goes on. The second holds the whole daily
             // series, and every date below is parsed from the same string.
-            string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, testDownloadString, testDailyPrices);
+            string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, quoteUrl, dailyPricesUrl);
             if (downloads == null)
                 return;
             string quote = downloads[0], downloadPrices = downloads[1];

@@ -27,8 +27,8 @@ namespace WatchSector.Views
             public Dictionary<String, String> relevantHeaders;
         }
         private string stockSymbol;
-        private string testDownloadString;
-        private string testDailyPrices;
+        private string quoteUrl;
+        private string dailyPricesUrl;
          WebClient yahoo = new WebClient();
         MyChartPage e1 = new MyChartPage();
 
@@ -188,10 +188,10 @@ namespace WatchSector.Views
 
 
             MyChartPage.saveStockSymbol = stockSymbol;
-            testDownloadString = "https://query1.finance.yahoo.com/v7/finance/chart/" + stockSymbol + "?interval=5m";
-            testDailyPrices ="https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol="+stockSymbol+"&apikey=YOUR_ALPHAVANTAGE_KEY";
+            quoteUrl = "https://query1.finance.yahoo.com/v7/finance/chart/" + stockSymbol + "?interval=5m";
+            dailyPricesUrl ="https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol="+stockSymbol+"&apikey=YOUR_ALPHAVANTAGE_KEY";
             styledActivityIndicator.IsRunning = true;
-            string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, testDownloadString, testDailyPrices);
+            string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, quoteUrl, dailyPricesUrl);
             if (downloads == null)
                 return;
             string newQuote = downloads[0], dailyStockPrices = downloads[1];

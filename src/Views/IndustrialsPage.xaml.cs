@@ -28,8 +28,8 @@ namespace WatchSector.Views
         public static string baseURl = "https://api.cognitive.microsoft.com/bing/v7.0/news/search";
 
         private string stockSymbol;
-        private string testDownloadString;
-        private string testDailyPrices;
+        private string quoteUrl;
+        private string dailyPricesUrl;
         /// <summary>
         /// One WebClient serves both price downloads. They run one after another, which a single
         /// WebClient needs, since it rejects overlapping calls.
@@ -631,14 +631,14 @@ namespace WatchSector.Views
             MyChartPage.saveStockSymbol = stockSymbol;
             // Intraday chart request. Only meta.regularMarketPrice of the first result is read
             // from it.
-            testDownloadString = "https://query1.finance.yahoo.com/v7/finance/chart/" + stockSymbol + "?interval=5m";
+            quoteUrl = "https://query1.finance.yahoo.com/v7/finance/chart/" + stockSymbol + "?interval=5m";
             // Daily series request. The closes are read from its "Time Series (Daily)" object,
             // keyed by date.
-            testDailyPrices = "https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol=" + stockSymbol + "&apikey=YOUR_ALPHA_VANTAGE_KEY";
+            dailyPricesUrl = "https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol=" + stockSymbol + "&apikey=YOUR_ALPHA_VANTAGE_KEY";
 			styledActivityIndicator.IsRunning = true;
             // The two requests run in sequence while the main thread goes on, each to the end of
             // its body.
-            string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, testDownloadString, testDailyPrices);
+            string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, quoteUrl, dailyPricesUrl);
             if (downloads == null)
                 return;
             string quote = downloads[0], dailyPrices = downloads[1];

@@ -26,8 +26,8 @@ namespace WatchSector.Views
         /// query.
         /// </summary>
         public static string nameCompany { get; set; }
-        private string testDownloadString;
-        private string testDailyPrices;
+        private string quoteUrl;
+        private string dailyPricesUrl;
         public InfoTechPage()
         {
             InitializeComponent();
@@ -638,14 +638,14 @@ namespace WatchSector.Views
             MyChartPage.saveStockSymbol = stockSymbol;
             // Five-minute intraday chart for the symbol; only meta.regularMarketPrice is read from
             // it below.
-            testDownloadString = $"https://query1.finance.yahoo.com/v7/finance/chart/{stockSymbol}?interval=5m";
+            quoteUrl = $"https://query1.finance.yahoo.com/v7/finance/chart/{stockSymbol}?interval=5m";
             // Daily series for the symbol; all five closes are taken from this single response.
-            testDailyPrices = "https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol=" + stockSymbol + "&apikey=YOUR_ALPHAVANTAGE_KEY";
+            dailyPricesUrl = "https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol=" + stockSymbol + "&apikey=YOUR_ALPHAVANTAGE_KEY";
             // The downloads below are awaited while the main thread goes on.
             styledActivityIndicator.IsRunning = true;
             // Both downloads use the one WebClient, one after the other. When either fails the
             // handler ends here, the indicator stopped and the user alerted.
-            string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, testDownloadString, testDailyPrices);
+            string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, quoteUrl, dailyPricesUrl);
             if (downloads == null)
                 return;
             string downloadString = downloads[0], downloadStringAlpha = downloads[1];

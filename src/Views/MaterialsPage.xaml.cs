@@ -23,8 +23,8 @@ namespace WatchSector.Views
         public static string APIKey = "YOUR_BING_SEARCH_API_KEY";
         public static string baseURl = "https://api.cognitive.microsoft.com/bing/v7.0/news/search";
         WebClient yahoo = new WebClient();
-        string testDownloadString;
-        string testDailyPrices;
+        string quoteUrl;
+        string dailyPricesUrl;
         public static string nameCompany { get; set; }
         private MyChartPage e1 = new MyChartPage();
 
@@ -377,13 +377,13 @@ namespace WatchSector.Views
             MyChartPage.saveStockSymbol = stockSymbol;
             // The 5-minute chart is fetched only for meta.regularMarketPrice; the daily closes
             // come from the second request.
-            testDownloadString = "https://query1.finance.yahoo.com/v7/finance/chart/" + stockSymbol + "?interval=5m";
-            testDailyPrices = "https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol=" + stockSymbol + "&apikey=YOUR_ALPHAVANTAGE_API_KEY";
+            quoteUrl = "https://query1.finance.yahoo.com/v7/finance/chart/" + stockSymbol + "?interval=5m";
+            dailyPricesUrl = "https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol=" + stockSymbol + "&apikey=YOUR_ALPHAVANTAGE_API_KEY";
 
             styledActivityIndicator.IsRunning = true;
             // Both downloads run through the one shared WebClient while the main thread goes on,
             // the chart first and then the daily series.
-            string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, testDownloadString, testDailyPrices);
+            string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, quoteUrl, dailyPricesUrl);
             if (downloads == null)
                 return;
             string downloadString = downloads[0], dailyPrices = downloads[1];

@@ -19,8 +19,8 @@ namespace WatchSector.Views
 	{
         string stockSymbol;
         WebClient yahoo = new WebClient();
-        string testDownloadString;
-        string testDailyPrices;
+        string quoteUrl;
+        string dailyPricesUrl;
         MyChartPage e1 = new MyChartPage();
  
         public static string stockSectorSymbol  { get; set; }
@@ -42,11 +42,11 @@ namespace WatchSector.Views
 
             stockSymbol = stockSectorSymbol;
             lblCurrentSPName.Text = "SPDR Fund (" + stockSymbol + ") Current Price: ";
-            testDownloadString = "https://query1.finance.yahoo.com/v7/finance/chart/" + stockSymbol + "?interval=5m";
-            testDailyPrices = "https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol=" + stockSymbol + "&apikey=YOUR_ALPHAVANTAGE_API_KEY";
+            quoteUrl = "https://query1.finance.yahoo.com/v7/finance/chart/" + stockSymbol + "?interval=5m";
+            dailyPricesUrl = "https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol=" + stockSymbol + "&apikey=YOUR_ALPHAVANTAGE_API_KEY";
 
-            var quote = yahoo.DownloadString(testDownloadString);
-            var dailyPrices = yahoo.DownloadString(testDailyPrices);
+            var quote = yahoo.DownloadString(quoteUrl);
+            var dailyPrices = yahoo.DownloadString(dailyPricesUrl);
 
             var priceToday = DateTime.Today;
             var priceYesterday = DateUtil.PreviousBusinessDay(priceToday, dailyPrices);

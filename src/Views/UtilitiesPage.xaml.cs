@@ -32,8 +32,8 @@ namespace WatchSector.Views
         
 
 
-        string testDownloadString;
-        string testDailyPrices;
+        string quoteUrl;
+        string dailyPricesUrl;
        
 
 
@@ -372,9 +372,9 @@ namespace WatchSector.Views
             MyChartPage.saveStockSymbol = stockSymbol;
             // Yahoo chart URL for the tapped symbol. Only the meta block of this response is used,
             // at line 519.
-            testDownloadString = "https://query1.finance.yahoo.com/v7/finance/chart/" + stockSymbol + "?interval=5m";
+            quoteUrl = "https://query1.finance.yahoo.com/v7/finance/chart/" + stockSymbol + "?interval=5m";
             // A single daily series response serves all five date lookups below.
-            testDailyPrices = "https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol=" + stockSymbol + "&apikey=YOUR_ALPHAVANTAGE_API_KEY";
+            dailyPricesUrl = "https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol=" + stockSymbol + "&apikey=YOUR_ALPHAVANTAGE_API_KEY";
 
 
             // Started before the downloads, so the spinner is running while the prices are
@@ -383,7 +383,7 @@ namespace WatchSector.Views
 
 
             // The downloads run while the main thread goes on.
-            string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, testDownloadString, testDailyPrices);
+            string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, quoteUrl, dailyPricesUrl);
             if (downloads == null)
                 return;
             string quote = downloads[0], dailyPrices = downloads[1];
