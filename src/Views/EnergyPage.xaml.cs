@@ -159,122 +159,122 @@ namespace WatchSector.Views
             // ClassId is bound to the card Title in the XAML, so each comparison below must match
             // a Title exactly (ordinal, case-sensitive). The display name passed to the chart page
             // may differ from the Title, e.g. "Chevron Corp." becomes "Chevron Corporation".
-            var query = frame.ClassId;
-            if (query == "APA Corporation")
+            var title = frame.ClassId;
+            if (title == "APA Corporation")
             {
                 stockSymbol = "APA";
                 MyChartPage.nameCompany = "APA Corporation";
                 MyChartPage.saveImageCo = "https://images.example/images/Apa.png";
             }
-            if (query == "Baker Hughes")
+            if (title == "Baker Hughes")
             {
                 stockSymbol = "BKR";
                 MyChartPage.nameCompany = "Baker Hughes Company";
                 MyChartPage.saveImageCo = "https://images.example/images/BakerHughes.png";
             }
-            if (query == "ConocoPhillips")
+            if (title == "ConocoPhillips")
             {
                 stockSymbol = "COP";
                 MyChartPage.nameCompany = "ConocoPhillips";
                 MyChartPage.saveImageCo = "https://images.example/images/Conoco.png";
             }
-            if (query == "Chevron Corp.")
+            if (title == "Chevron Corp.")
             {
                 stockSymbol = "CVX";
                 MyChartPage.nameCompany = "Chevron Corporation";
                 MyChartPage.saveImageCo = "https://images.example/images/Chevron.png";
             }
-            if (query == "Devon Energy Corp.")
+            if (title == "Devon Energy Corp.")
             {
                 stockSymbol = "DVN";
                 MyChartPage.nameCompany = "Devon Energy Corporation";
                 MyChartPage.saveImageCo = "https://images.example/images/Devon.png";
             }
-            if (query == "EOG Resources, Inc.")
+            if (title == "EOG Resources, Inc.")
             {
                 stockSymbol = "EOG";
                 MyChartPage.nameCompany = "EOG Resources, Inc.";
                 MyChartPage.saveImageCo = "https://images.example/images/EOG.png";
             }
-            if (query == "Diamondback Energy")
+            if (title == "Diamondback Energy")
             {
                 stockSymbol = "FANG";
                 MyChartPage.nameCompany = "Diamondback Energy, Inc.";
                 MyChartPage.saveImageCo = "https://images.example/images/Diamond.png";
             }
-            if (query == "Halliburton")
+            if (title == "Halliburton")
             {
                 stockSymbol = "HAL";
                 MyChartPage.nameCompany = "Halliburton Company";
                 MyChartPage.saveImageCo = "https://images.example/images/Halliburton.png";
             }
-            if (query == "Hess Corporation")
+            if (title == "Hess Corporation")
             {
                 stockSymbol = "HES";
                 MyChartPage.nameCompany = "Hess Corporation";
                 MyChartPage.saveImageCo = "https://images.example/images/Hess.png";
             }
-            if (query == "Kinder Morgan, Inc.")
+            if (title == "Kinder Morgan, Inc.")
             {
                 stockSymbol = "KMI";
                 MyChartPage.nameCompany = "Kinder Morgan, Inc.";
                 MyChartPage.saveImageCo = "https://images.example/images/Kinder.png";
             }
-            if (query == "Marathon Petroleum")
+            if (title == "Marathon Petroleum")
             {
                 stockSymbol = "MPC";
                 MyChartPage.nameCompany = "Marathon Petroleum Corporation";
                 MyChartPage.saveImageCo = "https://images.example/images/Marathon.png";
             }
-            if (query == "ONEOK, Inc.")
+            if (title == "ONEOK, Inc.")
             {
                 stockSymbol = "OKE";
                 MyChartPage.nameCompany = "ONEOK, Inc.";
                 MyChartPage.saveImageCo = "https://images.example/images/Oneok.png";
             }
-            if (query == "Occidental Petroleum")
+            if (title == "Occidental Petroleum")
             {
                 stockSymbol = "OXY";
                 MyChartPage.nameCompany = "Occidental Petroleum Corporation";
                 MyChartPage.saveImageCo = "https://images.example/images/OP.png";
             }
-            if (query == "Phillips 66")
+            if (title == "Phillips 66")
             {
                 stockSymbol = "PSX";
                 MyChartPage.nameCompany = "Phillips 66";
                 MyChartPage.saveImageCo = "https://images.example/images/Phillips.png";
             }
-            if (query == "Pioneer Natural")
+            if (title == "Pioneer Natural")
             {
                 stockSymbol = "PXD";
                 MyChartPage.nameCompany = "Pioneer Natural Resources";
                 MyChartPage.saveImageCo = "https://images.example/images/Pioneer.png";
             }
-            if (query == "Marathon Oil")
+            if (title == "Marathon Oil")
             {
                 stockSymbol = "MRO";
                 MyChartPage.nameCompany = "Marathon Oil Corporation";
                 MyChartPage.saveImageCo = "https://images.example/images/MarathonOil.png";
             }
-            if (query == "Schlumberger")
+            if (title == "Schlumberger")
             {
                 stockSymbol = "SLB";
                 MyChartPage.nameCompany = "Schlumberger Limited";
                 MyChartPage.saveImageCo = "https://images.example/images/Schlum.png";
             }
-            if (query == "Valero Energy Corp.")
+            if (title == "Valero Energy Corp.")
             {
                 stockSymbol = "VLO";
                 MyChartPage.nameCompany = "Valero Energy Corporation";
                 MyChartPage.saveImageCo = "https://images.example/images/Valero.png";
             }
-            if (query == "Williams Companies")
+            if (title == "Williams Companies")
             {
                 stockSymbol = "WMB";
                 MyChartPage.nameCompany = "Williams Companies, Inc.";
                 MyChartPage.saveImageCo = "https://images.example/images/Williams.png";
             }
-            if (query == "Exxon Mobil Corp.")
+            if (title == "Exxon Mobil Corp.")
             {
                 stockSymbol = "XOM";
                 MyChartPage.nameCompany = "Exxon Mobil Corporation";
@@ -482,7 +482,7 @@ namespace WatchSector.Views
             //Stock Search Four
 
             //Chart Page End
-            await Navigation.PushAsync(new MyChartPage(query));
+            await Navigation.PushAsync(new MyChartPage(title));
 
             // This line is reached only when every download, lookup and the navigation above
             // succeed; DownloadPrices stops the indicator when the prices can't be had.

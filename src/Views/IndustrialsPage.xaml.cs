@@ -183,119 +183,119 @@ namespace WatchSector.Views
             // ClassId is bound to the item's Title in every carousel template, so the tapped Frame
             // carries the title text. Each key below must match a Title exactly, including case
             // and punctuation.
-            var testLoad = frame.ClassId;
+            var title = frame.ClassId;
             // The keys are independent ifs, not else-ifs, so every comparison runs even after a
             // match. A title that matches none leaves stockSymbol and the MyChartPage fields as
             // the previous tap set them. On the first tap stockSymbol is still null.
-            if (testLoad == "American Airlines")
+            if (title == "American Airlines")
             {
                 stockSymbol = "AAL";
                 MyChartPage.nameCompany = "American Airlines";
                 MyChartPage.saveImageCo = "https://assets.example/images/AmericanAirlines.png";
             }
-            if (testLoad == "Alaska Air Group")
+            if (title == "Alaska Air Group")
             {
                 stockSymbol = "ALK";
                 MyChartPage.nameCompany = "Alaska Air Group";
                 MyChartPage.saveImageCo = "https://assets.example/images/AlaskaAir.png";
             }
-            if (testLoad == "Allegion, plc")
+            if (title == "Allegion, plc")
             {
                 stockSymbol = "ALLE";
                 MyChartPage.nameCompany = "Allegion, plc";
                 MyChartPage.saveImageCo = "https://assets.example/images/Allegion.png";
             }
-            if (testLoad == "AMETEK, Inc.")
+            if (title == "AMETEK, Inc.")
             {
                 stockSymbol = "AME";
                 MyChartPage.nameCompany = "AMETEK, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Ametek.png";
             }
-            if (testLoad == "A. O. Smith Corp.")
+            if (title == "A. O. Smith Corp.")
             {
                 stockSymbol = "AOS";
                 MyChartPage.nameCompany = "A. O. Smith Corp.";
                 MyChartPage.saveImageCo = "https://assets.example/images/SmithAO.png";
             }
-            if (testLoad == "The Boeing Company")
+            if (title == "The Boeing Company")
             {
                 stockSymbol = "BA";
                 MyChartPage.nameCompany = "The Boeing Company";
                 MyChartPage.saveImageCo = "https://assets.example/images/Boeing.png";
             }
-            if (testLoad == "Caterpillar Inc.")
+            if (title == "Caterpillar Inc.")
             {
                 stockSymbol = "CAT";
                 MyChartPage.nameCompany = "Caterpillar Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Caterpillar.png";
             }
-            if (testLoad == "C.H. Robinson, Inc.")
+            if (title == "C.H. Robinson, Inc.")
             {
                 stockSymbol = "CHRW";
                 MyChartPage.nameCompany = "C.H. Robinson, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/CHRobinson.png";
             }
-            if (testLoad == "Cummins Inc.")
+            if (title == "Cummins Inc.")
             {
                 stockSymbol = "CMI";
                 MyChartPage.nameCompany = "Cummins Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Cummins.png";
             }
-            if (testLoad == "Copart, Inc.")
+            if (title == "Copart, Inc.")
             {
                 stockSymbol = "CPRT";
                 MyChartPage.nameCompany = "Copart, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Copart.png";
             }
-            if (testLoad == "CSX Corporation")
+            if (title == "CSX Corporation")
             {
                 stockSymbol = "CSX";
                 MyChartPage.nameCompany = "CSX Corporation";
                 MyChartPage.saveImageCo = "https://assets.example/images/CSX.png";
             }
-            if (testLoad == "Cintas Corporation")
+            if (title == "Cintas Corporation")
             {
                 stockSymbol = "CTAS";
                 MyChartPage.nameCompany = "Cintas Corporation";
                 MyChartPage.saveImageCo = "https://assets.example/images/Cintas.png";
             }
-            if (testLoad == "Delta Air Lines")
+            if (title == "Delta Air Lines")
             {
                 stockSymbol = "DAL";
                 MyChartPage.nameCompany = "Delta Air Lines";
                 MyChartPage.saveImageCo = "https://assets.example/images/DeltaAirLines.png";
             }
-            if (testLoad == "Deere & Company")
+            if (title == "Deere & Company")
             {
                 stockSymbol = "DE";
                 MyChartPage.nameCompany = "Deere & Company";
                 MyChartPage.saveImageCo = "https://assets.example/images/Deere.png";
             }
-            if (testLoad == "Trane Technologies")
+            if (title == "Trane Technologies")
             {
                 stockSymbol = "TT";
                 MyChartPage.nameCompany = "Trane Technologies";
                 MyChartPage.saveImageCo = "https://assets.example/images/SectorGlanceMissLogo.png";
             }
-            if (testLoad == "Dover Corporation")
+            if (title == "Dover Corporation")
             {
                 stockSymbol = "DOV";
                 MyChartPage.nameCompany = "Dover Corporation";
                 MyChartPage.saveImageCo = "https://assets.example/images/Dover.png";
             }
-            if (testLoad == "Equifax, Inc.")
+            if (title == "Equifax, Inc.")
             {
                 stockSymbol = "EFX";
                 MyChartPage.nameCompany = "Equifax, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Equifax.png";
             }
-            if (testLoad == "Emerson Electric")
+            if (title == "Emerson Electric")
             {
                 stockSymbol = "EMR";
                 MyChartPage.nameCompany = "Emerson Electric";
                 MyChartPage.saveImageCo = "https://assets.example/images/Emerson.png";
             }
-            if (testLoad == "Eaton Corporation")
+            if (title == "Eaton Corporation")
             {
                 stockSymbol = "ETN";
                 MyChartPage.nameCompany = "Eaton Corporation";
@@ -303,325 +303,325 @@ namespace WatchSector.Views
             }
             // Some keys are short card titles, while nameCompany gets a longer display name.
             // Changing a carousel Title means changing only the key here.
-            if (testLoad == "Expeditors Int.")
+            if (title == "Expeditors Int.")
             {
                 stockSymbol = "EXPD";
                 MyChartPage.nameCompany = "Expeditors International of Washington, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Expeditors.png";
             }
-            if (testLoad == "Fastenal Company")
+            if (title == "Fastenal Company")
             {
                 stockSymbol = "FAST";
                 MyChartPage.nameCompany = "Fastenal Company";
                 MyChartPage.saveImageCo = "https://assets.example/images/Fastenal.png";
             }
-            if (testLoad == "Fortune Brands")
+            if (title == "Fortune Brands")
             {
                 stockSymbol = "FBHS";
                 MyChartPage.nameCompany = "Fortune Brands Home & Security, Inc. ";
                 MyChartPage.saveImageCo = "https://assets.example/images/FortuneBrands.png";
             }
-            if (testLoad == "FedEx Corporation")
+            if (title == "FedEx Corporation")
             {
                 stockSymbol = "FDX";
                 MyChartPage.nameCompany = "FedEx Corporation";
                 MyChartPage.saveImageCo = "https://assets.example/images/Fedex.png";
             }
-            if (testLoad == "Fortive Corporation")
+            if (title == "Fortive Corporation")
             {
                 stockSymbol = "FTV";
                 MyChartPage.nameCompany = "Fortive Corporation";
                 MyChartPage.saveImageCo = "https://assets.example/images/Fortive.png";
             }
-            if (testLoad == "General Dynamics")
+            if (title == "General Dynamics")
             {
                 stockSymbol = "GD";
                 MyChartPage.nameCompany = "General Dynamics";
                 MyChartPage.saveImageCo = "https://assets.example/images/GeneralDynamics.png";
             }
-            if (testLoad == "General Electric")
+            if (title == "General Electric")
             {
                 stockSymbol = "GE";
                 MyChartPage.nameCompany = "General Electric";
                 MyChartPage.saveImageCo = "https://assets.example/images/GeneralElectric.png";
             }
-            if (testLoad == "Generac Holdings")
+            if (title == "Generac Holdings")
             {
                 stockSymbol = "GNRC";
                 MyChartPage.nameCompany = "Generac Holdings";
                 MyChartPage.saveImageCo = "https://assets.example/images/Generac.png";
             }
-            if (testLoad == "W.W. Grainger")
+            if (title == "W.W. Grainger")
             {
                 stockSymbol = "GWW";
                 MyChartPage.nameCompany = "W.W. Grainger";
                 MyChartPage.saveImageCo = "https://assets.example/images/Grainger.png";
             }
-            if (testLoad == "Huntington Ingalls")
+            if (title == "Huntington Ingalls")
             {
                 stockSymbol = "HII";
                 MyChartPage.nameCompany = "Huntington Ingalls Industries";
                 MyChartPage.saveImageCo = "https://assets.example/images/Huntington.png";
             }
-            if (testLoad == "Honeywell Int.")
+            if (title == "Honeywell Int.")
             {
                 stockSymbol = "HON";
                 MyChartPage.nameCompany = "Honeywell International";
                 MyChartPage.saveImageCo = "https://assets.example/images/Honeywell.png";
             }
-            if (testLoad == "IDEX Corporation")
+            if (title == "IDEX Corporation")
             {
                 stockSymbol = "IEX";
                 MyChartPage.nameCompany = "IDEX Corporation";
                 MyChartPage.saveImageCo = "https://assets.example/images/Idex.png";
             }
-            if (testLoad == "IHS Markit Ltd.")
+            if (title == "IHS Markit Ltd.")
             {
                 stockSymbol = "INFO";
                 MyChartPage.nameCompany = "IHS Markit Ltd.";
                 MyChartPage.saveImageCo = "https://assets.example/images/IhsMarkit.png";
             }
-            if (testLoad == "Ingersoll Rand Inc.")
+            if (title == "Ingersoll Rand Inc.")
             {
                 stockSymbol = "IR";
                 MyChartPage.nameCompany = "Ingersoll Rand Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Ingersoll.png";
             }
-            if (testLoad == "Illinois Tool Works")
+            if (title == "Illinois Tool Works")
             {
                 stockSymbol = "ITW";
                 MyChartPage.nameCompany = "Illinois Tool Works";
                 MyChartPage.saveImageCo = "https://assets.example/images/IIlinoisTool.png";
             }
-            if (testLoad == "Jacobs Engineering")
+            if (title == "Jacobs Engineering")
             {
                 stockSymbol = "J";
                 MyChartPage.nameCompany = "Jacobs Engineering Group";
                 MyChartPage.saveImageCo = "https://assets.example/images/Jacobs.png";
             }
-            if (testLoad == "J.B. Hunt Transport")
+            if (title == "J.B. Hunt Transport")
             {
                 stockSymbol = "JBHT";
                 MyChartPage.nameCompany = "J.B. Hunt Transport";
                 MyChartPage.saveImageCo = "https://assets.example/images/JBHunt.png";
             }
-            if (testLoad == "Johnson Controls")
+            if (title == "Johnson Controls")
             {
                 stockSymbol = "JCI";
                 MyChartPage.nameCompany = "Johnson Controls";
                 MyChartPage.saveImageCo = "https://assets.example/images/JohnsonControls.png";
             }
-            if (testLoad == "Kansas City Southern")
+            if (title == "Kansas City Southern")
             {
                 stockSymbol = "KSU";
                 MyChartPage.nameCompany = "Kansas City Southern";
                 MyChartPage.saveImageCo = "https://assets.example/images/KansasCity.png";
             }
-            if (testLoad == "Leidos Holdings, Inc.")
+            if (title == "Leidos Holdings, Inc.")
             {
                 stockSymbol = "LDOS";
                 MyChartPage.nameCompany = "Leidos Holdings, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Leidos.png";
             }
-            if (testLoad == "L3Harris")
+            if (title == "L3Harris")
             {
                 stockSymbol = "LHX";
                 MyChartPage.nameCompany = "L3Harris Technologies";
                 MyChartPage.saveImageCo = "https://assets.example/images/L3Harris.png";
             }
-            if (testLoad == "Lockheed Martin")
+            if (title == "Lockheed Martin")
             {
                 stockSymbol = "LMT";
                 MyChartPage.nameCompany = "Lockheed Martin Corporation";
                 MyChartPage.saveImageCo = "https://assets.example/images/LockheedMartin.png";
             }
-            if (testLoad == "Southwest Airlines")
+            if (title == "Southwest Airlines")
             {
                 stockSymbol = "LUV";
                 MyChartPage.nameCompany = "Southwest Airlines";
                 MyChartPage.saveImageCo = "https://assets.example/images/Southwest.png";
             }
-            if (testLoad == "Masco Corporation")
+            if (title == "Masco Corporation")
             {
                 stockSymbol = "MAS";
                 MyChartPage.nameCompany = "Masco Corporation";
                 MyChartPage.saveImageCo = "https://assets.example/images/Masco.png";
             }
-            if (testLoad == "3M Company")
+            if (title == "3M Company")
             {
                 stockSymbol = "MMM";
                 MyChartPage.nameCompany = "3M Company";
                 MyChartPage.saveImageCo = "https://assets.example/images/MMM.png";
             }
-            if (testLoad == "Nielsen Holdings")
+            if (title == "Nielsen Holdings")
             {
                 stockSymbol = "NLSN";
                 MyChartPage.nameCompany = "Nielsen Holdings";
                 MyChartPage.saveImageCo = "https://assets.example/images/Nielsen.png";
             }
-            if (testLoad == "Northrop Grumman")
+            if (title == "Northrop Grumman")
             {
                 stockSymbol = "NOC";
                 MyChartPage.nameCompany = "Northrop Grumman";
                 MyChartPage.saveImageCo = "https://assets.example/images/Northrop.png";
             }
-            if (testLoad == "Norfolk Southern")
+            if (title == "Norfolk Southern")
             {
                 stockSymbol = "NSC";
                 MyChartPage.nameCompany = "Norfolk Southern";
                 MyChartPage.saveImageCo = "https://assets.example/images/Norfolk.png";
             }
-            if (testLoad == "Old Dominion Freight")
+            if (title == "Old Dominion Freight")
             {
                 stockSymbol = "ODFL";
                 MyChartPage.nameCompany = "Old Dominion Freight";
                 MyChartPage.saveImageCo = "https://assets.example/images/OldDominion.png";
             }
-            if (testLoad == "Otis Worldwide Corp.")
+            if (title == "Otis Worldwide Corp.")
             {
                 stockSymbol = "OTIS";
                 MyChartPage.nameCompany = "Otis Worldwide Corp.";
                 MyChartPage.saveImageCo = "https://assets.example/images/OtisWorldwide.png";
             }
-            if (testLoad == "PACCAR, Inc.")
+            if (title == "PACCAR, Inc.")
             {
                 stockSymbol = "PCAR";
                 MyChartPage.nameCompany = "PACCAR, Inc";
                 MyChartPage.saveImageCo = "https://assets.example/images/Paccar.png";
             }
-            if (testLoad == "Parker-Hannifin Corp.")
+            if (title == "Parker-Hannifin Corp.")
             {
                 stockSymbol = "PH";
                 MyChartPage.nameCompany = "Parker-Hannifin Corporation";
                 MyChartPage.saveImageCo = "https://assets.example/images/Parker.png";
             }
-            if (testLoad == "Pentair, plc")
+            if (title == "Pentair, plc")
             {
                 stockSymbol = "PNR";
                 MyChartPage.nameCompany = "Pentair, plc";
                 MyChartPage.saveImageCo = "https://assets.example/images/Pentair.png";
             }
-            if (testLoad == "Quanta Services, Inc.")
+            if (title == "Quanta Services, Inc.")
             {
                 stockSymbol = "PWR";
                 MyChartPage.nameCompany = "Quanta Services, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Quanta.png";
             }
-            if (testLoad == "Robert Half Int.")
+            if (title == "Robert Half Int.")
             {
                 stockSymbol = "RHI";
                 MyChartPage.nameCompany = "Robert Half International";
                 MyChartPage.saveImageCo = "https://assets.example/images/RHI.png";
             }
-            if (testLoad == "Rockwell Automation")
+            if (title == "Rockwell Automation")
             {
                 stockSymbol = "ROK";
                 MyChartPage.nameCompany = "Rockwell Automation";
                 MyChartPage.saveImageCo = "https://assets.example/images/Rockwell.png";
             }
-            if (testLoad == "Rollins, Inc.")
+            if (title == "Rollins, Inc.")
             {
                 stockSymbol = "ROL";
                 MyChartPage.nameCompany = "Rollins, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Rollins.png";
             }
-            if (testLoad == "Roper Technologies")
+            if (title == "Roper Technologies")
             {
                 stockSymbol = "ROP";
                 MyChartPage.nameCompany = "Roper Technologies";
                 MyChartPage.saveImageCo = "https://assets.example/images/Roper.png";
             }
-            if (testLoad == "Republic Services")
+            if (title == "Republic Services")
             {
                 stockSymbol = "RSG";
                 MyChartPage.nameCompany = "Republic Services";
                 MyChartPage.saveImageCo = "https://assets.example/images/Republic.png";
             }
-            if (testLoad == "Raytheon")
+            if (title == "Raytheon")
             {
                 stockSymbol = "RTX";
                 MyChartPage.nameCompany = "Raytheon Technologies";
                 MyChartPage.saveImageCo = "https://assets.example/images/Raytheon.png";
             }
-            if (testLoad == "Snap-on Inc.")
+            if (title == "Snap-on Inc.")
             {
                 stockSymbol = "SNA";
                 MyChartPage.nameCompany = "Snap-on Incorporated SNA";
                 MyChartPage.saveImageCo = "https://assets.example/images/SnapOn.png";
             }
-            if (testLoad == "Stanley Black Decker")
+            if (title == "Stanley Black Decker")
             {
                 stockSymbol = "SWK";
                 MyChartPage.nameCompany = "Stanley Black & Decker";
                 MyChartPage.saveImageCo = "https://assets.example/images/SBD.png";
             }
-            if (testLoad == "TransDigm Group")
+            if (title == "TransDigm Group")
             {
                 stockSymbol = "TDG";
                 MyChartPage.nameCompany = "TransDigm Group";
                 MyChartPage.saveImageCo = "https://assets.example/images/Transdigm.png";
             }
-            if (testLoad == "Textron Inc.")
+            if (title == "Textron Inc.")
             {
                 stockSymbol = "TXT";
                 MyChartPage.nameCompany = "Textron Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Textron.png";
             }
-            if (testLoad == "United Airlines")
+            if (title == "United Airlines")
             {
                 stockSymbol = "UAL";
                 MyChartPage.nameCompany = "United Airlines";
                 MyChartPage.saveImageCo = "https://assets.example/images/UnitedAirlines.png";
             }
-            if (testLoad == "Union Pacific Corp.")
+            if (title == "Union Pacific Corp.")
             {
                 stockSymbol = "UNP";
                 MyChartPage.nameCompany = "Union Pacific Corp";
                 MyChartPage.saveImageCo = "https://assets.example/images/UnionPacific.png";
             }
-            if (testLoad == "United Parcel Service")
+            if (title == "United Parcel Service")
             {
                 stockSymbol = "UPS";
                 MyChartPage.nameCompany = "United Parcel Service";
                 MyChartPage.saveImageCo = "https://assets.example/images/UPS.png";
             }
-            if (testLoad == "United Rentals, Inc.")
+            if (title == "United Rentals, Inc.")
             {
                 stockSymbol = "URI";
                 MyChartPage.nameCompany = "United Rentals, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/UnitedRentals.png";
             }
-            if (testLoad == "Verisk Analytics, Inc.")
+            if (title == "Verisk Analytics, Inc.")
             {
                 stockSymbol = "VRSK";
                 MyChartPage.nameCompany = "Verisk Analytics, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Verisk.png";
             }
-            if (testLoad == "Westinghouse Air")
+            if (title == "Westinghouse Air")
             {
                 stockSymbol = "WAB";
                 MyChartPage.nameCompany = "Westinghouse Air Brake";
                 MyChartPage.saveImageCo = "https://assets.example/images/Wabtec.png";
             }
-            if (testLoad == "Waste Management")
+            if (title == "Waste Management")
             {
                 stockSymbol = "WM";
                 MyChartPage.nameCompany = "Waste Management, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Waste.png";
             }
-            if (testLoad == "Xylem, Inc.")
+            if (title == "Xylem, Inc.")
             {
                 stockSymbol = "XYL";
                 MyChartPage.nameCompany = "Xylem, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Xylem.png";
             }
-            if (testLoad == "Carrier Global Corp.")
+            if (title == "Carrier Global Corp.")
             {
                 stockSymbol = "CARR";
                 MyChartPage.nameCompany = "Carrier Global Corp.";
                 MyChartPage.saveImageCo = "https://assets.example/images/SectorGlanceMissLogo.png";
             }
-            if (testLoad == "Howmet Aerospace")
+            if (title == "Howmet Aerospace")
             {
                 stockSymbol = "HWM";
                 MyChartPage.nameCompany = "Howmet Aerospace, Inc.";
@@ -784,7 +784,7 @@ namespace WatchSector.Views
             MyChartPage.stockPriceFiveDayDate = newPreviousday5;
             // Every MyChartPage static is assigned by this point, before the page is constructed.
             // The tapped card title is passed separately.
-            await Navigation.PushAsync(new MyChartPage(testLoad));
+            await Navigation.PushAsync(new MyChartPage(title));
             // Runs only after the push completes. The indicator was started before the downloads;
             // DownloadPrices stops it when the prices can't be had.
             styledActivityIndicator.IsRunning = false;

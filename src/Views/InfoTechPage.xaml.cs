@@ -173,31 +173,31 @@ namespace WatchSector.Views
             // one is filling.
             if (styledActivityIndicator.IsRunning)
                 return;
-            string classType = ((Frame)sender).ClassId;
+            string title = ((Frame)sender).ClassId;
             // ClassId is bound to the carousel item's Title, so each key here must equal that
             // Title exactly, including case and punctuation. The checks are separate ifs, not
             // else-if, but every key is distinct, so at most one block runs. If none matches,
             // stockSymbol and the MyChartPage statics keep the values from the previous tap; on
             // the first tap stockSymbol is null.
-            if (classType == "Apple, Inc.")
+            if (title == "Apple, Inc.")
             {
                 stockSymbol = "AAPL";
                 MyChartPage.nameCompany = "Apple, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Apple.png";
             };
-            if (classType == "Accenture")
+            if (title == "Accenture")
             {
                 stockSymbol = "ACN";
                 MyChartPage.nameCompany = "Accenture";
                 MyChartPage.saveImageCo = "https://assets.example/images/Accenture.png";
             };
-            if (classType == "Adobe Inc.")
+            if (title == "Adobe Inc.")
             {
                 stockSymbol = "ADBE";
                 MyChartPage.nameCompany = "Adobe Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Adobe.png";
             };
-            if (classType == "Analog Devices, Inc.")
+            if (title == "Analog Devices, Inc.")
             {
                 stockSymbol = "ADI";
                 MyChartPage.nameCompany = "Analog Devices, Inc.";
@@ -206,427 +206,427 @@ namespace WatchSector.Views
             // The tap key is the short title "ADP", while the name handed to the chart page is the
             // full one. Several entries below do the same, so the key and the display name have to
             // be edited separately.
-            if (classType == "ADP")
+            if (title == "ADP")
             {
                 stockSymbol = "ADP";
                 MyChartPage.nameCompany = "Automatic Data Processing";
                 MyChartPage.saveImageCo = "https://assets.example/images/ADP.png";
             };
-            if (classType == "Autodesk, Inc.")
+            if (title == "Autodesk, Inc.")
             {
                 stockSymbol = "ADSK";
                 MyChartPage.nameCompany = "Autodesk, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Autodesk.png";
             };
-            if (classType == "Akamai Technologies")
+            if (title == "Akamai Technologies")
             {
                 stockSymbol = "AKAM";
                 MyChartPage.nameCompany = "Akamai Technologies";
                 MyChartPage.saveImageCo = "https://assets.example/images/Akamai.png";
             };
-            if (classType == "Applied Materials")
+            if (title == "Applied Materials")
             {
                 stockSymbol = "AMAT";
                 MyChartPage.nameCompany = "Applied Materials";
                 MyChartPage.saveImageCo = "https://assets.example/images/Applied.png";
             };
-            if (classType == "AMD")
+            if (title == "AMD")
             {
                 stockSymbol = "AMD";
                 MyChartPage.nameCompany = "Advanced Micro Devices, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/AMD.png";
             };
-            if (classType == "Arista Networks")
+            if (title == "Arista Networks")
             {
                 stockSymbol = "ANET";
                 MyChartPage.nameCompany = "Arista Networks";
                 MyChartPage.saveImageCo = "https://assets.example/images/Arista.png";
             };
-            if (classType == "ANSYS, Inc.")
+            if (title == "ANSYS, Inc.")
             {
                 stockSymbol = "ANSS";
                 MyChartPage.nameCompany = "ANSYS, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Ansys.png";
             };
-            if (classType == "Amphenol Corp.")
+            if (title == "Amphenol Corp.")
             {
                 stockSymbol = "APH";
                 MyChartPage.nameCompany = "Amphenol Corp.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Amphenol.png";
             };
-            if (classType == "Broadcom Inc.")
+            if (title == "Broadcom Inc.")
             {
                 stockSymbol = "AVGO";
                 MyChartPage.nameCompany = "Broadcom Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Broadcom.png";
             };
-            if (classType == "Broadridge Financial")
+            if (title == "Broadridge Financial")
             {
                 stockSymbol = "BR";
                 MyChartPage.nameCompany = "Broadridge Financial";
                 MyChartPage.saveImageCo = "https://assets.example/images/Broadridge.png";
             };
-            if (classType == "Ceridian HCM")
+            if (title == "Ceridian HCM")
             {
                 stockSymbol = "CDAY";
                 MyChartPage.nameCompany = "Ceridian HCM Holding";
                 MyChartPage.saveImageCo = "https://assets.example/images/Ceridian.png";
             };
-            if (classType == "Cadence Design")
+            if (title == "Cadence Design")
             {
                 stockSymbol = "CDNS";
                 MyChartPage.nameCompany = "Cadence Design Systems, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Cadence.png";
             };
-            if (classType == "CDW Corporation")
+            if (title == "CDW Corporation")
             {
                 stockSymbol = "CDW";
                 MyChartPage.nameCompany = "CDW Corporation";
                 MyChartPage.saveImageCo = "https://assets.example/images/CDW.png";
             };
-            if (classType == "Salesforce")
+            if (title == "Salesforce")
             {
                 stockSymbol = "CRM";
                 MyChartPage.nameCompany = "Salesforce";
                 MyChartPage.saveImageCo = "https://assets.example/images/Salesforce.png";
             };
-            if (classType == "Cisco Systems")
+            if (title == "Cisco Systems")
             {
                 stockSymbol = "CSCO";
                 MyChartPage.nameCompany = "Cisco Systems";
                 MyChartPage.saveImageCo = "https://assets.example/images/Cisco.png";
             };
-            if (classType == "Cognizant")
+            if (title == "Cognizant")
             {
                 stockSymbol = "CTSH";
                 MyChartPage.nameCompany = "Cognizant";
                 MyChartPage.saveImageCo = "https://assets.example/images/Cognizant.png";
             };
-            if (classType == "Citrix Systems")
+            if (title == "Citrix Systems")
             {
                 stockSymbol = "CTXS";
                 MyChartPage.nameCompany = "Citrix Systems";
                 MyChartPage.saveImageCo = "https://assets.example/images/Citrix.png";
             };
-            if (classType == "DXC Technology")
+            if (title == "DXC Technology")
             {
                 stockSymbol = "DXC";
                 MyChartPage.nameCompany = "DXC Technology";
                 MyChartPage.saveImageCo = "https://assets.example/images/DXC.png";
             };
-            if (classType == "Enphase Energy")
+            if (title == "Enphase Energy")
             {
                 stockSymbol = "ENPH";
                 MyChartPage.nameCompany = "Enphase Energy";
                 MyChartPage.saveImageCo = "https://assets.example/images/Enphase.png";
             };
-            if (classType == "F5 Networks, Inc.")
+            if (title == "F5 Networks, Inc.")
             {
                 stockSymbol = "FFIV";
                 MyChartPage.nameCompany = "F5 Networks, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/F5Network.png";
             };
-            if (classType == "Fidelity National")
+            if (title == "Fidelity National")
             {
                 stockSymbol = "FIS";
                 MyChartPage.nameCompany = "Fidelity National Information Services, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/FIS.png";
             };
-            if (classType == "Fiserv, Inc.")
+            if (title == "Fiserv, Inc.")
             {
                 stockSymbol = "FISV";
                 MyChartPage.nameCompany = "Fiserv, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Fiserv.png";
             };
-            if (classType == "FLEETCOR")
+            if (title == "FLEETCOR")
             {
                 stockSymbol = "FLT";
                 MyChartPage.nameCompany = "FLEETCOR Technologies";
                 MyChartPage.saveImageCo = "https://assets.example/images/Fleetcor.png";
             };
-            if (classType == "Fortinet, Inc.")
+            if (title == "Fortinet, Inc.")
             {
                 stockSymbol = "FTNT";
                 MyChartPage.nameCompany = "Fortinet, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Fortinet.png";
             };
-            if (classType == "Corning, Inc.")
+            if (title == "Corning, Inc.")
             {
                 stockSymbol = "GLW";
                 MyChartPage.nameCompany = "Corning, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Corning.png";
             };
-            if (classType == "Global Payments")
+            if (title == "Global Payments")
             {
                 stockSymbol = "GPN";
                 MyChartPage.nameCompany = "Global Payments";
                 MyChartPage.saveImageCo = "https://assets.example/images/Global.png";
             };
-            if (classType == "Hewlett Packard Ent.")
+            if (title == "Hewlett Packard Ent.")
             {
                 stockSymbol = "HPE";
                 MyChartPage.nameCompany = "Hewlett Packard Enterprise Company";
                 MyChartPage.saveImageCo = "https://assets.example/images/HP.png";
             };
-            if (classType == "HP Inc.")
+            if (title == "HP Inc.")
             {
                 stockSymbol = "HPQ";
                 MyChartPage.nameCompany = "HP Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/HPCompany.png";
             };
-            if (classType == "IBM")
+            if (title == "IBM")
             {
                 stockSymbol = "IBM";
                 MyChartPage.nameCompany = "IBM";
                 MyChartPage.saveImageCo = "https://assets.example/images/IBM.png";
             };
-            if (classType == "Intel Corporation")
+            if (title == "Intel Corporation")
             {
                 stockSymbol = "INTC";
                 MyChartPage.nameCompany = "Intel Corporation";
                 MyChartPage.saveImageCo = "https://assets.example/images/Intel.png";
             };
-            if (classType == "Intuit Inc.")
+            if (title == "Intuit Inc.")
             {
                 stockSymbol = "INTU";
                 MyChartPage.nameCompany = "Intuit Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Intuit.png";
             };
-            if (classType == "IPG Photonics")
+            if (title == "IPG Photonics")
             {
                 stockSymbol = "IPGP";
                 MyChartPage.nameCompany = "IPG Photonics";
                 MyChartPage.saveImageCo = "https://assets.example/images/IPGPhotonics.png";
             };
-            if (classType == "Gartner, Inc.")
+            if (title == "Gartner, Inc.")
             {
                 stockSymbol = "IT";
                 MyChartPage.nameCompany = "Gartner, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Gartner.png";
             };
-            if (classType == "Jack Henry & Assoc.")
+            if (title == "Jack Henry & Assoc.")
             {
                 stockSymbol = "JKHY";
                 MyChartPage.nameCompany = "Jack Henry & Associates";
                 MyChartPage.saveImageCo = "https://assets.example/images/HJA.png";
             };
-            if (classType == "Juniper Networks")
+            if (title == "Juniper Networks")
             {
                 stockSymbol = "JNPR";
                 MyChartPage.nameCompany = "Juniper Networks";
                 MyChartPage.saveImageCo = "https://assets.example/images/Juniper.png";
             };
-            if (classType == "Keysight")
+            if (title == "Keysight")
             {
                 stockSymbol = "KEYS";
                 MyChartPage.nameCompany = "Keysight Technologies";
                 MyChartPage.saveImageCo = "https://assets.example/images/Keysight.png";
             };
-            if (classType == "KLA Corporation")
+            if (title == "KLA Corporation")
             {
                 stockSymbol = "KLAC";
                 MyChartPage.nameCompany = "KLA Corporation";
                 MyChartPage.saveImageCo = "https://assets.example/images/KLA.png";
             };
-            if (classType == "Lam Research Corp.")
+            if (title == "Lam Research Corp.")
             {
                 stockSymbol = "LRCX";
                 MyChartPage.nameCompany = "Lam Research Corporation";
                 MyChartPage.saveImageCo = "https://assets.example/images/LamResearch.png";
             };
-            if (classType == "Mastercard, Inc.")
+            if (title == "Mastercard, Inc.")
             {
                 stockSymbol = "MA";
                 MyChartPage.nameCompany = "Mastercard, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Mastercard.png";
             };
-            if (classType == "Microchip")
+            if (title == "Microchip")
             {
                 stockSymbol = "MCHP";
                 MyChartPage.nameCompany = "Microchip Technology";
                 MyChartPage.saveImageCo = "https://assets.example/images/Microchip.png";
             };
-            if (classType == "Monolithic Power")
+            if (title == "Monolithic Power")
             {
                 stockSymbol = "MPWR";
                 MyChartPage.nameCompany = "Monolithic Power Systems, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Monolithic.png";
             };
-            if (classType == "Microsoft Corp.")
+            if (title == "Microsoft Corp.")
             {
                 stockSymbol = "MSFT";
                 MyChartPage.nameCompany = "Microsoft Corp.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Microsoft.png";
             };
-            if (classType == "Motorola Solutions")
+            if (title == "Motorola Solutions")
             {
                 stockSymbol = "MSI";
                 MyChartPage.nameCompany = "Motorola Solutions";
                 MyChartPage.saveImageCo = "https://assets.example/images/Motorola.png";
             };
-            if (classType == "Micron Technology")
+            if (title == "Micron Technology")
             {
                 stockSymbol = "MU";
                 MyChartPage.nameCompany = "Micron Technology";
                 MyChartPage.saveImageCo = "https://assets.example/images/Micron.png";
             };
-            if (classType == "NortonLifeLock, Inc.")
+            if (title == "NortonLifeLock, Inc.")
             {
                 stockSymbol = "NLOK";
                 MyChartPage.nameCompany = "NortonLifeLock, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Nortonlifelock.png";
             };
-            if (classType == "ServiceNow, Inc.")
+            if (title == "ServiceNow, Inc.")
             {
                 stockSymbol = "NOW";
                 MyChartPage.nameCompany = "ServiceNow, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Servicenow.png";
             };
-            if (classType == "NetApp, Inc.")
+            if (title == "NetApp, Inc.")
             {
                 stockSymbol = "NTAP";
                 MyChartPage.nameCompany = "NetApp, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Netapp.png";
             };
-            if (classType == "NVIDIA Corp.")
+            if (title == "NVIDIA Corp.")
             {
                 stockSymbol = "NVDA";
                 MyChartPage.nameCompany = "NVIDIA Corp.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Nvidia.png";
             };
-            if (classType == "NXP Semiconductors")
+            if (title == "NXP Semiconductors")
             {
                 stockSymbol = "NXPI";
                 MyChartPage.nameCompany = "NXP Semiconductors";
                 MyChartPage.saveImageCo = "https://assets.example/images/NXP.png";
             };
-            if (classType == "Oracle Corporation")
+            if (title == "Oracle Corporation")
             {
                 stockSymbol = "ORCL";
                 MyChartPage.nameCompany = "Oracle Corporation";
                 MyChartPage.saveImageCo = "https://assets.example/images/Oracle.png";
             };
-            if (classType == "Paycom Software")
+            if (title == "Paycom Software")
             {
                 stockSymbol = "PAYC";
                 MyChartPage.nameCompany = "Paycom Software, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Paycom.png";
             };
-            if (classType == "Paychex, Inc.")
+            if (title == "Paychex, Inc.")
             {
                 stockSymbol = "PAYX";
                 MyChartPage.nameCompany = "Paychex, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Paychex.png";
             };
-            if (classType == "PTC, Inc.")
+            if (title == "PTC, Inc.")
             {
                 stockSymbol = "PTC";
                 MyChartPage.nameCompany = "PTC, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/PTC.png";
             };
-            if (classType == "PayPal Holdings, Inc.")
+            if (title == "PayPal Holdings, Inc.")
             {
                 stockSymbol = "PYPL";
                 MyChartPage.nameCompany = "PayPal Holdings, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Paypal.png";
             };
-            if (classType == "QUALCOMM, Inc.")
+            if (title == "QUALCOMM, Inc.")
             {
                 stockSymbol = "QCOM";
                 MyChartPage.nameCompany = "QUALCOMM, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Qualcomm.png";
             };
-            if (classType == "Qorvo, Inc.")
+            if (title == "Qorvo, Inc.")
             {
                 stockSymbol = "QRVO";
                 MyChartPage.nameCompany = "Qorvo, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Qorvo.png";
             };
-            if (classType == "Synopsys, Inc.")
+            if (title == "Synopsys, Inc.")
             {
                 stockSymbol = "SNPS";
                 MyChartPage.nameCompany = "Synopsys, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Synopsys.png";
             };
-            if (classType == "Seagate Technology")
+            if (title == "Seagate Technology")
             {
                 stockSymbol = "STX";
                 MyChartPage.nameCompany = "Seagate Technology";
                 MyChartPage.saveImageCo = "https://assets.example/images/Seagate.png";
             };
-            if (classType == "Skyworks Solutions")
+            if (title == "Skyworks Solutions")
             {
                 stockSymbol = "SWKS";
                 MyChartPage.nameCompany = "Skyworks Solutions";
                 MyChartPage.saveImageCo = "https://assets.example/images/Skyworks.png";
             };
-            if (classType == "Teledyne")
+            if (title == "Teledyne")
             {
                 stockSymbol = "TDY";
                 MyChartPage.nameCompany = "Teledyne Technologies";
                 MyChartPage.saveImageCo = "https://assets.example/images/Teledyne.png";
             };
-            if (classType == "TE Connectivity, Ltd.")
+            if (title == "TE Connectivity, Ltd.")
             {
                 stockSymbol = "TEL";
                 MyChartPage.nameCompany = "TE Connectivity, Ltd.";
                 MyChartPage.saveImageCo = "https://assets.example/images/TE.png";
             };
-            if (classType == "Teradyne, Inc.")
+            if (title == "Teradyne, Inc.")
             {
                 stockSymbol = "TER";
                 MyChartPage.nameCompany = "Teradyne, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Teradyne.png";
             };
-            if (classType == "Trimble, Inc.")
+            if (title == "Trimble, Inc.")
             {
                 stockSymbol = "TRMB";
                 MyChartPage.nameCompany = "Trimble, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Trimble.png";
             };
-            if (classType == "Texas Instruments")
+            if (title == "Texas Instruments")
             {
                 stockSymbol = "TXN";
                 MyChartPage.nameCompany = "Texas Instruments";
                 MyChartPage.saveImageCo = "https://assets.example/images/TexasInstruments.png";
             };
-            if (classType == "Tyler Technologies")
+            if (title == "Tyler Technologies")
             {
                 stockSymbol = "TYL";
                 MyChartPage.nameCompany = "Tyler Technologies";
                 MyChartPage.saveImageCo = "https://assets.example/images/Tyler.png";
             };
-            if (classType == "Visa, Inc.")
+            if (title == "Visa, Inc.")
             {
                 stockSymbol = "V";
                 MyChartPage.nameCompany = "Visa, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Visa.png";
             };
-            if (classType == "VeriSign, Inc.")
+            if (title == "VeriSign, Inc.")
             {
                 stockSymbol = "VRSN";
                 MyChartPage.nameCompany = "VeriSign, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Verisign.png";
             };
-            if (classType == "Western Digital Corp.")
+            if (title == "Western Digital Corp.")
             {
                 stockSymbol = "WDC";
                 MyChartPage.nameCompany = "Western Digital Corp.";
                 MyChartPage.saveImageCo = "https://assets.example/images/WesternDigital.png";
             };
-            if (classType == "Western Union")
+            if (title == "Western Union")
             {
                 stockSymbol = "WU";
                 MyChartPage.nameCompany = "Western Union";
                 MyChartPage.saveImageCo = "https://assets.example/images/WesternUnion.png";
             };
-            if (classType == "Xilinx, Inc.")
+            if (title == "Xilinx, Inc.")
             {
                 stockSymbol = "XLNX";
                 MyChartPage.nameCompany = "Xilinx, Inc.";
                 MyChartPage.saveImageCo = "https://assets.example/images/Xilinx.png";
             };
-            if (classType == "Zebra Technologies")
+            if (title == "Zebra Technologies")
             {
                 stockSymbol = "ZBRA";
                 MyChartPage.nameCompany = "Zebra Technologies";
@@ -780,9 +780,9 @@ namespace WatchSector.Views
             MyChartPage.stockPriceFiveDay = tokensStockPriceFive[3].ToString();
             MyChartPage.stockPriceFiveDayDate = stockPriceFiveDateStringSave;
 
-            // classType, the tapped Title, is passed to the chart page along with the statics set
+            // title, the tapped Title, is passed to the chart page along with the statics set
             // above.
-            await Navigation.PushAsync(new MyChartPage(classType));
+            await Navigation.PushAsync(new MyChartPage(title));
             // Reached only when every download, lookup and the push complete without throwing;
             // DownloadPrices stops the indicator when the prices can't be had.
             styledActivityIndicator.IsRunning = false;

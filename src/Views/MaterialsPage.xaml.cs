@@ -174,10 +174,10 @@ namespace WatchSector.Views
             // ClassId is bound to each card's Title. The same handler serves all four carousels,
             // so every title below must match a carousel Title exactly. The display name set for
             // MyChartPage can differ from it, as with "Air Products, Inc.".
-            string test = ((Frame)sender).ClassId;
+            string title = ((Frame)sender).ClassId;
             // These are independent ifs, not else-if, so every comparison runs. The title strings
             // are distinct, so at most one block matches.
-            if (test == "Albemarle Corp.")
+            if (title == "Albemarle Corp.")
             {
                 stockSymbol = "ALB";
                 MyChartPage.nameCompany = "Albemarle Corp.";
@@ -185,82 +185,82 @@ namespace WatchSector.Views
 
             }
 
-            if (test == "Air Products, Inc.")
+            if (title == "Air Products, Inc.")
             {
                 stockSymbol = "APD";
                 MyChartPage.nameCompany = "Air Products and Chemicals, Inc.";
                 MyChartPage.saveImageCo = "https://images.example/images/AirProducts.png";
             }
-            if (test == "Avery Dennison")
+            if (title == "Avery Dennison")
             {
                 stockSymbol = "AVY";
                 MyChartPage.nameCompany = "Avery Dennison Corp.";
                 MyChartPage.saveImageCo = "https://images.example/images/AveryDennison.png";
             }
 
-            if (test == "Ball Corporation")
+            if (title == "Ball Corporation")
             {
                 stockSymbol = "BLL";
                 MyChartPage.nameCompany = "Ball Corporation";
                 MyChartPage.saveImageCo = "https://images.example/images/Ball.png";
             }
 
-            if (test == "Celanese Corp.")
+            if (title == "Celanese Corp.")
             {
                 stockSymbol = "CE";
                 MyChartPage.nameCompany = "Celanese Corp.";
                 MyChartPage.saveImageCo = "https://images.example/images/Celanese.png";
             }
 
-            if (test == "Amcor plc")
+            if (title == "Amcor plc")
             {
                 stockSymbol = "AMCR";
                 MyChartPage.nameCompany = "Amcor plc";
                 MyChartPage.saveImageCo = "https://images.example/images/SectorGlanceMissLogo.png";
             }
 
-            if (test == "CF Industries")
+            if (title == "CF Industries")
             {
                 stockSymbol = "CF";
                 MyChartPage.nameCompany = "CF Industries";
                 MyChartPage.saveImageCo = "https://images.example/images/CFIndustries.png";
             }
 
-            if (test == "Corteva, Inc.")
+            if (title == "Corteva, Inc.")
             {
                 stockSymbol = "CTVA";
                 MyChartPage.nameCompany = "Corteva, Inc.";
                 MyChartPage.saveImageCo = "https://images.example/images/Corteva.png";
             }
-            if (test == "DuPont de Nemours")
+            if (title == "DuPont de Nemours")
             {
                 stockSymbol = "DD";
                 MyChartPage.nameCompany = "DuPont de Nemours";
                 MyChartPage.saveImageCo = "https://images.example/images/Dupont.png";
             }
 
-            if (test == "Dow, Inc.")
+            if (title == "Dow, Inc.")
             {
                 stockSymbol = "DOW";
                 MyChartPage.nameCompany = "Dow, Inc.";
                 MyChartPage.saveImageCo = "https://images.example/images/Dow.png";
             }
 
-            if (test == "Ecolab, Inc.")
+            if (title == "Ecolab, Inc.")
             {
                 stockSymbol = "ECL";
                 MyChartPage.nameCompany = "Ecolab, Inc.";
                 MyChartPage.saveImageCo = "https://images.example/images/Ecolab.png";
             }
 
-            if (test == "Eastman Chemical")
+            if (title == "Eastman Chemical")
             {
                 stockSymbol = "EMN";
                 MyChartPage.nameCompany = "Eastman Chemical";
                 MyChartPage.saveImageCo = "https://images.example/images/Eastman.png";
             }
 
-            if (test == "Freeport-McMoRan")
+            if (title == "Freeport-McMoRan")
             {
                 stockSymbol = "FCX";
                 MyChartPage.nameCompany = "Freeport-McMoRan";
@@ -268,103 +268,103 @@ namespace WatchSector.Views
 
             }
 
-            if (test == "FMC Corporation")
+            if (title == "FMC Corporation")
             {
                 stockSymbol = "FMC";
                 MyChartPage.nameCompany = "FMC Corporation";
                 MyChartPage.saveImageCo = "https://images.example/images/FMC.png";
             }
 
-            if (test == "International Flavors")
+            if (title == "International Flavors")
             {
                 stockSymbol = "IFF";
                 MyChartPage.nameCompany = "International Flavors & Fragrances Inc.";
                 MyChartPage.saveImageCo = "https://images.example/images/IntFlavors.png";
             }
 
-            if (test == "International Paper")
+            if (title == "International Paper")
             {
                 stockSymbol = "IP";
                 MyChartPage.nameCompany = "International Paper";
                 MyChartPage.saveImageCo = "https://images.example/images/IntPaper.png";
             }
 
-            if (test == "Linde, plc")
+            if (title == "Linde, plc")
             {
                 stockSymbol = "LIN";
                 MyChartPage.nameCompany = "Linde, plc";
                 MyChartPage.saveImageCo = "https://images.example/images/Linde.png";
             }
 
-            if (test == "LyondellBasell")
+            if (title == "LyondellBasell")
             {
                 stockSymbol = "LYB";
                 MyChartPage.nameCompany = "LyondellBasell Industries";
                 MyChartPage.saveImageCo = "https://images.example/images/Lyondell.png";
             }
-            if (test == "Martin Marietta")
+            if (title == "Martin Marietta")
             {
                 stockSymbol = "MLM";
                 MyChartPage.nameCompany = "Martin Marietta Materials, Inc.";
                 MyChartPage.saveImageCo = "https://images.example/images/Martin.png";
             }
 
-            if (test == "The Mosaic Company")
+            if (title == "The Mosaic Company")
             {
                 stockSymbol = "MOS";
                 MyChartPage.nameCompany = "The Mosaic Company";
                 MyChartPage.saveImageCo = "https://images.example/images/Mosaic.png";
             }
 
-            if (test == "Newmont Corp.")
+            if (title == "Newmont Corp.")
             {
                 stockSymbol = "NEM";
                 MyChartPage.nameCompany = "Newmont Corp.";
                 MyChartPage.saveImageCo = "https://images.example/images/Newmont.png";
             }
 
-            if (test == "Nucor Corp.")
+            if (title == "Nucor Corp.")
             {
                 stockSymbol = "NUE";
                 MyChartPage.nameCompany = "Nucor Corp.";
                 MyChartPage.saveImageCo = "https://images.example/images/Nucor.png";
             }
 
-            if (test == "Packaging Corp.")
+            if (title == "Packaging Corp.")
             {
                 stockSymbol = "PKG";
                 MyChartPage.nameCompany = "Packaging Corporation of America";
                 MyChartPage.saveImageCo = "https://images.example/images/Packaging.png";
             }
 
-            if (test == "PPG Industries")
+            if (title == "PPG Industries")
             {
                 stockSymbol = "PPG";
                 MyChartPage.nameCompany = "PPG Industries";
                 MyChartPage.saveImageCo = "https://images.example/images/PPGIndustries.png";
             }
 
-            if (test == "Sealed Air Corp.")
+            if (title == "Sealed Air Corp.")
             {
                 stockSymbol = "SEE";
                 MyChartPage.nameCompany = "Sealed Air Corp.";
                 MyChartPage.saveImageCo = "https://images.example/images/SealedAir.png";
             }
-            if (test == "Sherwin-Williams")
+            if (title == "Sherwin-Williams")
             {
                 stockSymbol = "SHW";
                 MyChartPage.nameCompany = "The Sherwin-Williams Company";
                 MyChartPage.saveImageCo = "https://images.example/images/Sherwin.png";
             }
 
-            if (test == "Vulcan Materials")
+            if (title == "Vulcan Materials")
             {
                 stockSymbol = "VMC";
                 MyChartPage.nameCompany = "Vulcan Materials Company";
                 MyChartPage.saveImageCo = "https://images.example/images/Vulcan.png";
             }
 
-            if (test == "WestRock Company")
+            if (title == "WestRock Company")
             {
                 stockSymbol = "WRK";
                 MyChartPage.nameCompany = "WestRock Company";
@@ -552,7 +552,7 @@ namespace WatchSector.Views
             // All MyChartPage statics are assigned before the page is constructed. The indicator
             // is switched off only after the push completes, or by DownloadPrices when the prices
             // can't be had.
-            await Navigation.PushAsync(new MyChartPage(test));
+            await Navigation.PushAsync(new MyChartPage(title));
             styledActivityIndicator.IsRunning = false;
         }
 

@@ -189,8 +189,8 @@ namespace WatchSector.Views
             // ClassId is bound to the tile's Title, so each branch must match a carousel item's
             // Title exactly. When nothing matches, stockSymbol keeps the value from the previous
             // tap, or stays null on the first tap.
-            string test = ((Frame)sender).ClassId;
-            if (test == "Ameren Corporation")
+            string title = ((Frame)sender).ClassId;
+            if (title == "Ameren Corporation")
             {
                 stockSymbol = "AEE";
                 MyChartPage.nameCompany = "Ameren Corporation";
@@ -198,169 +198,169 @@ namespace WatchSector.Views
             }
             // The tile title and the name shown on the chart page can differ. Here "American
             // Electric" is shown as "American Electric Power".
-            if (test == "American Electric")
+            if (title == "American Electric")
             {
                 stockSymbol = "AEP";
                 MyChartPage.nameCompany = "American Electric Power";
                 MyChartPage.saveImageCo = "https://welvelia.blob.core.windows.net/images/AEP.png";
             }
 
-            if (test == "The AES Corp.")
+            if (title == "The AES Corp.")
             {
                 stockSymbol = "AES";
                 MyChartPage.nameCompany = "The AES Corp.";
                 MyChartPage.saveImageCo = "https://welvelia.blob.core.windows.net/images/AES.png";
             }
 
-            if (test == "Atmos Energy Corp.")
+            if (title == "Atmos Energy Corp.")
             {
                 stockSymbol = "ATO";
                 MyChartPage.nameCompany = "Atmos Energy Corp.";
                 MyChartPage.saveImageCo = "https://welvelia.blob.core.windows.net/images/AtmosEnergy.png";
             }
 
-            if (test == "American Water")
+            if (title == "American Water")
             {
                 stockSymbol = "AWK";
                 MyChartPage.nameCompany = "American Water Works";
                 MyChartPage.saveImageCo = "https://welvelia.blob.core.windows.net/images/AmericanWater.png";
             }
 
-            if (test == "CMS Energy Corp.")
+            if (title == "CMS Energy Corp.")
             {
                 stockSymbol = "CMS";
                 MyChartPage.nameCompany = "CMS Energy Corp.";
                 MyChartPage.saveImageCo = "https://welvelia.blob.core.windows.net/images/CMSEnergy.png";
             }
 
-            if (test == "CenterPoint Energy")
+            if (title == "CenterPoint Energy")
             {
                 stockSymbol = "CNP";
                 MyChartPage.nameCompany = "CenterPoint Energy";
                 MyChartPage.saveImageCo = "https://welvelia.blob.core.windows.net/images/Centerpoint.png";
             }
-            if (test == "Dominion Energy")
+            if (title == "Dominion Energy")
             {
                 stockSymbol = "D";
                 MyChartPage.nameCompany = "Dominion Energy";
                 MyChartPage.saveImageCo = "https://welvelia.blob.core.windows.net/images/Dominion.png";
             }
-            if (test == "DTE Energy")
+            if (title == "DTE Energy")
             {
                 stockSymbol = "DTE";
                 MyChartPage.nameCompany = "DTE Energy";
                 MyChartPage.saveImageCo = "https://welvelia.blob.core.windows.net/images/DTEEnergy.png";
             }
-            if (test == "Duke Energy Corp.")
+            if (title == "Duke Energy Corp.")
             {
                 stockSymbol = "DUK";
                 MyChartPage.nameCompany = "Duke Energy Corp.";
                 MyChartPage.saveImageCo = "https://welvelia.blob.core.windows.net/images/DukeEnergy.png";
             }
-            if (test == "Consolidated Edison")
+            if (title == "Consolidated Edison")
             {
                 stockSymbol = "ED";
                 MyChartPage.nameCompany = "Consolidated Edison";
                 MyChartPage.saveImageCo = "https://welvelia.blob.core.windows.net/images/Consolidated.png";
             }
-            if (test == "Edison International")
+            if (title == "Edison International")
             {
                 stockSymbol = "EIX";
                 MyChartPage.nameCompany = "Edison International";
                 MyChartPage.saveImageCo = "https://welvelia.blob.core.windows.net/images/Edison.png";
             }
-            if (test == "Eversource Energy")
+            if (title == "Eversource Energy")
             {
                 stockSymbol = "ES";
                 MyChartPage.nameCompany = "Eversource Energy";
                 MyChartPage.saveImageCo = "https://welvelia.blob.core.windows.net/images/Eversource.png";
             }
 
-            if (test == "Entergy Corp.")
+            if (title == "Entergy Corp.")
             {
                 stockSymbol = "ETR";
                 MyChartPage.nameCompany = "Entergy Corp.";
                 MyChartPage.saveImageCo = "https://welvelia.blob.core.windows.net/images/Entergy.png";
             }
-            if (test == "Evergy, Inc.")
+            if (title == "Evergy, Inc.")
             {
                 stockSymbol = "EVRG";
                 MyChartPage.nameCompany = "Evergy, Inc.";
                 MyChartPage.saveImageCo = "https://welvelia.blob.core.windows.net/images/Evergy.png";
             }
-            if (test == "Exelon Corp.")
+            if (title == "Exelon Corp.")
             {
                 stockSymbol = "EXC";
                 MyChartPage.nameCompany = "Exelon Corp.";
                 MyChartPage.saveImageCo = "https://welvelia.blob.core.windows.net/images/Exelon.png";
             }
-            if (test == "FirstEnergy Corp.")
+            if (title == "FirstEnergy Corp.")
             {
                 stockSymbol = "FE";
                 MyChartPage.nameCompany = "FirstEnergy Corp.";
                 MyChartPage.saveImageCo = "https://welvelia.blob.core.windows.net/images/FirstEnergy.png";
             }
-            if (test == "Alliant Energy Corp.")
+            if (title == "Alliant Energy Corp.")
             {
                 stockSymbol = "LNT";
                 MyChartPage.nameCompany = "Alliant Energy Corp.";
                 MyChartPage.saveImageCo = "https://welvelia.blob.core.windows.net/images/Alliant.png";
             }
-            if (test == "NextEra Energy, Inc.")
+            if (title == "NextEra Energy, Inc.")
             {
                 stockSymbol = "NEE";
                 MyChartPage.nameCompany = "NextEra Energy, Inc.";
                 MyChartPage.saveImageCo = "https://welvelia.blob.core.windows.net/images/NexteraEnergy.png";
             }
-            if (test == "NiSource, Inc.")
+            if (title == "NiSource, Inc.")
             {
                 stockSymbol = "NI";
                 MyChartPage.nameCompany = "NiSource, Inc.";
                 MyChartPage.saveImageCo = "https://welvelia.blob.core.windows.net/images/Nisource.png";
             }
-            if (test == "NRG Energy, Inc.")
+            if (title == "NRG Energy, Inc.")
             {
                 stockSymbol = "NRG";
                 MyChartPage.nameCompany = "NRG Energy, Inc.";
                 MyChartPage.saveImageCo = "https://welvelia.blob.core.windows.net/images/NRGEnergy.png";
             }
-            if (test == "Public Service Ent.")
+            if (title == "Public Service Ent.")
             {
                 stockSymbol = "PEG";
                 MyChartPage.nameCompany = "Public Service Enterprise Group";
                 MyChartPage.saveImageCo = "https://welvelia.blob.core.windows.net/images/PublicService.png";
             }
-            if (test == "Pinnacle West Capital")
+            if (title == "Pinnacle West Capital")
             {
                 stockSymbol = "PNW";
                 MyChartPage.nameCompany = "Pinnacle West Capital";
                 MyChartPage.saveImageCo = "https://welvelia.blob.core.windows.net/images/PinnacleWest.png";
             }
-            if (test == "PPL Corporation")
+            if (title == "PPL Corporation")
             {
                 stockSymbol = "PPL";
                 MyChartPage.nameCompany = "PPL Corporation";
                 MyChartPage.saveImageCo = "https://welvelia.blob.core.windows.net/images/PPL.png";
             }
-            if (test == "The Southern Co.")
+            if (title == "The Southern Co.")
             {
                 stockSymbol = "SO";
                 MyChartPage.nameCompany = "The Southern Company";
                 MyChartPage.saveImageCo = "https://welvelia.blob.core.windows.net/images/Southern.png";
             }
-            if (test == "Sempra")
+            if (title == "Sempra")
             {
                 stockSymbol = "SRE";
                 MyChartPage.nameCompany = "Sempra";
                 MyChartPage.saveImageCo = "https://welvelia.blob.core.windows.net/images/SempraEnergy.png";
             }
-            if (test == "WEC Energy Group")
+            if (title == "WEC Energy Group")
             {
                 stockSymbol = "WEC";
                 MyChartPage.nameCompany = "WEC Energy Group";
                 MyChartPage.saveImageCo = "https://welvelia.blob.core.windows.net/images/WECEnergy.png";
             }
-            if (test == "Xcel Energy, Inc.")
+            if (title == "Xcel Energy, Inc.")
             {
                 stockSymbol = "XEL";
                 MyChartPage.nameCompany = "Xcel Energy, Inc.";
@@ -512,7 +512,7 @@ namespace WatchSector.Views
 
 
             // The tile title is passed to the page as well as the static fields set above.
-            await Navigation.PushAsync(new MyChartPage(test));
+            await Navigation.PushAsync(new MyChartPage(title));
 
             // Stopped only after the chart page push has completed, or by DownloadPrices when the
             // prices can't be had.
