@@ -125,10 +125,10 @@ namespace WatchSector.Views
             {
                 return;
             }
-            string res = (e.SelectedItem as Value).url;
+            string url = (e.SelectedItem as Value).url;
             // Stored in a static before the browser page is created.
             InAppBrowserXaml.nameCompanyTwo = "Communication Services";
-            await Navigation.PushAsync(new InAppBrowserXaml(res));
+            await Navigation.PushAsync(new InAppBrowserXaml(url));
             // Clearing the selection lets the same article be opened again on a later tap.
             lstnews.SelectedItem = null;
         }
@@ -327,13 +327,13 @@ namespace WatchSector.Views
             string[] downloads = await this.DownloadPrices(styledActivityIndicator, yahoo, quoteUrl, dailyPricesUrl);
             if (downloads == null)
                 return;
-            string downloadString = downloads[0], PD = downloads[1];
+            string downloadString = downloads[0], dailyPrices = downloads[1];
             /// --------------- ONE ----------------
 
             DateTime today = DateTime.Today;
             // The newest daily price looked up belongs to the business day before today, not to
             // today. Each day is one the daily series holds.
-            DateTime lastTradingDay = DateUtil.PreviousBusinessDay(today, PD);
+            DateTime lastTradingDay = DateUtil.PreviousBusinessDay(today, dailyPrices);
             string oneYear = lastTradingDay.Year.ToString();
             string oneMonth = lastTradingDay.Month.ToString();
             // Pads the month to two digits so the key has the yyyy-MM-dd form used in the daily
@@ -343,7 +343,7 @@ namespace WatchSector.Views
             if (oneDay == "1" || oneDay == "2" || oneDay == "3" || oneDay == "4" || oneDay == "5" || oneDay == "6" || oneDay == "7" || oneDay == "8" || oneDay == "9") oneDay = "0" + oneDay;
             string oneDayDate = oneYear + "-" + (oneMonth) + "-" + oneDay;
 
-            var jsonPriceDaily = JToken.Parse(PD);
+            var jsonPriceDaily = JToken.Parse(dailyPrices);
             // The key is present in "Time Series (Daily)", as the date was taken from it.
             var oneDayPriceFirst = jsonPriceDaily["Time Series (Daily)"][oneDayDate].Value<JObject>();
             // Reformatted to MM/dd/yyyy only after the lookup, because the lookup needs the
@@ -364,7 +364,7 @@ namespace WatchSector.Views
 
             /// --------------- TWO ----------------
 
-            DateTime lastTradingDay1 = DateUtil.PreviousBusinessDay(lastTradingDay, PD);
+            DateTime lastTradingDay1 = DateUtil.PreviousBusinessDay(lastTradingDay, dailyPrices);
             string twoYear = lastTradingDay1.Year.ToString();
             string twoMonth = lastTradingDay1.Month.ToString();
             if (twoMonth == "1" || twoMonth == "2" || twoMonth == "3" || twoMonth == "4" || twoMonth == "5" || twoMonth == "6" || twoMonth == "7" || twoMonth == "8" || twoMonth == "9") twoMonth = "0" + twoMonth;
@@ -372,7 +372,7 @@ namespace WatchSector.Views
             if (twoDay == "1" || twoDay == "2" || twoDay == "3" || twoDay == "4" || twoDay == "5" || twoDay == "6" || twoDay == "7" || twoDay == "8" || twoDay == "9") twoDay = "0" + twoDay;
             string twoDayDate = twoYear + "-" + (twoMonth) + "-" + twoDay;
 
-            var jsonPriceDaily2 = JToken.Parse(PD);
+            var jsonPriceDaily2 = JToken.Parse(dailyPrices);
             var twoDayPriceFirst = jsonPriceDaily2["Time Series (Daily)"][twoDayDate].Value<JObject>();
             twoDayDate = twoMonth + "/" + twoDay + "/" + twoYear;
 
@@ -386,14 +386,14 @@ namespace WatchSector.Views
 
 
             /// --------------- THREE ----------------
-            DateTime lastTradingDay2 = DateUtil.PreviousBusinessDay(lastTradingDay1, PD);
+            DateTime lastTradingDay2 = DateUtil.PreviousBusinessDay(lastTradingDay1, dailyPrices);
             string threeYear = lastTradingDay2.Year.ToString();
             string threeMonth = lastTradingDay2.Month.ToString();
             if (threeMonth == "1" || threeMonth == "2" || threeMonth == "3" || threeMonth == "4" || threeMonth == "5" || threeMonth == "6" || threeMonth == "7" || threeMonth == "8" || threeMonth == "9") threeMonth = "0" + threeMonth;
             string threeDay = lastTradingDay2.Day.ToString();
             if (threeDay == "1" || threeDay == "2" || threeDay == "3" || threeDay == "4" || threeDay == "5" || threeDay == "6" || threeDay == "7" || threeDay == "8" || threeDay == "9") threeDay = "0" + threeDay;
             string threeDayDate = threeYear + "-" + (threeMonth) + "-" + threeDay;
-            var jsonPriceDaily3 = JToken.Parse(PD);
+            var jsonPriceDaily3 = JToken.Parse(dailyPrices);
             var threeDayPriceFirst = jsonPriceDaily3["Time Series (Daily)"][threeDayDate].Value<JObject>();
             threeDayDate = threeMonth + "/" + threeDay + "/" + threeYear;
 
@@ -402,14 +402,14 @@ namespace WatchSector.Views
             MyChartPage.stockPriceThreeDayDate = threeDayDate;
 
             /// --------------- FOUR ----------------
-            DateTime lastTradingDay3 = DateUtil.PreviousBusinessDay(lastTradingDay2, PD);
+            DateTime lastTradingDay3 = DateUtil.PreviousBusinessDay(lastTradingDay2, dailyPrices);
             string fourYear = lastTradingDay3.Year.ToString();
             string fourMonth = lastTradingDay3.Month.ToString();
             if (fourMonth == "1" || fourMonth == "2" || fourMonth == "3" || fourMonth == "4" || fourMonth == "5" || fourMonth == "6" || fourMonth == "7" || fourMonth == "8" || fourMonth == "9") fourMonth = "0" + fourMonth;
             string fourDay = lastTradingDay3.Day.ToString();
             if (fourDay == "1" || fourDay == "2" || fourDay == "3" || fourDay == "4" || fourDay == "5" || fourDay == "6" || fourDay == "7" || fourDay == "8" || fourDay == "9") fourDay = "0" + fourDay;
             string fourDayDate = fourYear + "-" + (fourMonth) + "-" + fourDay;
-            var jsonPriceDaily4 = JToken.Parse(PD);
+            var jsonPriceDaily4 = JToken.Parse(dailyPrices);
             var fourDayPriceFirst = jsonPriceDaily4["Time Series (Daily)"][fourDayDate].Value<JObject>();
             fourDayDate = fourMonth + "/" + fourDay + "/" + fourYear;
 
@@ -417,14 +417,14 @@ namespace WatchSector.Views
             MyChartPage.stockPriceFourDay = listFourDayP[3].ToString();
             MyChartPage.stockPriceFourDayDate = fourDayDate;
             /// --------------- FIVE----------------
-            DateTime lastTradingDay4 = DateUtil.PreviousBusinessDay(lastTradingDay3, PD);
+            DateTime lastTradingDay4 = DateUtil.PreviousBusinessDay(lastTradingDay3, dailyPrices);
             string fiveYear = lastTradingDay4.Year.ToString();
             string fiveMonth = lastTradingDay4.Month.ToString();
             if (fiveMonth == "1" || fiveMonth == "2" || fiveMonth == "3" || fiveMonth == "4" || fiveMonth == "5" || fiveMonth == "6" || fiveMonth == "7" || fiveMonth == "8" || fiveMonth == "9") fiveMonth = "0" + fiveMonth;
             string fiveDay = lastTradingDay4.Day.ToString();
             if (fiveDay == "1" || fiveDay == "2" || fiveDay == "3" || fiveDay == "4" || fiveDay == "5" || fiveDay == "6" || fiveDay == "7" || fiveDay == "8" || fiveDay == "9") fiveDay = "0" + fiveDay;
             string fiveDayDate = fiveYear + "-" + (fiveMonth) + "-" + fiveDay;
-            var jsonPriceDaily5 = JToken.Parse(PD);
+            var jsonPriceDaily5 = JToken.Parse(dailyPrices);
             var fiveDayPriceFirst = jsonPriceDaily5["Time Series (Daily)"][fiveDayDate].Value<JObject>();
             fiveDayDate = fiveMonth + "/" + fiveDay + "/" + fiveYear;
 
